@@ -1,0 +1,31 @@
+using System;
+
+namespace mibeRex
+{
+    /// <summary>
+    /// 补充:SerialStream类中的数据
+    /// </summary>
+    public class SerialStreamContent
+    {
+        private readonly string content;
+        private readonly SerialStreamType type;
+        private readonly int dataLen;
+
+        public SerialStreamType Type
+        {
+            get { return type; }
+        }
+
+        public string Content
+        {
+            get { return content; }
+        }
+
+        public int DataLen
+        {
+            get { return dataLen; }
+        }
+
+
+    }
+}

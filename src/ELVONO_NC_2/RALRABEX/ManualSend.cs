@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace mibeRex
+{
+    public class ManualSendEventArgs:EventArgs
+    {
+        public readonly List<CSendParam> _SendList;
+        public List<CSendParam> SendList => this._SendList;
+    }
+}

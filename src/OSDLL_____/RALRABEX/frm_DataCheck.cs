@@ -1,0 +1,218 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+
+namespace mibeRex
+{
+    public partial class frm_DataCheck : Form
+    {
+        private int crcWidth;
+        private byte[] checkData;
+        private uint crcValue;
+
+        public void CalculateCheckData(string text, bool IsHex)
+        {
+            try
+            {
+                CSendParam sendData = new CSendParam(IsHex ? SendParamFormat.Hex : SendParamFormat.ASCII, SendParamMode.SendAfterLastSend, 0, text);
+                this.checkData = sendData.DataBytes;
+                this.CalculateCrc();
+            }
+            catch (Exception exception)
+            {
+                throw exception;
+            }
+        }
+
+        private void frm_DataCheck_Load(object sender, EventArgs e)
+        {
+            this.cmbCheckType.Items.Clear();
+            this.cmbCheckType.Items.Add("CRC-CCITT");
+            this.cmbCheckType.Items.Add("CRC-AUTO");
+            this.cmbCheckType.Items.Add("CRC-IBM");
+            this.cmbCheckType.Items.Add("CRC-MAXIM");
+            this.cmbCheckType.Items.Add("CRC-16");
+            this.cmbCheckType.Items.Add("CRC-32");
+            this.cmbCheckType.Items.Add("CRC-12");
+            this.cmbCheckType.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(5248));
+            this.cmbCheckType.Items.Add("CRC-MODBUS");
+            this.cmbCheckType.Items.Add("Total Checksum");
+            this.cmbCheckType.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(5334));
+            this.cmbCheckType.Items.Add("CRC-DNP");
+            this.cmbCheckType.Items.Add("CRC-USB");
+            this.cmbCheckType.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(5398));
+            this.cmbCheckType.SelectedIndex = 6;
+            this.grpCrcParams.Enabled = false;
+        }
+
+        private void cmbCheckType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.crcWidth = 8;
+            if (this.checkData == null)
+            {
+                return;
+            }
+            this.grpCrcParams.Enabled = false;
+            int index = this.cmbCheckType.SelectedIndex;
+            if (index == 0)
+            {
+                this.crcWidth = 16;
+            }
+            else if (index == 1 || index == 2)
+            {
+                this.crcWidth = 8;
+            }
+            else
+            {
+                this.grpCrcParams.Enabled = true;
+                CRCType crcType = (CRCType)(index - 3);
+                CRCInfo cRCInfo = DataCheck.GetCRCInfo(crcType);
+                this.chkRefIn.Checked = cRCInfo.RefIn;
+                this.chkRefOut.Checked = cRCInfo.RefOut;
+                this.chkXorOut.Checked = cRCInfo.XorOut != 0;
+                if ((int)crcType >= 0 && (int)crcType <= 8)
+                {
+                    this.txtPoly.Text = $"{cRCInfo.Poly:x}";
+                    this.txtInit.Text = $"{cRCInfo.Init:x}";
+                    this.crcWidth = 16;
+                }
+                else if ((int)crcType >= 9 && (int)crcType <= 10)
+                {
+                    this.txtPoly.Text = $"{cRCInfo.Poly:x}";
+                    this.txtInit.Text = $"{cRCInfo.Init:x}";
+                    this.crcWidth = 32;
+                }
+            }
+            this.CalculateCrc();
+        }
+
+        private void btnUpdate_Click(object sender, EventArgs e)
+        {
+            this.CalculateCrc();
+        }
+
+        private string FormatCrc(uint crc, bool highByteFirst, int width)
+        {
+            byte[] array = new byte[4];
+            array[0] = Convert.ToByte((crc >> 24) & 0xFFu);
+            array[1] = Convert.ToByte((crc >> 16) & 0xFFu);
+            array[2] = Convert.ToByte((crc >> 8) & 0xFFu);
+            array[3] = Convert.ToByte(crc & 0xFFu);
+            StringBuilder stringBuilder = new StringBuilder();
+            int count;
+            switch (width)
+            {
+                case 8:
+                    count = 1;
+                    break;
+                case 16:
+                    count = 2;
+                    break;
+                case 32:
+                    count = 4;
+                    break;
+                default:
+                    return stringBuilder.ToString();
+            }
+            if (highByteFirst)
+            {
+                for (int i = 4 - count; i < 4; i++)
+                {
+                    stringBuilder.AppendFormat("{0:X2}", array[i]);
+                }
+            }
+            else
+            {
+                for (int i = 3; i >= 4 - count; i--)
+                {
+                    stringBuilder.AppendFormat("{0:X2}", array[i]);
+                }
+            }
+            return stringBuilder.ToString();
+        }
+
+        private void CalculateCrc()
+        {
+            try
+            {
+                uint crc = 0u;
+                if (this.checkData == null)
+                {
+                    return;
+                }
+                this.grpCrcParams.Enabled = false;
+                int index = this.cmbCheckType.SelectedIndex;
+                if (index == -1)
+                {
+                    return;
+                }
+                if (index == 0)
+                {
+                    crc = Convert.ToUInt16(DataCheck.GetCheckSum(this.checkData) & 0xFFFFu);
+                    this.crcWidth = 16;
+                }
+                else if (index == 1)
+                {
+                    crc = Convert.ToByte(DataCheck.GetCheckSum(this.checkData) & 0xFFu);
+                    this.crcWidth = 8;
+                }
+                else if (index == 2)
+                {
+                    crc = DataCheck.GetXor(this.checkData);
+                    this.crcWidth = 8;
+                }
+                else
+                {
+                    this.grpCrcParams.Enabled = true;
+                    CRCType crcType = (CRCType)(index - 3);
+                    CRCInfo cRCInfo = DataCheck.GetCRCInfo(crcType);
+                    cRCInfo.Poly = Convert.ToUInt32(this.txtPoly.Text, 16);
+                    cRCInfo.Init = Convert.ToUInt32(this.txtInit.Text, 16);
+                    cRCInfo.RefIn = this.chkRefIn.Checked;
+                    cRCInfo.RefOut = this.chkRefOut.Checked;
+                    cRCInfo.XorOut = this.chkXorOut.Checked ? 0xFFFFFFFFu : 0u;
+                    if ((int)crcType >= 0 && (int)crcType <= 8)
+                    {
+                        crc = DataCheck.GetCRC16(cRCInfo, this.checkData);
+                        this.crcWidth = 16;
+                    }
+                    else if ((int)crcType >= 9 && (int)crcType <= 10)
+                    {
+                        crc = DataCheck.GetCRC32(cRCInfo, this.checkData);
+                        this.crcWidth = 32;
+                    }
+                }
+                this.crcValue = crc;
+                this.txtResult.Text = this.FormatCrc(this.crcValue, this.chkHighByteFirst.Checked, this.crcWidth);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            base.DialogResult = DialogResult.Cancel;
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            this.CalculateCrc();
+            base.DialogResult = DialogResult.OK;
+        }
+
+        private void chkHighByteFirst_CheckedChanged(object sender, EventArgs e)
+        {
+            this.txtResult.Text = this.FormatCrc(this.crcValue, this.chkHighByteFirst.Checked, this.crcWidth);
+        }
+
+        private void btnCopy_Click(object sender, EventArgs e)
+        {
+            if (!string.IsNullOrEmpty(this.txtResult.Text))
+            {
+                Clipboard.SetText(this.txtResult.Text);
+            }
+        }
+    }
+}

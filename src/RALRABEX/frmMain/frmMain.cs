@@ -1,0 +1,423 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace mibeRex
+{
+    public partial class frmMain : Form
+    {
+        #region 文本相关菜单
+
+        /// <summary>
+        /// 将选中文本由ASCII转换为十六进制
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void CopyAsciiAsHex(object e, EventArgs o)
+        {
+            try
+            {
+                string data = BaseConversion.ArrayToHexString(BaseConversion.AsciiStringToArray(TextEncodings.EncodingState.Current, receiveBox.SelectedText));
+                if (data == "")
+                    return;
+                Clipboard.SetText(data);
+                bool isReadOnly = textBoxReceive.ReadOnly;
+                textBoxReceive.ReadOnly = false;
+                receiveBox.Paste();
+                textBoxReceive.ReadOnly = isReadOnly;
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message, System.Windows.Forms.Application.ProductName,
+                                MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+
+        /// <summary>
+        /// 将选中文本由十六进制转换为ASCII
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void CopyHexAsAscii(object e, EventArgs o)
+        {
+            try
+            {
+                byte[] bytes = BaseConversion.HexStringToArray(receiveBox.SelectedText);
+                string content = BaseConversion.ArrayToAsciiString(TextEncodings.EncodingState.Current, bytes);
+                if (content == "")
+                    return;
+                Clipboard.SetText(content);
+                bool isReadOnly = textBoxReceive.ReadOnly;
+                textBoxReceive.ReadOnly = false;
+                receiveBox.Paste();
+                textBoxReceive.ReadOnly = isReadOnly;
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message, System.Windows.Forms.Application.ProductName,
+                                MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        /// <summary>
+        /// 将选中文本由二进制转换为十六进制
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void CopyBinaryAsHex(object e, EventArgs o)
+        {
+            try
+            {
+                byte[] bytes = BaseConversion.BinaryStringToArray(receiveBox.SelectedText);
+                string content = BaseConversion.ArrayToHexString(bytes);
+                if (content == "")
+                    return;
+                Clipboard.SetText(content);
+                bool isReadOnly = textBoxReceive.ReadOnly;
+                textBoxReceive.ReadOnly = false;
+                receiveBox.Paste();
+                textBoxReceive.ReadOnly = isReadOnly;
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message, System.Windows.Forms.Application.ProductName,
+                                MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        /// <summary>
+        /// 转换为二进制
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void CopyHexAsBinary(object e, EventArgs o)
+        {
+            try
+            {
+                byte[] bytes = BaseConversion.HexStringToArray(receiveBox.SelectedText);
+                string content = BaseConversion.ArrayToBinaryString(bytes);
+
+                if (content == "")
+                    return;
+                Clipboard.SetText(content);
+                bool isReadOnly = textBoxReceive.ReadOnly;
+                textBoxReceive.ReadOnly = false;
+                receiveBox.Paste();
+                textBoxReceive.ReadOnly = isReadOnly;
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message, System.Windows.Forms.Application.ProductName,
+                                MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+
+        /// <summary>
+        /// 将选中文本由十六进制转换为十进制
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void CopyHexAsText(object e, EventArgs o)
+        {
+            try
+            {
+                byte[] bytes = BaseConversion.HexStringToArray(receiveBox.SelectedText);
+                string content = BaseConversion.ArrayToString(bytes, 10);
+                if (content == "")
+                    return;
+                Clipboard.SetText(content);
+                bool isReadOnly = textBoxReceive.ReadOnly;
+                textBoxReceive.ReadOnly = false;
+                receiveBox.Paste();
+                textBoxReceive.ReadOnly = isReadOnly;
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message, System.Windows.Forms.Application.ProductName,
+                                MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+
+        /// <summary>
+        /// 将选中文本由十进制转换为十六进制
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void CopyDecimalAsHex(object e, EventArgs o)
+        {
+            try
+            {
+                byte[] bytes = BaseConversion.DecimalStringToArray(receiveBox.SelectedText);
+                string content = BaseConversion.ArrayToString(bytes, 16);
+                if (content == "")
+                    return;
+                Clipboard.SetText(content);
+                bool isReadOnly = textBoxReceive.ReadOnly;
+                textBoxReceive.ReadOnly = false;
+                receiveBox.Paste();
+                textBoxReceive.ReadOnly = isReadOnly;
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message, System.Windows.Forms.Application.ProductName,
+                                MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+
+        /// <summary>
+        /// 将选中文本由ASCII转换为十进制
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void CopyAsciiAsDecimal(object e, EventArgs o)
+        {
+            try
+            {
+                byte[] bytes = BaseConversion.AsciiStringToArray(TextEncodings.EncodingState.Current, receiveBox.SelectedText);
+                string content = BaseConversion.ArrayToString(bytes, 10);
+                if (content == "")
+                    return;
+                Clipboard.SetText(content);
+                bool isReadOnly = textBoxReceive.ReadOnly;
+                textBoxReceive.ReadOnly = false;
+                receiveBox.Paste();
+                textBoxReceive.ReadOnly = isReadOnly;
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message, System.Windows.Forms.Application.ProductName,
+                                MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        /// <summary>
+        /// 十进制粘贴为文本
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void CopyDecimalAsAscii(object e, EventArgs o)
+        {
+            try
+            {
+                byte[] bytes = BaseConversion.DecimalStringToArray(receiveBox.SelectedText);
+                List<byte> byteList = new List<byte>();
+                foreach (byte b in bytes)
+                {
+                    byteList.Add(Convert.ToByte(b));
+                }
+                string content = BaseConversion.ArrayToAsciiString(TextEncodings.EncodingState.Current, byteList.ToArray());
+                if (content == "")
+                    return;
+                Clipboard.SetText(content);
+                bool isReadOnly = textBoxReceive.ReadOnly;
+                textBoxReceive.ReadOnly = false;
+                receiveBox.Paste();
+                textBoxReceive.ReadOnly = isReadOnly;
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message, System.Windows.Forms.Application.ProductName,
+                                MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+
+
+        /// <summary>
+        /// 点击“编辑”菜单项，检查是否有权允许执行剪切、复制、粘贴等功能
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void UpdateEditMenuState(object e, EventArgs o)
+        {
+            CopyMenuItem.Enabled = receiveBox.CanUndo;
+            bool hasSelection = receiveBox.SelectionLength > 0;
+            ClearMenuItem.Enabled = hasSelection;
+            SaveMenuItem.Enabled = hasSelection;
+            WrapMenuItem.Enabled = hasSelection;
+            SelectAllMenuItem.Enabled = hasSelection;
+            FontMenuItem.Enabled = hasSelection;
+            ExitMenuItem.Enabled = hasSelection;
+            ColorMenuItem.Enabled = hasSelection;
+            SendClearMenuItem.Enabled = hasSelection;
+            SendSaveMenuItem.Enabled = hasSelection;
+            TimeStampMenuItem.Enabled = receiveBox.Text != "";
+        }
+
+        /// <summary>
+        /// 选用接收文本框
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void UseMainTextBox(object e, EventArgs o)
+        {
+            receiveBox = this.textBoxReceive;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleNoOp(object e, EventArgs o)
+        {
+        }
+        #endregion
+
+        #region 右键菜单功能
+
+        /// <summary>
+        /// 鼠标右键菜单弹出
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ShowFileContextMenu(object e, MouseEventArgs o)
+        {
+            if (o.Button == MouseButtons.Right)
+            {
+                fileContentBox.ContextMenuStrip = ReceiveContextMenu;
+            }
+        }
+
+        /// <summary>
+        /// 鼠标右键菜单弹出
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ShowTextContextMenu(object e, MouseEventArgs o)
+        {
+            if (o.Button == MouseButtons.Right)
+            {
+                textBoxReceive.ContextMenuStrip = ReceiveContextMenu;
+            }
+        }
+
+        /// <summary>
+        /// 鼠标右键菜单隐藏
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void DetachContextMenu(object e, ToolStripDropDownClosedEventArgs o)
+        {
+            receiveBox.ContextMenuStrip = null;
+        }
+        #endregion
+        //将十六进制字符串转换为字节
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private byte ParseHexByte(string e)
+        {
+            return Convert.ToByte(e, 16);
+        }
+        //将十进制字符串转换为字节
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private byte ParseDecimalByte(string e)
+        {
+            return Convert.ToByte(e, 10);
+        }
+
+        //设置字体
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ChooseFont(object e, EventArgs o)
+        {
+            fontDialog.Font = textBoxReceive.Font;//初始字体
+            if (fontDialog.ShowDialog() == DialogResult.OK)
+            {
+                textBoxReceive.Font = fontDialog.Font;
+                mibeRex.Properties.Settings.Default.receiveFont = fontDialog.Font;
+                mibeRex.Properties.Settings.Default.Save();
+            }
+        }
+        #region 底部菜单
+
+        //全部参数归位
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void LoadAllSettings(object e, EventArgs o)
+        {
+            mibeRex.Properties.Settings.Default.Reset();
+            LoadSettings();//——初始化参数
+            if (normalSendForm != null)
+            {
+                normalSendForm.LoadConfig();//加载初始化参数
+            }
+            if (queueSendForm != null)
+            {
+                queueSendForm.LoadConfig();//加载初始化参数
+            }
+            if (fileSendForm != null)
+            {
+                fileSendForm.LoadConfig();//加载初始化参数
+            }
+        }
+
+
+
+
+
+        //置顶开关
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ToggleTopMost(object e, EventArgs o)
+        {
+            TopMost = !TopMost;
+            string toolTipText;
+            if (TopMost)
+            {
+                this.Text = System.Windows.Forms.Application.ProductName + StringTable.StringDecoder.ko2Dv7qnyd(7288) + expectedVersion + StringTable.StringDecoder.ko2Dv7qnyd(7296);
+                LogoPicture.Image = StatusIcons.Images[StringTable.StringDecoder.ko2Dv7qnyd(7312)];
+                toolTipText = StringTable.StringDecoder.ko2Dv7qnyd(7328);
+            }
+            else
+            {
+                this.Text = System.Windows.Forms.Application.ProductName + StringTable.StringDecoder.ko2Dv7qnyd(7288) + expectedVersion;
+                LogoPicture.Image = StatusIcons.Images[StringTable.StringDecoder.ko2Dv7qnyd(6936)];
+                toolTipText = StringTable.StringDecoder.ko2Dv7qnyd(7340);
+            }
+            HelpToolTip.SetToolTip(LogoPicture, toolTipText);
+        }
+
+        //单击就清空
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ClearInputOnLinkClick(object e, LinkLabelLinkClickedEventArgs o)
+        {
+            textBoxReceive.Clear();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ClearOutputOnLinkClick(object e, LinkLabelLinkClickedEventArgs o)
+        {
+            fileContentBox.Clear();
+        }
+
+
+        //清零(接收字节、发送字节)
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ResetCounters(object e, EventArgs o)
+        {
+            StatusLabel.Text = StringTable.StringDecoder.ko2Dv7qnyd(7348);
+            receivedBytes = 0;
+            toolStripStatusReceCount.Text = StringTable.StringDecoder.ko2Dv7qnyd(7362);
+            sentBytes = 0;
+            SendCountLabel.Text = StringTable.StringDecoder.ko2Dv7qnyd(7376);
+            errorBytes = 0;
+            ReceiveCountLabel.Text = StringTable.StringDecoder.ko2Dv7qnyd(7390);
+            receiveCount = 0;
+        }
+        #endregion
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ResetSentCounter(object e, EventArgs o)
+        {
+            StatusLabel.Text = StringTable.StringDecoder.ko2Dv7qnyd(7348);
+            receivedBytes = 0;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ResetReceivedCounter(object e, EventArgs o)
+        {
+            toolStripStatusReceCount.Text = StringTable.StringDecoder.ko2Dv7qnyd(7362);
+            sentBytes = 0;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ShowDialogKeepingTopMost(object e, EventArgs o)
+        {
+            bool hasTop = TopMost;
+            TopMost = false;
+            new Dialogs.DialogForm().ShowDialog();
+            TopMost = hasTop;
+        }
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ExitApplication(object e, EventArgs o)
+        {
+            this.Close();
+        }
+    }
+}

@@ -1,0 +1,354 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Ports;
+using System.Text;
+using System.Windows.Forms;
+
+namespace mibeRex
+{
+    public partial class frmMain : Form
+    {
+        private void SaveTextToFile(object e, EventArgs o)
+        {
+            SaveDialog.Filter = "文本文件|*.txt|BIN文件|*.bin";
+
+            if (SaveDialog.ShowDialog() == DialogResult.OK)
+            {
+                File.WriteAllText(SaveDialog.FileName, receiveTextBox.Text);
+                MessageBox.Show("文件已保存至： " + SaveDialog.FileName, SaveDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+        }
+        private void ExportTextBytes(object e, EventArgs o)
+        {
+            SaveDialog.Filter = "文本(ASCII)格式|*.txt";
+
+            if (SaveDialog.ShowDialog() != DialogResult.OK)
+                return;
+
+            FileStream fileStream = new FileStream(SaveDialog.FileName, FileMode.Create);
+            BinaryWriter binaryWriter = new BinaryWriter(fileStream);
+
+            try
+            {
+                byte[] data = Encoding.Default.GetBytes(receiveTextBox.Text);
+                binaryWriter.Write(data);
+
+                MessageBox.Show("文件已保存至： " + SaveDialog.FileName, SaveDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message, SaveDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            finally
+            {
+                binaryWriter.Close();
+                fileStream.Close();
+            }
+        }
+
+        private void ExportHexBytes(object e, EventArgs o)
+        {
+            FileStream fileStream = null;
+            BinaryWriter binaryWriter = null;
+
+            SaveDialog.Filter = "文本(ASCII)格式|*.txt";
+
+            if (SaveDialog.ShowDialog() != DialogResult.OK)
+                return;
+
+            fileStream = new FileStream(SaveDialog.FileName, FileMode.Create);
+            binaryWriter = new BinaryWriter(fileStream);
+
+            try
+            {
+                var data = Array.ConvertAll<string, byte>(receiveTextBox.Text.TrimEnd(new char[0]).
+                                            Replace(Environment.NewLine, "").Split(
+                                            new char[1] { ' ' }, StringSplitOptions.RemoveEmptyEntries),
+                                            ParseHexByte);
+                binaryWriter.Write(data);
+
+                MessageBox.Show("文件已保存至： " + SaveDialog.FileName, SaveDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message, SaveDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            finally
+            {
+                binaryWriter.Close();
+                fileStream.Close();
+            }
+        }
+
+        private void OpenFileForView(object e, LinkLabelLinkClickedEventArgs o)
+        {
+            LoadFileDialog.Filter = "二进制格式|*.bin";
+
+            if (LoadFileDialog.ShowDialog() != DialogResult.OK)
+                return;
+
+            if (Path.GetExtension(LoadFileDialog.FileName).ToUpper() == ".BIN")
+            {
+                fileContentBox.Text = File.ReadAllText(LoadFileDialog.FileName);
+                return;
+            }
+
+            FileStream fileStream = new FileStream(LoadFileDialog.FileName, FileMode.Open);
+            BinaryReader binaryReader = new BinaryReader(fileStream);
+
+            try
+            {
+                byte[] data = binaryReader.ReadBytes((int)fileStream.Length);
+                fileContentBox.Text = BitConverter.ToString(data).Replace('-', ' ').TrimEnd(new char[0]);
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message, LoadFileDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            finally
+            {
+                binaryReader.Close();
+                fileStream.Close();
+            }
+        }
+
+        private void ProcessText(string e)
+        {
+            ProcessTextLines(e);
+        }
+        private void ProcessTextLines(string e)
+        {
+            string[] sArray = e.Split(new string[] { "\b", Environment.NewLine, "\n" }, StringSplitOptions.None);
+            int lineCount = 0;
+            foreach (string s in sArray)
+            {
+                string subString = s;
+                string replaceString;
+                int lineIndex;
+                int x = 0;
+
+                while (x < subString.Length)
+                {
+                    lineIndex = subString.IndexOf('\b', x);
+                    if (lineIndex > 0)
+                    {
+                        subString = subString.Remove(lineIndex - 1, 2);
+                        x = lineIndex - 1;
+                    }
+                    else if (lineIndex == 0)
+                    {
+                        subString = subString.Remove(0, 1);
+                        if (receiveTextBox.SelectionStart > 0)
+                        {
+                            receiveTextBox.SelectionStart--;
+                            receiveTextBox.SelectionLength = 1;
+                            receiveTextBox.SelectedText = "";
+                        }
+                        x = 0;
+                    }
+                    else
+                    {
+                        break;
+                    }
+                }
+
+                replaceString = "";
+                x = 0;
+                while (x < subString.Length)
+                {
+                    lineIndex = subString.IndexOf('\r', x);
+                    if (lineIndex < 0)
+                    {
+                        replaceString = subString.Substring(x, subString.Length - x);
+                        break;
+                    }
+                    if (lineIndex == 0)
+                    {
+                        receiveTextBox.SelectionStart = receiveTextBox.GetFirstCharIndexOfCurrentLine();
+                    }
+                    else
+                    {
+                        receiveTextBox.SelectionLength = lineIndex - x;
+                        receiveTextBox.SelectedText = subString.Substring(x, lineIndex - x);
+                        receiveTextBox.SelectionStart = receiveTextBox.GetFirstCharIndexOfCurrentLine();
+                    }
+                    x = lineIndex + 1;
+                }
+
+                lineCount++;
+                receiveTextBox.SelectionLength = replaceString.Length;
+                receiveTextBox.SelectedText = replaceString;
+                if (lineCount < sArray.Length)
+                {
+                    receiveTextBox.SelectionStart = receiveTextBox.Text.Length;
+                    receiveTextBox.SelectedText = Environment.NewLine;
+                }
+            }
+        }
+        private void OnInputKeyPress(object e, KeyPressEventArgs o)
+        {
+            if (!autoScroll)
+            {
+                return;
+            }
+
+            if (!serialPort.IsOpen)
+            {
+                return;
+            }
+
+            if (SendTimeCheck.Checked)
+            {
+                if (o.KeyChar == '\b' && inputBuffer.Length > 0)
+                {
+                    inputBuffer = inputBuffer.Remove(inputBuffer.Length - 1, 1);
+                }
+                if (o.KeyChar == '\r')
+                {
+                    serialPort.Write(string.Format("{0}{1}", inputBuffer, lineEnding));
+                    inputBuffer = string.Empty;
+                }
+                else
+                {
+                    inputBuffer += o.KeyChar;
+                }
+            }
+            else
+            {
+                serialPort.Write(new byte[] { (byte)o.KeyChar }, 0, 1);
+            }
+
+            if (SendHexCheck.Checked)
+            {
+                receiveTextBox.AppendText(o.KeyChar.ToString());
+            }
+        }
+
+        private void OnEnableClick(object e, EventArgs o)
+        {
+            SetReceivePanelVisible(true);
+        }
+
+        private void OnDisableClick(object e, EventArgs o)
+        {
+            SetReceivePanelVisible(false);
+        }
+        private void OnLineEndingChanged(object e, EventArgs o)
+        {
+            int num = SendFormatBox.SelectedIndex;
+            if (num == 0)
+            {
+                lineEnding = string.Empty;
+                return;
+            }
+            switch (num)
+            {
+                case 1:
+                    lineEnding = Environment.NewLine;
+                    break;
+                case 2:
+                    lineEnding = "\r";
+                    break;
+                case 3:
+                    lineEnding = "\n";
+                    break;
+                case 4:
+                    lineEnding = "\n";
+                    break;
+                case 5:
+                    lineEnding = "\r";
+                    break;
+            }
+        }
+        private void OnDataReceived(object e, SerialDebugReceiveData o)
+        {
+            if (o != null)
+            {
+                errorBytes += 1;
+                StringBuilder stringBuilder = new StringBuilder();
+                if (showReceiveCheck.Checked)
+                {
+                    if (TimeStampCheck.Checked)
+                    {
+                        stringBuilder.AppendFormat("[{0}] ", o.TimeString);
+                    }
+                    if (HexCheck.Checked)
+                    {
+                        stringBuilder.AppendFormat("{0} ", o.HexString);
+                    }
+                    else
+                    {
+                        stringBuilder.AppendFormat("{0} ", o.ASCIIString);
+                    }
+                    if (WrapLinesCheck.Checked || TimeStampCheck.Checked)
+                    {
+                        stringBuilder.Append(Environment.NewLine);
+                    }
+                }
+                lock (streamQueue)
+                {
+                    streamQueue.Enqueue(new SerialStreamContent
+                                       (SerialStreamType.Receive, stringBuilder.ToString(), o.DataLen));
+                }
+            }
+            if (sendMode == SendModeType.File)
+            {
+                fileSendForm.ReceivedFromUart(o.ReceiveData);
+            }
+        }
+
+        private void OnSendCompleted(object e, SendCompletedEventArgs o)
+        {
+            if (o.SendParam == null)
+            {
+                if (sendMode != SendModeType.File)
+                {
+                    SetControlsEnabled(false);
+                }
+                return;
+            }
+            StringBuilder stringBuilder = new StringBuilder();
+            if (SendEchoCheck.Checked)
+            {
+                if (TimeStampCheck.Checked)
+                {
+                    stringBuilder.AppendFormat("[{0}] ", o.TimeString);
+                }
+                if (HexCheck.Checked)
+                {
+                    stringBuilder.AppendFormat("{0} ", o.SendParam.HexString);
+                }
+                else
+                {
+                    stringBuilder.AppendFormat("{0} ", o.SendParam.ASCIIString);
+                }
+                if (TimeStampCheck.Checked || WrapLinesCheck.Checked)
+                {
+                    stringBuilder.Append(Environment.NewLine);
+                }
+            }
+            lock (streamQueue)
+            {
+                streamQueue.Enqueue(new SerialStreamContent
+                                           (SerialStreamType.Send, stringBuilder.ToString(), o.SendParam.DataLen));
+            }
+            receiveCount += 1;
+        }
+        private void OnSendModeChanged2(object e, EventArgs o)
+        {
+            if (sendMode != SendModeType.File)
+            {
+                SetControlsEnabled(false);
+            }
+        }
+        private void OnStopClicked(object e, EventArgs o)
+        {
+            SetControlsEnabled(false);
+        }
+        private void OnStartClicked(object e, EventArgs o)
+        {
+            SetControlsEnabled(true);
+        }
+    }
+}

@@ -1,0 +1,1120 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.IO.Ports;
+using System.Windows.Forms;
+
+namespace mibeRex
+{
+    public partial class frmMain : Form
+    {
+        private void InitializeComponent()
+        {
+            components = new Container();
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(frmMain));
+            portGroup = new GroupBox();
+            dtrCheck = new CheckBox();
+            rtsCheck = new CheckBox();
+            openPortButton = new Button();
+            statusPicture = new PictureBox();
+            flowControlBox = new ComboBox();
+            stopBitsBox = new ComboBox();
+            dataBitsBox = new ComboBox();
+            parityBox = new ComboBox();
+            baudRateBox = new ComboBox();
+            portNameBox = new ComboBox();
+            flowControlLabel = new Label();
+            portNameLabel = new Label();
+            baudRateLabel = new Label();
+            dataBitsLabel = new Label();
+            parityLabel = new Label();
+            portLabel = new Label();
+            IconList = new ImageList(components);
+            serialPort = new SerialPort(components);
+            StatusIcons = new ImageList(components);
+            ReceiveContextMenu = new ContextMenuStrip(components);
+            CopyMenuItem = new ToolStripMenuItem();
+            ReceiveMenuSeparator1 = new ToolStripSeparator();
+            ClearMenuItem = new ToolStripMenuItem();
+            SaveMenuItem = new ToolStripMenuItem();
+            HexMenuItem = new ToolStripMenuItem();
+            WrapMenuItem = new ToolStripMenuItem();
+            ReceiveMenuSeparator2 = new ToolStripSeparator();
+            TimeStampMenuItem = new ToolStripMenuItem();
+            ReceiveMenuSeparator3 = new ToolStripSeparator();
+            SelectAllMenuItem = new ToolStripMenuItem();
+            FontMenuItem = new ToolStripMenuItem();
+            HelpMenuSeparator = new ToolStripSeparator();
+            HelpMenuItem = new ToolStripMenuItem();
+            AboutMenuItem = new ToolStripMenuItem();
+            ReceiveMenuSeparator4 = new ToolStripSeparator();
+            ExitMenuItem = new ToolStripMenuItem();
+            ColorMenuItem = new ToolStripMenuItem();
+            SendMenuSeparator1 = new ToolStripSeparator();
+            SendClearMenuItem = new ToolStripMenuItem();
+            SendSaveMenuItem = new ToolStripMenuItem();
+            receivedLabel = new Label();
+            ReceiveCountLabel = new Label();
+            StatusLabel = new Label();
+            ClearButton = new Button();
+            SendButton = new Button();
+            SaveButton = new Button();
+            showReceiveCheck = new CheckBox();
+            OptionsGroup = new GroupBox();
+            HexCheck = new CheckBox();
+            SendInputButton = new Button();
+            SendEchoCheck = new CheckBox();
+            TimeStampCheck = new CheckBox();
+            WrapLinesCheck = new CheckBox();
+            loopCountBox = new NumericUpDown();
+            timeoutLabel = new Label();
+            SendOptionsGroup = new GroupBox();
+            fileModeRadio2 = new RadioButton();
+            fileModeRadio = new RadioButton();
+            fileModeButton = new RadioButton();
+            BrowseButton = new Button();
+            LoadFileDialog = new OpenFileDialog();
+            HelpToolTip = new ToolTip(components);
+            receiveTextBox = new RichTextBox();
+            receivedTotalLabel = new Label();
+            SendCountLabel = new Label();
+            LogoPicture = new PictureBox();
+            headerPicture = new PictureBox();
+            footerPicture = new PictureBox();
+            sendPicture = new PictureBox();
+            SaveDialog = new SaveFileDialog();
+            SendContextMenu = new ContextMenuStrip(components);
+            SendCopyMenuItem = new ToolStripMenuItem();
+            SendMenuSeparator2 = new ToolStripSeparator();
+            SendPasteMenuItem = new ToolStripMenuItem();
+            SendMenuSeparator3 = new ToolStripSeparator();
+            SendFontMenuItem = new ToolStripMenuItem();
+            MainSplitter = new SplitContainer();
+            HomeLink = new LinkLabel();
+            versionLabel = new Label();
+            SendPanelGroup = new GroupBox();
+            SendFormatBox = new ComboBox();
+            SendFileButton = new Button();
+            sendInputBox = new TextBox();
+            sendInputLabel = new Label();
+            SendTimeCheck = new CheckBox();
+            SendHexCheck = new CheckBox();
+            encodingComboBox = new ComboBox();
+            HelpLink = new LinkLabel();
+            SendLabel = new Label();
+            WebsiteLink = new LinkLabel();
+            sendPanel = new Panel();
+            fileContentBox = new TextBox();
+            AutoSendCheck = new CheckBox();
+            DonateLink = new LinkLabel();
+            ReceiveLabel = new Label();
+            openFileLink = new LinkLabel();
+            fontDialog = new FontDialog();
+            CheckUpdateButton = new Button();
+            toolsGroup = new GroupBox();
+            UpdateButton = new Button();
+            ManualButton = new Button();
+            MaterialButton = new Button();
+            DonateButton = new Button();
+            AboutButton = new Button();
+            portGroup.SuspendLayout();
+            ((ISupportInitialize)statusPicture).BeginInit();
+            ReceiveContextMenu.SuspendLayout();
+            OptionsGroup.SuspendLayout();
+            ((ISupportInitialize)loopCountBox).BeginInit();
+            SendOptionsGroup.SuspendLayout();
+            ((ISupportInitialize)LogoPicture).BeginInit();
+            ((ISupportInitialize)headerPicture).BeginInit();
+            ((ISupportInitialize)footerPicture).BeginInit();
+            ((ISupportInitialize)sendPicture).BeginInit();
+            SendContextMenu.SuspendLayout();
+            ((ISupportInitialize)MainSplitter).BeginInit();
+            MainSplitter.Panel1.SuspendLayout();
+            MainSplitter.Panel2.SuspendLayout();
+            MainSplitter.SuspendLayout();
+            SendPanelGroup.SuspendLayout();
+            sendPanel.SuspendLayout();
+            toolsGroup.SuspendLayout();
+            SuspendLayout();
+
+            portGroup.BackColor = SystemColors.ActiveBorder;
+            portGroup.Controls.Add(dtrCheck);
+            portGroup.Controls.Add(rtsCheck);
+            portGroup.Controls.Add(openPortButton);
+            portGroup.Controls.Add(statusPicture);
+            portGroup.Controls.Add(flowControlBox);
+            portGroup.Controls.Add(stopBitsBox);
+            portGroup.Controls.Add(dataBitsBox);
+            portGroup.Controls.Add(parityBox);
+            portGroup.Controls.Add(baudRateBox);
+            portGroup.Controls.Add(portNameBox);
+            portGroup.Controls.Add(flowControlLabel);
+            portGroup.Controls.Add(portNameLabel);
+            portGroup.Controls.Add(baudRateLabel);
+            portGroup.Controls.Add(dataBitsLabel);
+            portGroup.Controls.Add(parityLabel);
+            portGroup.Controls.Add(portLabel);
+            portGroup.Location = new Point(2, 2);
+            portGroup.Name = StringTable.StringDecoder.Decode(298);
+            portGroup.Size = new Size(161, 210);
+            portGroup.TabIndex = 0;
+            portGroup.TabStop = false;
+            portGroup.Text = StringTable.StringDecoder.Decode(8184);
+
+            dtrCheck.AutoSize = true;
+            dtrCheck.FlatStyle = FlatStyle.System;
+            dtrCheck.Location = new Point(107, 153);
+            dtrCheck.Name = StringTable.StringDecoder.Decode(8196);
+            dtrCheck.Size = new Size(48, 17);
+            dtrCheck.TabIndex = 41;
+            dtrCheck.Text = StringTable.StringDecoder.Decode(8212);
+            dtrCheck.UseVisualStyleBackColor = true;
+            dtrCheck.CheckedChanged += DtrCheckedChanged;
+
+            rtsCheck.AutoSize = true;
+            rtsCheck.Checked = true;
+            rtsCheck.CheckState = CheckState.Checked;
+            rtsCheck.FlatStyle = FlatStyle.System;
+            rtsCheck.Location = new Point(53, 153);
+            rtsCheck.Name = StringTable.StringDecoder.Decode(8222);
+            rtsCheck.Size = new Size(48, 17);
+            rtsCheck.TabIndex = 40;
+            rtsCheck.Text = StringTable.StringDecoder.Decode(8238);
+            rtsCheck.UseVisualStyleBackColor = true;
+            rtsCheck.Click += RtsCheckedChanged;
+
+            openPortButton.Location = new Point(51, 172);
+            openPortButton.Name = StringTable.StringDecoder.Decode(8248);
+            openPortButton.Size = new Size(104, 28);
+            openPortButton.TabIndex = 5;
+            openPortButton.Text = StringTable.StringDecoder.Decode(7120);
+            openPortButton.UseVisualStyleBackColor = true;
+            openPortButton.Click += ToggleConnection;
+
+            statusPicture.Location = new Point(10, 167);
+            statusPicture.Name = StringTable.StringDecoder.Decode(8272);
+            statusPicture.Size = new Size(34, 34);
+            statusPicture.TabIndex = 2;
+            statusPicture.TabStop = false;
+
+            flowControlBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            flowControlBox.FormattingEnabled = true;
+            flowControlBox.Items.AddRange(new object[] {
+                StringTable.StringDecoder.Decode(8300),
+                StringTable.StringDecoder.Decode(8306),
+                StringTable.StringDecoder.Decode(8330),
+                StringTable.StringDecoder.Decode(8338)});
+            flowControlBox.Location = new Point(53, 130);
+            flowControlBox.Name = StringTable.StringDecoder.Decode(8352);
+            flowControlBox.Size = new Size(102, 20);
+            flowControlBox.TabIndex = 4;
+            flowControlBox.SelectedIndexChanged += HandshakeChanged;
+
+            stopBitsBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            stopBitsBox.FormattingEnabled = true;
+            stopBitsBox.Location = new Point(53, 107);
+            stopBitsBox.Name = StringTable.StringDecoder.Decode(8386);
+            stopBitsBox.Size = new Size(102, 20);
+            stopBitsBox.TabIndex = 4;
+            stopBitsBox.SelectedIndexChanged += StopBitsChanged;
+
+            dataBitsBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            dataBitsBox.FormattingEnabled = true;
+            dataBitsBox.Location = new Point(53, 84);
+            dataBitsBox.Name = StringTable.StringDecoder.Decode(8408);
+            dataBitsBox.Size = new Size(102, 20);
+            dataBitsBox.TabIndex = 3;
+            dataBitsBox.SelectedIndexChanged += DataBitsChanged;
+
+            parityBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            parityBox.FormattingEnabled = true;
+            parityBox.Location = new Point(53, 61);
+            parityBox.Name = StringTable.StringDecoder.Decode(8430);
+            parityBox.Size = new Size(102, 20);
+            parityBox.TabIndex = 2;
+            parityBox.SelectedIndexChanged += ParityChanged;
+
+            baudRateBox.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            baudRateBox.AutoCompleteSource = AutoCompleteSource.ListItems;
+            baudRateBox.FormattingEnabled = true;
+            baudRateBox.Items.AddRange(new object[] {
+                StringTable.StringDecoder.Decode(8450),
+                StringTable.StringDecoder.Decode(8460),
+                StringTable.StringDecoder.Decode(8470),
+                StringTable.StringDecoder.Decode(8480),
+                StringTable.StringDecoder.Decode(8492),
+                StringTable.StringDecoder.Decode(8504),
+                StringTable.StringDecoder.Decode(8516),
+                StringTable.StringDecoder.Decode(8528),
+                StringTable.StringDecoder.Decode(8542),
+                StringTable.StringDecoder.Decode(8556),
+                StringTable.StringDecoder.Decode(8570),
+                StringTable.StringDecoder.Decode(8584),
+                StringTable.StringDecoder.Decode(8598),
+                StringTable.StringDecoder.Decode(8612),
+                StringTable.StringDecoder.Decode(8628),
+                StringTable.StringDecoder.Decode(8644),
+                StringTable.StringDecoder.Decode(8660),
+                StringTable.StringDecoder.Decode(8676)});
+            baudRateBox.Location = new Point(53, 38);
+            baudRateBox.Name = StringTable.StringDecoder.Decode(8692);
+            baudRateBox.Size = new Size(102, 20);
+            baudRateBox.TabIndex = 1;
+            baudRateBox.Text = StringTable.StringDecoder.Decode(8612);
+            baudRateBox.SelectedIndexChanged += BaudRateChanged;
+
+            portNameBox.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            portNameBox.AutoCompleteSource = AutoCompleteSource.ListItems;
+            portNameBox.DropDownWidth = 102;
+            portNameBox.FormattingEnabled = true;
+            portNameBox.Location = new Point(53, 15);
+            portNameBox.Name = StringTable.StringDecoder.Decode(8716);
+            portNameBox.Size = new Size(102, 20);
+            portNameBox.TabIndex = 0;
+            portNameBox.DropDown += RefreshPortList;
+
+            flowControlLabel.AutoSize = true;
+            flowControlLabel.Location = new Point(6, 134);
+            flowControlLabel.Name = StringTable.StringDecoder.Decode(8738);
+            flowControlLabel.Size = new Size(41, 12);
+            flowControlLabel.TabIndex = 0;
+            flowControlLabel.Text = StringTable.StringDecoder.Decode(8756);
+
+            portNameLabel.AutoSize = true;
+            portNameLabel.Location = new Point(6, 111);
+            portNameLabel.Name = StringTable.StringDecoder.Decode(1340);
+            portNameLabel.Size = new Size(41, 12);
+            portNameLabel.TabIndex = 0;
+            portNameLabel.Text = StringTable.StringDecoder.Decode(8766);
+
+            baudRateLabel.AutoSize = true;
+            baudRateLabel.Location = new Point(6, 88);
+            baudRateLabel.Name = StringTable.StringDecoder.Decode(1312);
+            baudRateLabel.Size = new Size(41, 12);
+            baudRateLabel.TabIndex = 0;
+            baudRateLabel.Text = StringTable.StringDecoder.Decode(8776);
+
+            dataBitsLabel.AutoSize = true;
+            dataBitsLabel.Location = new Point(6, 65);
+            dataBitsLabel.Name = StringTable.StringDecoder.Decode(1222);
+            dataBitsLabel.Size = new Size(41, 12);
+            dataBitsLabel.TabIndex = 0;
+            dataBitsLabel.Text = StringTable.StringDecoder.Decode(8786);
+
+            parityLabel.AutoSize = true;
+            parityLabel.Location = new Point(6, 42);
+            parityLabel.Name = StringTable.StringDecoder.Decode(1194);
+            parityLabel.Size = new Size(41, 12);
+            parityLabel.TabIndex = 0;
+            parityLabel.Text = StringTable.StringDecoder.Decode(8796);
+
+            portLabel.AutoSize = true;
+            portLabel.Location = new Point(6, 19);
+            portLabel.Name = StringTable.StringDecoder.Decode(1166);
+            portLabel.Size = new Size(41, 12);
+            portLabel.TabIndex = 0;
+            portLabel.Text = StringTable.StringDecoder.Decode(8806);
+
+            IconList.ImageStream = (ImageListStreamer)resources.GetObject(StringTable.StringDecoder.Decode(8818));
+            IconList.TransparentColor = Color.Transparent;
+            IconList.Images.SetKeyName(0, StringTable.StringDecoder.Decode(7132));
+            IconList.Images.SetKeyName(1, StringTable.StringDecoder.Decode(6922));
+
+            serialPort.WriteBufferSize = 65536;
+
+            StatusIcons.ImageStream = (ImageListStreamer)resources.GetObject(StringTable.StringDecoder.Decode(8864));
+            StatusIcons.TransparentColor = Color.Transparent;
+            StatusIcons.Images.SetKeyName(0, StringTable.StringDecoder.Decode(8912));
+            StatusIcons.Images.SetKeyName(1, StringTable.StringDecoder.Decode(8926));
+            StatusIcons.Images.SetKeyName(2, StringTable.StringDecoder.Decode(7312));
+            StatusIcons.Images.SetKeyName(3, StringTable.StringDecoder.Decode(6936));
+
+            ReceiveContextMenu.Items.AddRange(new ToolStripItem[] {
+                CopyMenuItem,
+                ReceiveMenuSeparator1,
+                ClearMenuItem,
+                SaveMenuItem,
+                HexMenuItem,
+                WrapMenuItem,
+                ReceiveMenuSeparator2,
+                TimeStampMenuItem,
+                ReceiveMenuSeparator3,
+                SelectAllMenuItem,
+                FontMenuItem,
+                HelpMenuSeparator,
+                HelpMenuItem,
+                AboutMenuItem,
+                ReceiveMenuSeparator4,
+                ExitMenuItem,
+                ColorMenuItem,
+                SendMenuSeparator1,
+                SendClearMenuItem,
+                SendSaveMenuItem});
+            ReceiveContextMenu.Name = StringTable.StringDecoder.Decode(8942);
+            ReceiveContextMenu.Size = new Size(197, 348);
+            ReceiveContextMenu.Closed += DetachContextMenu;
+            ReceiveContextMenu.Opened += UpdateEditMenuState;
+
+            CopyMenuItem.Name = StringTable.StringDecoder.Decode(8980);
+            CopyMenuItem.ShortcutKeys = Keys.Z | Keys.Control;
+            CopyMenuItem.Size = new Size(196, 22);
+            CopyMenuItem.Text = StringTable.StringDecoder.Decode(9000);
+            CopyMenuItem.Click += UndoEdit;
+
+            ReceiveMenuSeparator1.Name = StringTable.StringDecoder.Decode(9016);
+            ReceiveMenuSeparator1.Size = new Size(193, 6);
+
+            ClearMenuItem.Name = StringTable.StringDecoder.Decode(9056);
+            ClearMenuItem.ShortcutKeys = Keys.X | Keys.Control;
+            ClearMenuItem.Size = new Size(196, 22);
+            ClearMenuItem.Text = StringTable.StringDecoder.Decode(9074);
+            ClearMenuItem.Click += CutText;
+
+            SaveMenuItem.Name = StringTable.StringDecoder.Decode(9090);
+            SaveMenuItem.ShortcutKeys = Keys.C | Keys.Control;
+            SaveMenuItem.Size = new Size(196, 22);
+            SaveMenuItem.Text = StringTable.StringDecoder.Decode(9110);
+            SaveMenuItem.Click += CopyText;
+
+            HexMenuItem.Name = StringTable.StringDecoder.Decode(9126);
+            HexMenuItem.ShortcutKeys = Keys.V | Keys.Control;
+            HexMenuItem.Size = new Size(196, 22);
+            HexMenuItem.Text = StringTable.StringDecoder.Decode(9148);
+            HexMenuItem.Click += PasteText;
+
+            WrapMenuItem.Name = StringTable.StringDecoder.Decode(9164);
+            WrapMenuItem.ShortcutKeys = Keys.Delete;
+            WrapMenuItem.Size = new Size(196, 22);
+            WrapMenuItem.Text = StringTable.StringDecoder.Decode(9186);
+            WrapMenuItem.Click += ToggleWordWrap;
+
+            ReceiveMenuSeparator2.Name = StringTable.StringDecoder.Decode(9202);
+            ReceiveMenuSeparator2.Size = new Size(193, 6);
+
+            TimeStampMenuItem.Name = StringTable.StringDecoder.Decode(9242);
+            TimeStampMenuItem.ShortcutKeys = Keys.A | Keys.Control;
+            TimeStampMenuItem.Size = new Size(196, 22);
+            TimeStampMenuItem.Text = StringTable.StringDecoder.Decode(9272);
+            TimeStampMenuItem.Click += SelectAllText;
+
+            ReceiveMenuSeparator3.Name = StringTable.StringDecoder.Decode(9288);
+            ReceiveMenuSeparator3.Size = new Size(193, 6);
+
+            SelectAllMenuItem.Name = StringTable.StringDecoder.Decode(9328);
+            SelectAllMenuItem.Size = new Size(196, 22);
+            SelectAllMenuItem.Text = StringTable.StringDecoder.Decode(9362);
+            SelectAllMenuItem.Click += CopyAsciiAsHex;
+
+            FontMenuItem.Name = StringTable.StringDecoder.Decode(9386);
+            FontMenuItem.Size = new Size(196, 22);
+            FontMenuItem.Text = StringTable.StringDecoder.Decode(9420);
+            FontMenuItem.Click += CopyHexAsAscii;
+
+            HelpMenuSeparator.Name = StringTable.StringDecoder.Decode(9444);
+            HelpMenuSeparator.Size = new Size(193, 6);
+
+            HelpMenuItem.Name = StringTable.StringDecoder.Decode(9486);
+            HelpMenuItem.Size = new Size(196, 22);
+            HelpMenuItem.Text = StringTable.StringDecoder.Decode(9522);
+            HelpMenuItem.Click += CopyBinaryAsHex;
+
+            AboutMenuItem.Name = StringTable.StringDecoder.Decode(9542);
+            AboutMenuItem.Size = new Size(196, 22);
+            AboutMenuItem.Text = StringTable.StringDecoder.Decode(9576);
+            AboutMenuItem.Click += CopyHexAsBinary;
+
+            ReceiveMenuSeparator4.Name = StringTable.StringDecoder.Decode(9596);
+            ReceiveMenuSeparator4.Size = new Size(193, 6);
+
+            ExitMenuItem.Name = StringTable.StringDecoder.Decode(9636);
+            ExitMenuItem.Size = new Size(196, 22);
+            ExitMenuItem.Text = StringTable.StringDecoder.Decode(9664);
+            ExitMenuItem.Click += CopyHexAsText;
+
+            ColorMenuItem.Name = StringTable.StringDecoder.Decode(9684);
+            ColorMenuItem.Size = new Size(196, 22);
+            ColorMenuItem.Text = StringTable.StringDecoder.Decode(9712);
+            ColorMenuItem.Click += CopyDecimalAsHex;
+
+            SendMenuSeparator1.Name = StringTable.StringDecoder.Decode(9732);
+            SendMenuSeparator1.Size = new Size(193, 6);
+
+            SendClearMenuItem.Name = StringTable.StringDecoder.Decode(9772);
+            SendClearMenuItem.Size = new Size(196, 22);
+            SendClearMenuItem.Text = StringTable.StringDecoder.Decode(9806);
+            SendClearMenuItem.Click += CopyAsciiAsDecimal;
+
+            SendSaveMenuItem.Name = StringTable.StringDecoder.Decode(9828);
+            SendSaveMenuItem.Size = new Size(196, 22);
+            SendSaveMenuItem.Text = StringTable.StringDecoder.Decode(9862);
+            SendSaveMenuItem.Click += CopyDecimalAsAscii;
+
+            receivedLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            receivedLabel.BorderStyle = BorderStyle.Fixed3D;
+            receivedLabel.Location = new Point(559, 538);
+            receivedLabel.Name = StringTable.StringDecoder.Decode(9884);
+            receivedLabel.Size = new Size(88, 20);
+            receivedLabel.TabIndex = 35;
+            receivedLabel.Text = StringTable.StringDecoder.Decode(7362);
+            receivedLabel.TextAlign = ContentAlignment.MiddleLeft;
+            HelpToolTip.SetToolTip(receivedLabel, StringTable.StringDecoder.Decode(9898));
+            receivedLabel.DoubleClick += ResetReceivedCounter;
+
+            ReceiveCountLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            ReceiveCountLabel.BorderStyle = BorderStyle.Fixed3D;
+            ReceiveCountLabel.Location = new Point(23, 538);
+            ReceiveCountLabel.Name = StringTable.StringDecoder.Decode(9910);
+            ReceiveCountLabel.Size = new Size(245, 20);
+            ReceiveCountLabel.TabIndex = 36;
+            ReceiveCountLabel.TextAlign = ContentAlignment.MiddleLeft;
+
+            StatusLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            StatusLabel.BorderStyle = BorderStyle.Fixed3D;
+            StatusLabel.Location = new Point(465, 538);
+            StatusLabel.Name = StringTable.StringDecoder.Decode(9944);
+            StatusLabel.Size = new Size(88, 20);
+            StatusLabel.TabIndex = 37;
+            StatusLabel.Text = StringTable.StringDecoder.Decode(7348);
+            StatusLabel.TextAlign = ContentAlignment.MiddleLeft;
+            HelpToolTip.SetToolTip(StatusLabel, StringTable.StringDecoder.Decode(9898));
+            StatusLabel.DoubleClick += ResetSentCounter;
+
+            ClearButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            ClearButton.FlatStyle = FlatStyle.Popup;
+            ClearButton.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
+            ClearButton.Location = new Point(865, 538);
+            ClearButton.Name = StringTable.StringDecoder.Decode(9958);
+            ClearButton.Size = new Size(64, 20);
+            ClearButton.TabIndex = 33;
+            ClearButton.Text = StringTable.StringDecoder.Decode(9974);
+            ClearButton.UseVisualStyleBackColor = true;
+            ClearButton.Click += ExitApplication;
+
+            SendButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            SendButton.FlatStyle = FlatStyle.Popup;
+            SendButton.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
+            SendButton.Location = new Point(795, 538);
+            SendButton.Name = StringTable.StringDecoder.Decode(9986);
+            SendButton.Size = new Size(64, 20);
+            SendButton.TabIndex = 32;
+            SendButton.Text = StringTable.StringDecoder.Decode(10004);
+            SendButton.UseVisualStyleBackColor = true;
+            SendButton.Click += ShowDialogKeepingTopMost;
+
+            SaveButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            SaveButton.FlatStyle = FlatStyle.Popup;
+            SaveButton.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
+            SaveButton.Location = new Point(653, 538);
+            SaveButton.Name = StringTable.StringDecoder.Decode(10016);
+            SaveButton.Size = new Size(64, 20);
+            SaveButton.TabIndex = 34;
+            SaveButton.Text = StringTable.StringDecoder.Decode(10036);
+            SaveButton.UseVisualStyleBackColor = true;
+            SaveButton.Click += ResetCounters;
+
+            showReceiveCheck.AutoSize = true;
+            showReceiveCheck.Checked = true;
+            showReceiveCheck.CheckState = CheckState.Checked;
+            showReceiveCheck.FlatStyle = FlatStyle.System;
+            showReceiveCheck.Location = new Point(10, 20);
+            showReceiveCheck.Name = StringTable.StringDecoder.Decode(10048);
+            showReceiveCheck.Size = new Size(78, 17);
+            showReceiveCheck.TabIndex = 39;
+            showReceiveCheck.Text = StringTable.StringDecoder.Decode(10080);
+            showReceiveCheck.UseVisualStyleBackColor = true;
+
+            OptionsGroup.BackColor = SystemColors.ActiveBorder;
+            OptionsGroup.Controls.Add(HexCheck);
+            OptionsGroup.Controls.Add(SendInputButton);
+            OptionsGroup.Controls.Add(SendEchoCheck);
+            OptionsGroup.Controls.Add(TimeStampCheck);
+            OptionsGroup.Controls.Add(WrapLinesCheck);
+            OptionsGroup.Controls.Add(showReceiveCheck);
+            OptionsGroup.Controls.Add(loopCountBox);
+            OptionsGroup.Controls.Add(timeoutLabel);
+            OptionsGroup.Location = new Point(2, 215);
+            OptionsGroup.Name = StringTable.StringDecoder.Decode(10092);
+            OptionsGroup.Size = new Size(161, 163);
+            OptionsGroup.TabIndex = 40;
+            OptionsGroup.TabStop = false;
+            OptionsGroup.Text = StringTable.StringDecoder.Decode(10120);
+
+            HexCheck.AutoSize = true;
+            HexCheck.FlatStyle = FlatStyle.System;
+            HexCheck.Location = new Point(81, 45);
+            HexCheck.Name = StringTable.StringDecoder.Decode(10132);
+            HexCheck.Size = new Size(72, 17);
+            HexCheck.TabIndex = 6;
+            HexCheck.Text = StringTable.StringDecoder.Decode(10162);
+            HexCheck.UseVisualStyleBackColor = true;
+
+            SendInputButton.FlatStyle = FlatStyle.System;
+            SendInputButton.Location = new Point(81, 75);
+            SendInputButton.Name = StringTable.StringDecoder.Decode(10176);
+            SendInputButton.Size = new Size(69, 24);
+            SendInputButton.TabIndex = 40;
+            SendInputButton.Text = StringTable.StringDecoder.Decode(10228);
+            SendInputButton.UseVisualStyleBackColor = true;
+            SendInputButton.Click += OnEnableClick;
+
+            SendEchoCheck.AutoSize = true;
+            SendEchoCheck.FlatStyle = FlatStyle.System;
+            SendEchoCheck.Location = new Point(81, 20);
+            SendEchoCheck.Name = StringTable.StringDecoder.Decode(10240);
+            SendEchoCheck.Size = new Size(78, 17);
+            SendEchoCheck.TabIndex = 6;
+            SendEchoCheck.Text = StringTable.StringDecoder.Decode(10266);
+            SendEchoCheck.UseVisualStyleBackColor = true;
+
+            TimeStampCheck.AutoSize = true;
+            TimeStampCheck.Checked = true;
+            TimeStampCheck.CheckState = CheckState.Checked;
+            TimeStampCheck.FlatStyle = FlatStyle.System;
+            TimeStampCheck.Location = new Point(10, 77);
+            TimeStampCheck.Name = StringTable.StringDecoder.Decode(10278);
+            TimeStampCheck.Size = new Size(66, 17);
+            TimeStampCheck.TabIndex = 26;
+            TimeStampCheck.Text = StringTable.StringDecoder.Decode(10306);
+            TimeStampCheck.UseVisualStyleBackColor = true;
+
+            WrapLinesCheck.AutoSize = true;
+            WrapLinesCheck.FlatStyle = FlatStyle.System;
+            WrapLinesCheck.Location = new Point(10, 45);
+            WrapLinesCheck.Name = StringTable.StringDecoder.Decode(10316);
+            WrapLinesCheck.Size = new Size(78, 17);
+            WrapLinesCheck.TabIndex = 26;
+            WrapLinesCheck.Text = StringTable.StringDecoder.Decode(10334);
+            WrapLinesCheck.UseVisualStyleBackColor = true;
+
+            loopCountBox.Location = new Point(92, 111);
+            loopCountBox.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
+            loopCountBox.Minimum = new decimal(new int[] { 3, 0, 0, 0 });
+            loopCountBox.Name = StringTable.StringDecoder.Decode(10346);
+            loopCountBox.Size = new Size(54, 21);
+            loopCountBox.TabIndex = 46;
+            HelpToolTip.SetToolTip(loopCountBox, StringTable.StringDecoder.Decode(10384));
+            loopCountBox.Value = new decimal(new int[] { 3, 0, 0, 0 });
+            loopCountBox.ValueChanged += LoopCountChanged;
+
+            timeoutLabel.AutoSize = true;
+            timeoutLabel.Location = new Point(6, 115);
+            timeoutLabel.Name = StringTable.StringDecoder.Decode(1368);
+            timeoutLabel.Size = new Size(83, 12);
+            timeoutLabel.TabIndex = 47;
+            timeoutLabel.Text = StringTable.StringDecoder.Decode(10446);
+
+            SendOptionsGroup.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            SendOptionsGroup.BackColor = SystemColors.ActiveBorder;
+            SendOptionsGroup.Controls.Add(fileModeRadio2);
+            SendOptionsGroup.Controls.Add(fileModeRadio);
+            SendOptionsGroup.Controls.Add(fileModeButton);
+            SendOptionsGroup.Controls.Add(BrowseButton);
+            SendOptionsGroup.FlatStyle = FlatStyle.System;
+            SendOptionsGroup.Location = new Point(2, 387);
+            SendOptionsGroup.Name = StringTable.StringDecoder.Decode(10466);
+            SendOptionsGroup.Size = new Size(161, 146);
+            SendOptionsGroup.TabIndex = 41;
+            SendOptionsGroup.TabStop = false;
+            SendOptionsGroup.Text = StringTable.StringDecoder.Decode(10488);
+
+            fileModeRadio2.AutoSize = true;
+            fileModeRadio2.Location = new Point(10, 66);
+            fileModeRadio2.Name = StringTable.StringDecoder.Decode(10500);
+            fileModeRadio2.Size = new Size(95, 16);
+            fileModeRadio2.TabIndex = 13;
+            fileModeRadio2.Text = StringTable.StringDecoder.Decode(10534);
+            fileModeRadio2.UseVisualStyleBackColor = true;
+            fileModeRadio2.CheckedChanged += OnSendModeChanged;
+
+            fileModeRadio.AutoSize = true;
+            fileModeRadio.Location = new Point(10, 44);
+            fileModeRadio.Name = StringTable.StringDecoder.Decode(10550);
+            fileModeRadio.Size = new Size(95, 16);
+            fileModeRadio.TabIndex = 13;
+            fileModeRadio.Text = StringTable.StringDecoder.Decode(10586);
+            fileModeRadio.UseVisualStyleBackColor = true;
+            fileModeRadio.CheckedChanged += OnSendModeChanged;
+
+            fileModeButton.AutoSize = true;
+            fileModeButton.Checked = true;
+            fileModeButton.Location = new Point(10, 22);
+            fileModeButton.Name = StringTable.StringDecoder.Decode(10602);
+            fileModeButton.Size = new Size(95, 16);
+            fileModeButton.TabIndex = 13;
+            fileModeButton.TabStop = true;
+            fileModeButton.Text = StringTable.StringDecoder.Decode(10640);
+            fileModeButton.UseVisualStyleBackColor = true;
+            fileModeButton.CheckedChanged += OnSendModeChanged;
+
+            BrowseButton.FlatStyle = FlatStyle.System;
+            BrowseButton.Location = new Point(21, 88);
+            BrowseButton.Name = StringTable.StringDecoder.Decode(10656);
+            BrowseButton.Size = new Size(98, 40);
+            BrowseButton.TabIndex = 12;
+            BrowseButton.Text = StringTable.StringDecoder.Decode(7476);
+            BrowseButton.UseVisualStyleBackColor = true;
+            BrowseButton.Click += ToggleSending;
+
+            LoadFileDialog.CheckFileExists = false;
+            LoadFileDialog.CheckPathExists = false;
+            LoadFileDialog.Title = StringTable.StringDecoder.Decode(10674);
+
+            receiveTextBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            receiveTextBox.BackColor = Color.FromArgb(255, 255, 192);
+            receiveTextBox.ImeMode = ImeMode.NoControl;
+            receiveTextBox.Location = new Point(5, 20);
+            receiveTextBox.MaxLength = 1048576;
+            receiveTextBox.Name = StringTable.StringDecoder.Decode(4248);
+            receiveTextBox.ScrollBars = RichTextBoxScrollBars.ForcedVertical;
+            receiveTextBox.Size = new Size(620, 327);
+            receiveTextBox.TabIndex = 35;
+            receiveTextBox.Text = resources.GetString(StringTable.StringDecoder.Decode(10686));
+            HelpToolTip.SetToolTip(receiveTextBox, StringTable.StringDecoder.Decode(10720));
+            receiveTextBox.MouseDown += ShowTextContextMenu;
+            receiveTextBox.MouseEnter += UseMainTextBox;
+
+            receivedTotalLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            receivedTotalLabel.BorderStyle = BorderStyle.Fixed3D;
+            receivedTotalLabel.Location = new Point(371, 538);
+            receivedTotalLabel.Name = StringTable.StringDecoder.Decode(10746);
+            receivedTotalLabel.Size = new Size(88, 20);
+            receivedTotalLabel.TabIndex = 44;
+            receivedTotalLabel.Text = StringTable.StringDecoder.Decode(7390);
+            receivedTotalLabel.TextAlign = ContentAlignment.MiddleLeft;
+            HelpToolTip.SetToolTip(receivedTotalLabel, StringTable.StringDecoder.Decode(9898));
+            receivedTotalLabel.DoubleClick += OnResetReceivedCount;
+
+            SendCountLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            SendCountLabel.BorderStyle = BorderStyle.Fixed3D;
+            SendCountLabel.Location = new Point(274, 538);
+            SendCountLabel.Name = StringTable.StringDecoder.Decode(10768);
+            SendCountLabel.Size = new Size(88, 20);
+            SendCountLabel.TabIndex = 45;
+            SendCountLabel.Text = StringTable.StringDecoder.Decode(7376);
+            SendCountLabel.TextAlign = ContentAlignment.MiddleLeft;
+            HelpToolTip.SetToolTip(SendCountLabel, StringTable.StringDecoder.Decode(9898));
+            SendCountLabel.DoubleClick += OnResetSentCount;
+
+            LogoPicture.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            LogoPicture.Location = new Point(4, 540);
+            LogoPicture.Name = StringTable.StringDecoder.Decode(10790);
+            LogoPicture.Size = new Size(18, 18);
+            LogoPicture.TabIndex = 38;
+            LogoPicture.TabStop = false;
+            HelpToolTip.SetToolTip(LogoPicture, StringTable.StringDecoder.Decode(7340));
+            LogoPicture.Click += ToggleTopMost;
+
+            headerPicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            headerPicture.BackColor = SystemColors.Control;
+            headerPicture.Cursor = Cursors.Hand;
+            headerPicture.Image = (Image)resources.GetObject(StringTable.StringDecoder.Decode(10806));
+            headerPicture.Location = new Point(583, 1);
+            headerPicture.Name = StringTable.StringDecoder.Decode(10842);
+            headerPicture.Size = new Size(18, 18);
+            headerPicture.SizeMode = PictureBoxSizeMode.CenterImage;
+            headerPicture.TabIndex = 45;
+            headerPicture.TabStop = false;
+            HelpToolTip.SetToolTip(headerPicture, StringTable.StringDecoder.Decode(10866));
+            headerPicture.Click += ChooseFont;
+
+            footerPicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            footerPicture.BackColor = SystemColors.Control;
+            footerPicture.Cursor = Cursors.Hand;
+            footerPicture.Image = (Image)resources.GetObject(StringTable.StringDecoder.Decode(10884));
+            footerPicture.Location = new Point(604, 2);
+            footerPicture.Name = StringTable.StringDecoder.Decode(10930);
+            footerPicture.Size = new Size(18, 18);
+            footerPicture.SizeMode = PictureBoxSizeMode.CenterImage;
+            footerPicture.TabIndex = 45;
+            footerPicture.TabStop = false;
+            HelpToolTip.SetToolTip(footerPicture, StringTable.StringDecoder.Decode(10964));
+            footerPicture.Click += LoadAllSettings;
+
+            sendPicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            sendPicture.BackColor = SystemColors.Control;
+            sendPicture.Cursor = Cursors.Hand;
+            sendPicture.Image = (Image)resources.GetObject(StringTable.StringDecoder.Decode(10980));
+            sendPicture.Location = new Point(604, 2);
+            sendPicture.Name = StringTable.StringDecoder.Decode(11024);
+            sendPicture.Size = new Size(18, 18);
+            sendPicture.SizeMode = PictureBoxSizeMode.Zoom;
+            sendPicture.TabIndex = 45;
+            sendPicture.TabStop = false;
+            HelpToolTip.SetToolTip(sendPicture, StringTable.StringDecoder.Decode(10866));
+            sendPicture.Visible = false;
+            sendPicture.Click += ChooseFont;
+
+            SaveDialog.Title = StringTable.StringDecoder.Decode(11056);
+
+            SendContextMenu.Items.AddRange(new ToolStripItem[] {
+                SendCopyMenuItem,
+                SendMenuSeparator2,
+                SendPasteMenuItem,
+                SendMenuSeparator3,
+                SendFontMenuItem});
+            SendContextMenu.Name = StringTable.StringDecoder.Decode(11074);
+            SendContextMenu.Size = new Size(209, 82);
+
+            SendCopyMenuItem.Name = StringTable.StringDecoder.Decode(11096);
+            SendCopyMenuItem.Size = new Size(208, 22);
+            SendCopyMenuItem.Text = StringTable.StringDecoder.Decode(11140);
+            SendCopyMenuItem.ToolTipText = StringTable.StringDecoder.Decode(11158);
+            SendCopyMenuItem.Click += SaveTextToFile;
+
+            SendMenuSeparator2.Name = StringTable.StringDecoder.Decode(11182);
+            SendMenuSeparator2.Size = new Size(205, 6);
+
+            SendPasteMenuItem.Name = StringTable.StringDecoder.Decode(11222);
+            SendPasteMenuItem.Size = new Size(208, 22);
+            SendPasteMenuItem.Text = StringTable.StringDecoder.Decode(11270);
+            SendPasteMenuItem.ToolTipText = StringTable.StringDecoder.Decode(11294);
+            SendPasteMenuItem.Click += ExportTextBytes;
+
+            SendMenuSeparator3.Name = StringTable.StringDecoder.Decode(11344);
+            SendMenuSeparator3.Size = new Size(205, 6);
+
+            SendFontMenuItem.Name = StringTable.StringDecoder.Decode(11384);
+            SendFontMenuItem.Size = new Size(208, 22);
+            SendFontMenuItem.Text = StringTable.StringDecoder.Decode(11426);
+            SendFontMenuItem.ToolTipText = StringTable.StringDecoder.Decode(11452);
+            SendFontMenuItem.Click += ExportHexBytes;
+
+            MainSplitter.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            MainSplitter.Location = new Point(166, 6);
+            MainSplitter.Name = StringTable.StringDecoder.Decode(264);
+            MainSplitter.Orientation = Orientation.Horizontal;
+            MainSplitter.Panel1.Controls.Add(HomeLink);
+            MainSplitter.Panel1.Controls.Add(versionLabel);
+            MainSplitter.Panel1.Controls.Add(SendPanelGroup);
+            MainSplitter.Panel1.Controls.Add(encodingComboBox);
+            MainSplitter.Panel1.Controls.Add(headerPicture);
+            MainSplitter.Panel1.Controls.Add(footerPicture);
+            MainSplitter.Panel1.Controls.Add(sendPicture);
+            MainSplitter.Panel1.Controls.Add(HelpLink);
+            MainSplitter.Panel1.Controls.Add(SendLabel);
+            MainSplitter.Panel1.Controls.Add(receiveTextBox);
+            MainSplitter.Panel1.Controls.Add(WebsiteLink);
+            MainSplitter.Panel2.Controls.Add(sendPanel);
+            MainSplitter.Size = new Size(628, 527);
+            MainSplitter.SplitterDistance = 352;
+            MainSplitter.SplitterWidth = 6;
+            MainSplitter.TabIndex = 42;
+
+            HomeLink.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            HomeLink.AutoSize = true;
+            HomeLink.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Bold, GraphicsUnit.Point, (byte)134);
+            HomeLink.LinkColor = Color.Red;
+            HomeLink.Location = new Point(524, 5);
+            HomeLink.Name = StringTable.StringDecoder.Decode(11476);
+            HomeLink.Size = new Size(57, 12);
+            HomeLink.TabIndex = 46;
+            HomeLink.TabStop = true;
+            HomeLink.Text = StringTable.StringDecoder.Decode(11516);
+            HomeLink.LinkClicked += OnLinkClicked;
+
+            versionLabel.AutoSize = true;
+            versionLabel.Location = new Point(216, 5);
+            versionLabel.Name = StringTable.StringDecoder.Decode(11528);
+            versionLabel.Size = new Size(53, 12);
+            versionLabel.TabIndex = 42;
+            versionLabel.Text = StringTable.StringDecoder.Decode(11544);
+
+            SendPanelGroup.BackColor = SystemColors.ActiveBorder;
+            SendPanelGroup.Controls.Add(SendFormatBox);
+            SendPanelGroup.Controls.Add(SendFileButton);
+            SendPanelGroup.Controls.Add(sendInputBox);
+            SendPanelGroup.Controls.Add(sendInputLabel);
+            SendPanelGroup.Controls.Add(SendTimeCheck);
+            SendPanelGroup.Controls.Add(SendHexCheck);
+            SendPanelGroup.Location = new Point(332, 45);
+            SendPanelGroup.Name = StringTable.StringDecoder.Decode(11556);
+            SendPanelGroup.Size = new Size(161, 223);
+            SendPanelGroup.TabIndex = 43;
+            SendPanelGroup.TabStop = false;
+            SendPanelGroup.Text = StringTable.StringDecoder.Decode(11596);
+
+            SendFormatBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            SendFormatBox.FormattingEnabled = true;
+            SendFormatBox.Items.AddRange(new object[] {
+                StringTable.StringDecoder.Decode(11612),
+                StringTable.StringDecoder.Decode(11624),
+                StringTable.StringDecoder.Decode(11644),
+                StringTable.StringDecoder.Decode(11660),
+                StringTable.StringDecoder.Decode(11686),
+                StringTable.StringDecoder.Decode(11712)});
+            SendFormatBox.Location = new Point(15, 144);
+            SendFormatBox.Name = StringTable.StringDecoder.Decode(11728);
+            SendFormatBox.Size = new Size(140, 20);
+            SendFormatBox.TabIndex = 41;
+            SendFormatBox.SelectedIndexChanged += OnLineEndingChanged;
+
+            SendFileButton.FlatStyle = FlatStyle.System;
+            SendFileButton.Location = new Point(13, 21);
+            SendFileButton.Name = StringTable.StringDecoder.Decode(11756);
+            SendFileButton.Size = new Size(140, 37);
+            SendFileButton.TabIndex = 40;
+            SendFileButton.Text = StringTable.StringDecoder.Decode(11808);
+            SendFileButton.UseVisualStyleBackColor = true;
+            SendFileButton.Click += OnDisableClick;
+
+            sendInputBox.Location = new Point(15, 170);
+            sendInputBox.Name = StringTable.StringDecoder.Decode(11824);
+            sendInputBox.Size = new Size(140, 21);
+            sendInputBox.TabIndex = 29;
+            sendInputBox.Text = StringTable.StringDecoder.Decode(11850);
+            sendInputBox.Visible = false;
+
+            sendInputLabel.AutoSize = true;
+            sendInputLabel.Location = new Point(13, 129);
+            sendInputLabel.Name = StringTable.StringDecoder.Decode(11862);
+            sendInputLabel.Size = new Size(89, 12);
+            sendInputLabel.TabIndex = 28;
+            sendInputLabel.Text = StringTable.StringDecoder.Decode(11880);
+
+            SendTimeCheck.AutoSize = true;
+            SendTimeCheck.FlatStyle = FlatStyle.System;
+            SendTimeCheck.Location = new Point(15, 100);
+            SendTimeCheck.Name = StringTable.StringDecoder.Decode(11898);
+            SendTimeCheck.Size = new Size(102, 17);
+            SendTimeCheck.TabIndex = 27;
+            SendTimeCheck.Text = StringTable.StringDecoder.Decode(11930);
+            SendTimeCheck.UseVisualStyleBackColor = true;
+
+            SendHexCheck.AutoSize = true;
+            SendHexCheck.Checked = true;
+            SendHexCheck.CheckState = CheckState.Checked;
+            SendHexCheck.FlatStyle = FlatStyle.System;
+            SendHexCheck.Location = new Point(15, 77);
+            SendHexCheck.Name = StringTable.StringDecoder.Decode(11946);
+            SendHexCheck.Size = new Size(78, 17);
+            SendHexCheck.TabIndex = 27;
+            SendHexCheck.Text = StringTable.StringDecoder.Decode(11976);
+            SendHexCheck.UseVisualStyleBackColor = true;
+
+            encodingComboBox.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            encodingComboBox.AutoCompleteSource = AutoCompleteSource.ListItems;
+            encodingComboBox.FormattingEnabled = true;
+            encodingComboBox.Location = new Point(275, 1);
+            encodingComboBox.Name = StringTable.StringDecoder.Decode(11988);
+            encodingComboBox.Size = new Size(219, 20);
+            encodingComboBox.TabIndex = 41;
+            encodingComboBox.SelectedIndexChanged += OnEncodingSelected;
+
+            HelpLink.AutoSize = true;
+            HelpLink.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Bold, GraphicsUnit.Point, (byte)134);
+            HelpLink.Location = new Point(56, 4);
+            HelpLink.Name = StringTable.StringDecoder.Decode(12030);
+            HelpLink.Size = new Size(84, 12);
+            HelpLink.TabIndex = 34;
+            HelpLink.TabStop = true;
+            HelpLink.Text = StringTable.StringDecoder.Decode(12064);
+            HelpLink.LinkClicked += ClearInputOnLinkClick;
+
+            SendLabel.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            SendLabel.AutoSize = true;
+            SendLabel.BackColor = Color.Transparent;
+            SendLabel.Location = new Point(3, 4);
+            SendLabel.Name = StringTable.StringDecoder.Decode(12082);
+            SendLabel.Size = new Size(53, 12);
+            SendLabel.TabIndex = 32;
+            SendLabel.Text = StringTable.StringDecoder.Decode(12098);
+            SendLabel.TextAlign = ContentAlignment.MiddleCenter;
+
+            WebsiteLink.AutoSize = true;
+            WebsiteLink.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Bold, GraphicsUnit.Point, (byte)134);
+            WebsiteLink.LinkColor = Color.Blue;
+            WebsiteLink.Location = new Point(153, 4);
+            WebsiteLink.Name = StringTable.StringDecoder.Decode(12110);
+            WebsiteLink.Size = new Size(57, 12);
+            WebsiteLink.TabIndex = 33;
+            WebsiteLink.TabStop = true;
+            WebsiteLink.Text = StringTable.StringDecoder.Decode(12136);
+            WebsiteLink.LinkClicked += MenuLinkClicked;
+            WebsiteLink.Enter += HandleFormLoad;
+
+            sendPanel.Controls.Add(fileContentBox);
+            sendPanel.Controls.Add(AutoSendCheck);
+            sendPanel.Controls.Add(DonateLink);
+            sendPanel.Controls.Add(ReceiveLabel);
+            sendPanel.Controls.Add(openFileLink);
+            sendPanel.Dock = DockStyle.Fill;
+            sendPanel.Location = new Point(0, 0);
+            sendPanel.Name = StringTable.StringDecoder.Decode(4336);
+            sendPanel.Size = new Size(628, 169);
+            sendPanel.TabIndex = 36;
+
+            fileContentBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            fileContentBox.Location = new Point(3, 17);
+            fileContentBox.MaxLength = 0;
+            fileContentBox.Multiline = true;
+            fileContentBox.Name = StringTable.StringDecoder.Decode(4772);
+            fileContentBox.ScrollBars = ScrollBars.Vertical;
+            fileContentBox.Size = new Size(622, 149);
+            fileContentBox.TabIndex = 32;
+            fileContentBox.KeyDown += InputKeyDown;
+            fileContentBox.KeyPress += InputKeyPress;
+            fileContentBox.MouseDown += InputMouseDown;
+            fileContentBox.MouseEnter += HandleNoOp;
+
+            AutoSendCheck.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            AutoSendCheck.AutoSize = true;
+            AutoSendCheck.FlatStyle = FlatStyle.System;
+            AutoSendCheck.Location = new Point(535, 0);
+            AutoSendCheck.Name = StringTable.StringDecoder.Decode(4854);
+            AutoSendCheck.Size = new Size(90, 17);
+            AutoSendCheck.TabIndex = 8;
+            AutoSendCheck.Text = StringTable.StringDecoder.Decode(12148);
+            AutoSendCheck.UseVisualStyleBackColor = true;
+
+            DonateLink.AutoSize = true;
+            DonateLink.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Bold, GraphicsUnit.Point, (byte)134);
+            DonateLink.Location = new Point(62, 2);
+            DonateLink.Name = StringTable.StringDecoder.Decode(4904);
+            DonateLink.Size = new Size(84, 12);
+            DonateLink.TabIndex = 35;
+            DonateLink.TabStop = true;
+            DonateLink.Text = StringTable.StringDecoder.Decode(4932);
+            DonateLink.LinkClicked += ClearOutputOnLinkClick;
+
+            ReceiveLabel.AutoSize = true;
+            ReceiveLabel.BackColor = Color.Transparent;
+            ReceiveLabel.Location = new Point(3, 2);
+            ReceiveLabel.Name = StringTable.StringDecoder.Decode(4950);
+            ReceiveLabel.Size = new Size(53, 12);
+            ReceiveLabel.TabIndex = 33;
+            ReceiveLabel.Text = StringTable.StringDecoder.Decode(4966);
+            ReceiveLabel.TextAlign = ContentAlignment.MiddleCenter;
+
+            openFileLink.AutoSize = true;
+            openFileLink.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Bold, GraphicsUnit.Point, (byte)134);
+            openFileLink.LinkColor = Color.Blue;
+            openFileLink.Location = new Point(161, 2);
+            openFileLink.Name = StringTable.StringDecoder.Decode(12162);
+            openFileLink.Size = new Size(57, 12);
+            openFileLink.TabIndex = 34;
+            openFileLink.TabStop = true;
+            openFileLink.Text = StringTable.StringDecoder.Decode(12180);
+            openFileLink.LinkClicked += OpenFileForView;
+
+            CheckUpdateButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            CheckUpdateButton.BackColor = Color.Red;
+            CheckUpdateButton.FlatStyle = FlatStyle.Popup;
+            CheckUpdateButton.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
+            CheckUpdateButton.Location = new Point(725, 538);
+            CheckUpdateButton.Name = StringTable.StringDecoder.Decode(12192);
+            CheckUpdateButton.Size = new Size(64, 20);
+            CheckUpdateButton.TabIndex = 43;
+            CheckUpdateButton.Text = StringTable.StringDecoder.Decode(12220);
+            CheckUpdateButton.UseVisualStyleBackColor = false;
+            CheckUpdateButton.Click += OnOpenHomePage;
+
+            toolsGroup.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
+            toolsGroup.BackColor = Color.Silver;
+            toolsGroup.Controls.Add(AboutButton);
+            toolsGroup.Controls.Add(UpdateButton);
+            toolsGroup.Controls.Add(ManualButton);
+            toolsGroup.Controls.Add(MaterialButton);
+            toolsGroup.Controls.Add(DonateButton);
+            toolsGroup.Location = new Point(795, 2);
+            toolsGroup.Name = StringTable.StringDecoder.Decode(362);
+            toolsGroup.Size = new Size(134, 528);
+            toolsGroup.TabIndex = 46;
+            toolsGroup.TabStop = false;
+            toolsGroup.Text = StringTable.StringDecoder.Decode(12230);
+
+            UpdateButton.Location = new Point(5, 89);
+            UpdateButton.Name = StringTable.StringDecoder.Decode(12242);
+            UpdateButton.Size = new Size(124, 28);
+            UpdateButton.TabIndex = 48;
+            UpdateButton.Text = StringTable.StringDecoder.Decode(12280);
+            UpdateButton.UseVisualStyleBackColor = true;
+            UpdateButton.Click += OnOpenCreateGuid;
+
+            ManualButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            ManualButton.BackColor = Color.FromArgb(0, 192, 0);
+            ManualButton.Location = new Point(5, 494);
+            ManualButton.Name = StringTable.StringDecoder.Decode(12304);
+            ManualButton.Size = new Size(124, 28);
+            ManualButton.TabIndex = 47;
+            ManualButton.Text = StringTable.StringDecoder.Decode(12352);
+            ManualButton.UseVisualStyleBackColor = false;
+            ManualButton.Click += OnOpenWebsite;
+
+            MaterialButton.Location = new Point(5, 53);
+            MaterialButton.Name = StringTable.StringDecoder.Decode(12378);
+            MaterialButton.Size = new Size(124, 28);
+            MaterialButton.TabIndex = 43;
+            MaterialButton.Text = StringTable.StringDecoder.Decode(8056);
+            MaterialButton.UseVisualStyleBackColor = true;
+            MaterialButton.Click += OnOpenMaterialReading;
+
+            DonateButton.Location = new Point(5, 20);
+            DonateButton.Name = StringTable.StringDecoder.Decode(12438);
+            DonateButton.Size = new Size(124, 28);
+            DonateButton.TabIndex = 42;
+            DonateButton.Text = StringTable.StringDecoder.Decode(12478);
+            DonateButton.UseVisualStyleBackColor = true;
+            DonateButton.Click += OnOpenBaseConversion;
+
+            AboutButton.Location = new Point(5, 126);
+            AboutButton.Name = StringTable.StringDecoder.Decode(12496);
+            AboutButton.Size = new Size(124, 28);
+            AboutButton.TabIndex = 49;
+            AboutButton.Text = StringTable.StringDecoder.Decode(178);
+            AboutButton.UseVisualStyleBackColor = true;
+            AboutButton.Click += OnOpenAsciiToHex;
+
+            AutoScaleDimensions = new SizeF(6F, 12F);
+            AutoScaleMode = AutoScaleMode.Font;
+            BackColor = Color.FromArgb(224, 224, 224);
+            ClientSize = new Size(931, 561);
+            Controls.Add(toolsGroup);
+            Controls.Add(receivedTotalLabel);
+            Controls.Add(SendCountLabel);
+            Controls.Add(CheckUpdateButton);
+            Controls.Add(SendOptionsGroup);
+            Controls.Add(LogoPicture);
+            Controls.Add(ReceiveCountLabel);
+            Controls.Add(receivedLabel);
+            Controls.Add(ClearButton);
+            Controls.Add(MainSplitter);
+            Controls.Add(OptionsGroup);
+            Controls.Add(StatusLabel);
+            Controls.Add(SendButton);
+            Controls.Add(SaveButton);
+            Controls.Add(portGroup);
+            Icon = (Icon)resources.GetObject(StringTable.StringDecoder.Decode(420));
+            MinimumSize = new Size(768, 500);
+            Name = StringTable.StringDecoder.Decode(12528);
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = StringTable.StringDecoder.Decode(12546);
+            FormClosing += OnFormClosing;
+            Load += SetupLayout;
+
+            portGroup.ResumeLayout(false);
+            portGroup.PerformLayout();
+            ((ISupportInitialize)statusPicture).EndInit();
+            ReceiveContextMenu.ResumeLayout(false);
+            OptionsGroup.ResumeLayout(false);
+            OptionsGroup.PerformLayout();
+            ((ISupportInitialize)loopCountBox).EndInit();
+            SendOptionsGroup.ResumeLayout(false);
+            SendOptionsGroup.PerformLayout();
+            ((ISupportInitialize)LogoPicture).EndInit();
+            ((ISupportInitialize)headerPicture).EndInit();
+            ((ISupportInitialize)footerPicture).EndInit();
+            ((ISupportInitialize)sendPicture).EndInit();
+            SendContextMenu.ResumeLayout(false);
+            MainSplitter.Panel1.ResumeLayout(false);
+            MainSplitter.Panel1.PerformLayout();
+            MainSplitter.Panel2.ResumeLayout(false);
+            ((ISupportInitialize)MainSplitter).EndInit();
+            MainSplitter.ResumeLayout(false);
+            SendPanelGroup.ResumeLayout(false);
+            SendPanelGroup.PerformLayout();
+            sendPanel.ResumeLayout(false);
+            sendPanel.PerformLayout();
+            toolsGroup.ResumeLayout(false);
+            ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,354 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO.Ports;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using SerialPortComms;
+
+namespace mibeRex
+{
+	public partial class frmMain : Form
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void SetLabelText(Label label, string text)
+		{
+			if (label.InvokeRequired)
+			{
+				label.BeginInvoke(new MethodInvoker(() => this.SetLabelText(label, text)));
+				return;
+			}
+			label.Text = text;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void AppendInfo(string text)
+		{
+			AppendColoredText(Color.Black, text);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void AppendColoredText(Color color, string text)
+		{
+			bool invokeRequired = this.u8GsONBayb.InvokeRequired;
+			if (invokeRequired)
+			{
+				this.u8GsONBayb.Invoke(new MethodInvoker(() => this.AppendColoredText(color, text)));
+				return;
+			}
+			if (text == string.Empty)
+			{
+				return;
+			}
+			if (this.autoScroll)
+			{
+				this.ProcessText(text);
+				return;
+			}
+			this.u8GsONBayb.SelectionStart = this.u8GsONBayb.Text.Length;
+			this.u8GsONBayb.SelectionColor = color;
+			this.u8GsONBayb.AppendText(text);
+			this.u8GsONBayb.ScrollToCaret();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void LoopCountChanged(object sender, EventArgs e)
+		{
+			bool flag = this.portSettings != null;
+			if (flag)
+			{
+				this.portSettings.SetPollInterval(Convert.ToInt32(this.loopCountBox.Value));
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void DisplayStreamData(SerialStreamType type, string data)
+		{
+			bool flag = data == "";
+			if (flag)
+			{
+				return;
+			}
+			if (type == SerialStreamType.Receive)
+			{
+				this.AppendColoredText(this.receiveColor, data.ToString());
+				this.SetLabelText(this.StatusLabel, string.Format(StringTable.StringDecoder.ko2Dv7qnyd(7404), this.receivedBytes));
+				this.SetLabelText(this.SendCountLabel, string.Format(StringTable.StringDecoder.ko2Dv7qnyd(7422), this.errorBytes));
+			}
+			else if (type == SerialStreamType.Send)
+			{
+				this.AppendColoredText(this.receivedColor, data.ToString());
+				this.SetLabelText(this.ILYO8ADFBX, string.Format(StringTable.StringDecoder.ko2Dv7qnyd(7440), this.sentBytes));
+				this.SetLabelText(this.MTCsCAnoos, string.Format(StringTable.StringDecoder.ko2Dv7qnyd(7458), this.receiveCount));
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ProcessStreamQueue()
+		{
+			SerialStreamType currentType = SerialStreamType.Receive;
+			StringBuilder receiveBuffer = new StringBuilder();
+			StringBuilder sendBuffer = new StringBuilder();
+			while (this.isSending)
+			{
+				SerialStreamContent serialStreamContent = null;
+				lock (this.gdCRCY6SNc)
+				{
+					if (this.gdCRCY6SNc.Count > 0)
+					{
+						serialStreamContent = this.gdCRCY6SNc.Dequeue();
+					}
+				}
+				if (serialStreamContent != null)
+				{
+					SerialStreamType itemType = serialStreamContent.Type;
+					if (itemType == SerialStreamType.Receive)
+					{
+						if (currentType != SerialStreamType.Receive)
+						{
+							this.DisplayStreamData(currentType, sendBuffer.ToString());
+							sendBuffer.Remove(0, sendBuffer.Length);
+						}
+						this.receivedBytes += (ulong)serialStreamContent.DataLen;
+						currentType = serialStreamContent.Type;
+						receiveBuffer.Append(serialStreamContent.Content);
+					}
+					else if (itemType == SerialStreamType.Send)
+					{
+						if (currentType != SerialStreamType.Send)
+						{
+							this.DisplayStreamData(currentType, receiveBuffer.ToString());
+							receiveBuffer.Remove(0, receiveBuffer.Length);
+						}
+						this.sentBytes += (ulong)serialStreamContent.DataLen;
+						currentType = serialStreamContent.Type;
+						sendBuffer.Append(serialStreamContent.Content);
+					}
+					currentType = serialStreamContent.Type;
+				}
+				else
+				{
+					if (receiveBuffer.Length > 0)
+					{
+						this.DisplayStreamData(currentType, receiveBuffer.ToString());
+						receiveBuffer.Remove(0, receiveBuffer.Length);
+					}
+					if (sendBuffer.Length > 0)
+					{
+						this.DisplayStreamData(currentType, sendBuffer.ToString());
+						sendBuffer.Remove(0, sendBuffer.Length);
+					}
+					Thread.Sleep(10);
+				}
+			}
+			lock (this.gdCRCY6SNc)
+			{
+				this.gdCRCY6SNc.Clear();
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void SetInputText(string text)
+		{
+			bool invokeRequired = this.fileContentBox.InvokeRequired;
+			if (invokeRequired)
+			{
+				this.fileContentBox.BeginInvoke(new MethodInvoker(() => this.fileContentBox.Text = text));
+			}
+			else
+			{
+				this.fileContentBox.Text = text;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void InputKeyDown(object sender, KeyEventArgs e)
+		{
+			string text = "";
+			if (e.Modifiers == Keys.Control)
+			{
+				this.ctrlArmed = true;
+			}
+			else
+			{
+				this.ctrlArmed = false;
+			}
+			if (e.Modifiers == Keys.Control && e.KeyCode == Keys.Return)
+			{
+				this.BrowseButton.PerformClick();
+				e.Handled = true;
+				return;
+			}
+			if (e.KeyCode == Keys.Up)
+			{
+				this.historyIndex--;
+				if (this.historyIndex < 0)
+				{
+					this.historyIndex = 0;
+					Console.Beep();
+				}
+			}
+			else if (e.KeyCode == Keys.Down)
+			{
+				this.historyIndex++;
+				if (this.historyIndex > this.commandHistory.Count)
+				{
+					this.historyIndex = this.commandHistory.Count;
+					Console.Beep();
+				}
+			}
+			else
+			{
+				return;
+			}
+			e.Handled = true;
+			lock (this.commandHistory)
+			{
+				if (this.commandHistory.Count > 0 && this.historyIndex < this.commandHistory.Count)
+				{
+					text = this.commandHistory[this.historyIndex];
+				}
+			}
+			this.fileContentBox.Clear();
+			this.fileContentBox.Text = text;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void InputKeyPress(object sender, KeyPressEventArgs e)
+		{
+			if (this.ctrlArmed && (e.KeyChar == '\r' || e.KeyChar == '\n'))
+			{
+				e.Handled = true;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ToggleSending(object sender, EventArgs e)
+		{
+			try
+			{
+				bool flag = this.BrowseButton.Text == StringTable.StringDecoder.ko2Dv7qnyd(7476);
+				if (flag)
+				{
+					if (!this.serialPort.IsOpen)
+					{
+						System.Windows.Forms.MessageBox.Show(StringTable.StringDecoder.ko2Dv7qnyd(7488), StringTable.StringDecoder.ko2Dv7qnyd(7516), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						return;
+					}
+					this.activeSendForm = this.normalSendForm;
+					switch (this.sendMode)
+					{
+					case SendModeType.Normal:
+						this.activeSendForm = this.normalSendForm;
+						break;
+					case SendModeType.File:
+						this.activeSendForm = this.fileSendForm;
+						this.isAutoSend = this.fileSendForm.ShowDataStream;
+						this.fileSendForm.Start();
+						break;
+					case SendModeType.Queue:
+						this.activeSendForm = this.queueSendForm;
+						break;
+					}
+					if (this.sendMode == SendModeType.File)
+					{
+						this.SetControlsEnabled(true);
+					}
+					else
+					{
+						List<CSendParam> sendList = this.activeSendForm.GetSendList();
+						bool flag2 = sendList.Count > 0;
+						if (flag2)
+						{
+							this.SetControlsEnabled(true);
+							this.portSettings.Send(sendList, this.activeSendForm.LoopCount);
+						}
+						else
+						{
+							System.Windows.Forms.MessageBox.Show(StringTable.StringDecoder.ko2Dv7qnyd(7528), StringTable.StringDecoder.ko2Dv7qnyd(7516), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						}
+					}
+				}
+				else
+				{
+					bool flag3 = this.sendMode == SendModeType.File;
+					if (flag3)
+					{
+						this.fileSendForm.Stop();
+					}
+					else
+					{
+						this.portSettings.WaitForSendIdle();
+					}
+					this.SetControlsEnabled(false);
+					this.SetLabelText(this.ILYO8ADFBX, string.Format(StringTable.StringDecoder.ko2Dv7qnyd(7552), this.sentBytes));
+				}
+			}
+			catch (Exception ex)
+			{
+				System.Windows.Forms.MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void SetControlsEnabled(bool enabled)
+		{
+			bool invokeRequired = base.InvokeRequired;
+			if (invokeRequired)
+			{
+				base.BeginInvoke(new MethodInvoker(() => this.SetControlsEnabled(enabled)));
+				return;
+			}
+			if (enabled)
+			{
+				if (this.BrowseButton.Text != StringTable.StringDecoder.ko2Dv7qnyd(7568))
+				{
+					this.BrowseButton.Text = StringTable.StringDecoder.ko2Dv7qnyd(7568);
+					this.fileModeButton.Enabled = false;
+					this.fileModeRadio.Enabled = false;
+					this.fileModeRadio2.Enabled = false;
+					if (this.activeSendForm != null)
+					{
+						this.activeSendForm.EditEnable = false;
+					}
+				}
+			}
+			else
+			{
+				if (this.BrowseButton.Text != StringTable.StringDecoder.ko2Dv7qnyd(7476))
+				{
+					this.BrowseButton.Text = StringTable.StringDecoder.ko2Dv7qnyd(7476);
+					this.fileModeButton.Enabled = true;
+					this.fileModeRadio.Enabled = true;
+					this.fileModeRadio2.Enabled = true;
+					if (this.activeSendForm != null)
+					{
+						this.activeSendForm.EditEnable = true;
+					}
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void MenuLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		{
+			bool flag = this.u8GsONBayb.Text == "";
+			if (flag)
+			{
+				this.SendContextMenu.Enabled = false;
+			}
+			else
+			{
+				this.SendContextMenu.Enabled = true;
+			}
+			this.SendContextMenu.Show(this.WebsiteLink, 0, this.WebsiteLink.Height);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void HandleFormLoad(object sender, EventArgs e)
+		{
+		}
+	}
+}

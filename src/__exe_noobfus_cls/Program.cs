@@ -1,0 +1,82 @@
+using System;
+using System.Diagnostics;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace SerialMonitor
+{
+    static internal class Program
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [STAThread]
+        static void Main()
+        {
+            try
+            {
+                Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+                Application.ThreadException += OnThreadException;
+                AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
+                Application.EnableVisualStyles();
+                Application.SetCompatibleTextRenderingDefault(false);
+                Application.Run(new mibeRex.frmMain());
+            }
+            catch (Exception e)
+            {
+                ReportException(e);
+            }
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void ReportException(object e)
+        {
+            try
+            {
+                if (e != null)
+                {
+                    StringBuilder report = new StringBuilder();
+                    report.AppendFormat(StringTable.StringDecoder.ko2Dv7qnyd(12668), DateTime.Now.ToString());
+                    string version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+                    report.AppendFormat(StringTable.StringDecoder.ko2Dv7qnyd(12722), version);
+                    report.AppendFormat(StringTable.StringDecoder.ko2Dv7qnyd(12768), ((Exception)e).GetType().Name);
+                    report.AppendFormat(StringTable.StringDecoder.ko2Dv7qnyd(12814), ((Exception)e).Message);
+                    report.AppendFormat(StringTable.StringDecoder.ko2Dv7qnyd(12860), ((Exception)e).StackTrace);
+                    if (MessageBox.Show(StringTable.StringDecoder.ko2Dv7qnyd(12906), StringTable.StringDecoder.ko2Dv7qnyd(13070), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Hand) == DialogResult.Yes)
+                    {
+                        string subject = string.Format(StringTable.StringDecoder.ko2Dv7qnyd(13106), version);
+                        SendReport(StringTable.StringDecoder.ko2Dv7qnyd(13162), subject, report.ToString());
+                    }
+                }
+                else
+                {
+                    MessageBox.Show(StringTable.StringDecoder.ko2Dv7qnyd(13198), StringTable.StringDecoder.ko2Dv7qnyd(13070), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
+            }
+            catch (Exception exc)
+            {
+                Console.WriteLine(exc.ToString());
+            }
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void SendReport(object recipient, object subject, object body)
+        {
+            string text = ((string)body).Replace(StringTable.StringDecoder.ko2Dv7qnyd(7830), StringTable.StringDecoder.ko2Dv7qnyd(13314));
+            text = text.Replace(StringTable.StringDecoder.ko2Dv7qnyd(2596), StringTable.StringDecoder.ko2Dv7qnyd(13324));
+            text = text.Replace(StringTable.StringDecoder.ko2Dv7qnyd(13334), StringTable.StringDecoder.ko2Dv7qnyd(13340));
+            text = text.Replace(StringTable.StringDecoder.ko2Dv7qnyd(13350), StringTable.StringDecoder.ko2Dv7qnyd(13356));
+            text = text.Replace(StringTable.StringDecoder.ko2Dv7qnyd(13366), StringTable.StringDecoder.ko2Dv7qnyd(13372));
+            text = text.Replace(StringTable.StringDecoder.ko2Dv7qnyd(13382), StringTable.StringDecoder.ko2Dv7qnyd(13388));
+            Process.Start(string.Format(StringTable.StringDecoder.ko2Dv7qnyd(13398), recipient, subject, text));
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void OnThreadException(object sender, object args)
+        {
+            ReportException(((ThreadExceptionEventArgs)args).Exception);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void OnUnhandledException(object sender, object args)
+        {
+            ReportException(((UnhandledExceptionEventArgs)args).ExceptionObject as Exception);
+        }
+    }
+}
