@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using StringTable;
+using Xunit;
+
+namespace mibeRex.Tests
+{
+    /// <summary>
+    /// 字符串表：源码用到的每个编号都有字符串，GUID 格式字母给出单选框标签所示的样式
+    /// </summary>
+    public class StringTableTests
+    {
+        /// <summary>从测试程序集所在处(找不到时从本文件所在处)向上找含 src 的目录</summary>
+        private static string SourceRoot([CallerFilePath] string here = "")
+        {
+            foreach (string start in new[] { Path.GetDirectoryName(typeof(StringTableTests).Assembly.Location), Path.GetDirectoryName(here) })
+            {
+                for (DirectoryInfo dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
+                {
+                    if (Directory.Exists(Path.Combine(dir.FullName, "src")))
+                    {
+                        return Path.Combine(dir.FullName, "src");
+                    }
+                }
+            }
+            throw new DirectoryNotFoundException("src");
+        }
+
+        [Fact]
+        public void EveryIdUsedInSourcesHasOneString()
+        {
+            Regex call = new Regex(@"\b(?:Decode|ko2Dv7qnyd)\((\d+)\)");
+            SortedSet<int> ids = new SortedSet<int>();
+            foreach (string file in Directory.GetFiles(SourceRoot(), "*.cs", SearchOption.AllDirectories))
+            {
+                foreach (Match m in call.Matches(File.ReadAllText(file)))
+                {
+                    ids.Add(int.Parse(m.Groups[1].Value));
+                }
+            }
+            Assert.True(ids.Count >= 360, "ids found: " + ids.Count);
+
+            List<int> missing = new List<int>();
+            foreach (int id in ids)
+            {
+                try
+                {
+                    if (string.IsNullOrEmpty(StringDecoder.Decode(id)) || StringDecoder.ko2Dv7qnyd(id) != StringDecoder.Decode(id))
+                    {
+                        missing.Add(id);
+                    }
+                }
+                catch (ArgumentOutOfRangeException)
+                {
+                    missing.Add(id);
+                }
+            }
+            Assert.Empty(missing);
+        }
+
+        [Theory]
+        [InlineData("rbtn_Default", @"^[0-9a-f]{8}(-[0-9a-f]{4}){3}-[0-9a-f]{12}$")]
+        [InlineData("rbtn_Parentheses", @"^\([0-9a-f]{8}(-[0-9a-f]{4}){3}-[0-9a-f]{12}\)$")]
+        [InlineData("rbtn_LaBrace", @"^\{[0-9a-f]{8}(-[0-9a-f]{4}){3}-[0-9a-f]{12}\}$")]
+        [InlineData("rbtn_Dot", @"^[0-9a-f]{32}$")]
+        [InlineData("rbtn_Dollar", @"\$[0-9a-f]{32}$")]
+        public void GuidFormatGivesTheShapeOfItsLabel(string option, string shape)
+        {
+            using (frm_CreateGuid form = new frm_CreateGuid())
+            {
+                BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+                foreach (FieldInfo f in form.GetType().GetFields(flags).Where(f => f.FieldType == typeof(RadioButton) && f.Name != "rbtn_Upper" && f.Name != "rbtn_Lower"))
+                {
+                    ((RadioButton)f.GetValue(form)).Checked = f.Name == option;
+                }
+                form.GetType().GetMethod("btn_Create_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+                string result = ((Control)form.GetType().GetField("tb_Result", flags).GetValue(form)).Text;
+                Assert.Matches(new Regex(shape, RegexOptions.IgnoreCase), result);
+            }
+        }
+    }
+}
