@@ -9,6 +9,14 @@ namespace SerialPortComms
   internal class SerialPortSession
   {
         /// <summary>
+        /// 以串口创建通讯控制
+        /// </summary>
+        public SerialPortSession(System.IO.Ports.SerialPort port)
+        {
+            this.SetPort(port);
+        }
+
+        /// <summary>
         /// 数据接收完成委托
         /// </summary>
         public delegate void DataReceivedHandler(object sender, mibeRex.SerialDebugReceiveData e);
@@ -444,7 +452,7 @@ namespace SerialPortComms
                     try
                     {
                         bool bufferFull = false;
-                        if (dataBufferedEvent.WaitOne() | bufferFull)//等待数据缓存完成信号
+                        if (dataBufferedEvent.WaitOne(10) | GetPort().BytesToRead > 0 | bufferFull)//等待数据缓存完成信号
                         {
                             dataBufferedEvent.Reset();
                             int readCount;

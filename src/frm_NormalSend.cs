@@ -11,6 +11,11 @@ namespace mibeRex
 {
     public class frm_NormalSend : Form, ISendForm
     {
+        public frm_NormalSend()
+        {
+            InitializeComponent();
+        }
+
         //通过键盘ctrl+enter发送数据事件
         private SendByCtrlEnterHandler m_OnSendByCtrlEnter;
         public event SendByCtrlEnterHandler OnSendByCtrlEnter

@@ -11,6 +11,13 @@ namespace mibeRex
         private readonly SerialStreamType type;
         private readonly int dataLen;
 
+        public SerialStreamContent(SerialStreamType type, string content, int dataLen)
+        {
+            this.type = type;
+            this.content = content;
+            this.dataLen = dataLen;
+        }
+
         public SerialStreamType Type
         {
             get { return type; }

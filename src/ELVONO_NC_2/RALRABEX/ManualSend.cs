@@ -7,5 +7,10 @@ namespace mibeRex
     {
         public readonly List<CSendParam> _SendList;
         public List<CSendParam> SendList => this._SendList;
+
+        public ManualSendEventArgs(CSendParam param)
+        {
+            this._SendList = new List<CSendParam> { param };
+        }
     }
 }

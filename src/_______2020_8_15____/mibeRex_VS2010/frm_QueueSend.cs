@@ -532,12 +532,12 @@ namespace mibeRex
 
             foreach (DataGridViewRow row in queueGridView.Rows)
             {
-                builder.Append("\"");
+                builder.Append("<");
                 for (int column = 0; column < this.queueGridView.Columns.Count; column++)
                 {
-                    builder.AppendFormat(@"""{0}""", row.Cells[column].Value.ToString());
+                    builder.Append(column == 0 ? "" : "\",\"").Append(row.Cells[column].Value.ToString());
                 }
-                builder.Append("\"");
+                builder.Append(">");
 
                 //换行符
                 builder.Append(Environment.NewLine);

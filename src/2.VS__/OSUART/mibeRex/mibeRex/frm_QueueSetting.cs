@@ -39,6 +39,22 @@ namespace mibeRex
             this.InitializeComponent();
         }
 
+        public frm_QueueSetting(object[] rowValues) : this()
+        {
+            this.sendObject = new QueueSendObject();
+            this.sendObject.Index = Convert.ToInt32(rowValues[0]);
+            this.sendObject.Title = Convert.ToString(rowValues[1]);
+            this.sendObject.Enable = Convert.ToBoolean(rowValues[2]);
+            this.sendObject.Mode = Convert.ToString(rowValues[3]);
+            this.sendObject.Content = Convert.ToString(rowValues[4]);
+            CSendParam param = this.ParseSendParam(this.sendObject.Mode, this.sendObject.Content);
+            this.que_textBox_Title.Text = this.sendObject.Title;
+            this.crcCheckBox.Checked = param.Format == SendParamFormat.Hex;
+            this.que_comboBox_Mode.SelectedIndex = (int) param.Mode;
+            this.que_numericUpDown_Interval.Value = param.DelayTime;
+            this.que_textBox_Content.Text = param.Data;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private CSendParam ParseSendParam(string paramString, string data)
         {
@@ -310,7 +326,7 @@ namespace mibeRex
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void frm_QueueSetting_Load(object sender, EventArgs e)
         {
-            this.que_comboBox_Mode.SelectedIndex = 0;
+            if (this.que_comboBox_Mode.SelectedIndex < 0) this.que_comboBox_Mode.SelectedIndex = 0;
         }
     }
 }
