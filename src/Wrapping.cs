@@ -9,6 +9,12 @@ namespace Wrapping
         {
         }
 
+        public ProxyHolder(QueueEntryKind e, object state)
+        {
+            this.target = e;
+            this.state = state;
+        }
+
         public QueueEntryKind GetTarget()
         {
             return this.target;
@@ -22,5 +28,19 @@ namespace Wrapping
         private QueueEntryKind target;
 
         private object state;
+    }
+
+    /// <summary>
+    /// YModem队列项的种类
+    /// </summary>
+    internal enum QueueEntryKind
+    {
+        DataPacket,         //数据包
+        BadPacket,          //错误数据包
+        EndOfTransmission,  //传输完成
+        Cancel,             //终止
+        Nak,                //错误
+        Ack,                //确认
+        RequestCrc          //请求开始
     }
 }

@@ -1,7 +1,5 @@
 using System;
 using System.Diagnostics;
-using mibeRex.nd;
-using mibeRex.serial;
 
 namespace mibeRex.fileTransfer
 {

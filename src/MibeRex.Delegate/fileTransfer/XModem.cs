@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Threading;
 using System;
+using StringTable;
 
 namespace mibeRex.fileTransfer {
 /// <summary>
@@ -38,6 +39,13 @@ private TransferState state; // 发送回路当前的状态
 private XModemInfo info; // 传送XModem文件信息
 private Queue<TransferEvent> packetQueue; // 存储串口传过来的数据
 
+public XModem(TransmitMode mode, XModemType type, int maxRetries) {
+this.maxRetries = maxRetries;
+info = new XModemInfo(type, mode);
+packetQueue = new Queue<TransferEvent>();
+packetSignal = new ManualResetEvent(false);
+}
+
 public void Start() {
 workThread = new Thread(WorkLoop);
 running = true;
@@ -65,9 +73,10 @@ EndOfTransmit?.Invoke(info, null);
 }
 
 public void Abort() {
+if (!running) return;
 running = false;
 SendCancel();
-EndOfTransmit?.Invoke(info, null);
+AbortTransmit?.Invoke(info, null);
 }
 
 // 处理从串口输入的数据
@@ -250,6 +259,7 @@ ReSendPacket?.Invoke(info, null);
 break;
 
 case PacketKind.Cancel:
+running = false;
 AbortTransmit?.Invoke(info, null);
 break;
 }

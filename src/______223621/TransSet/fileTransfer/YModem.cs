@@ -29,6 +29,12 @@ namespace mibeRex.fileTransfer
         private TransferStage _sendStage;                       //发送端阶段
         private Queue<ProxyHolder> _commandQueue = new Queue<ProxyHolder>();   //已解析的指令及数据包队列
 
+        public YModem(TransmitMode mode, YModemType type, int maxReSendN)
+        {
+            _maxReSendN = maxReSendN;
+            _info = new YModemInfo(type, mode);
+        }
+
         public void Start()
         {
             _isRunning = true;
@@ -74,11 +80,13 @@ namespace mibeRex.fileTransfer
         /// </summary>
         public void Abort()
         {
+            if (!_isRunning) return;
+
             _isRunning = false;
 
             SendCancel();
 
-            if (EndOfTransmit != null) EndOfTransmit(_info, null);
+            if (AbortTransmit != null) AbortTransmit(_info, null);
         }
 
         /*接收数据*/
@@ -373,6 +381,8 @@ namespace mibeRex.fileTransfer
 
                 case QueueEntryKind.Cancel:                     //对方终止
                     {
+                        _isRunning = false;
+
                         if (AbortTransmit != null) AbortTransmit(_info, null);
                     }
                     break;

@@ -46,6 +46,12 @@ namespace mibeRex
         private System.Windows.Forms.Label m_lblCom;
         private ToolTip toolTip1;
 
+        public frm_FileSend()
+        {
+            InitializeComponent();
+            m_ModemOption = 10; // 允许连续超时10次(每次3秒)
+        }
+
         /// <summary>
         /// 开始传送
         /// </summary>
@@ -240,7 +246,7 @@ namespace mibeRex
         /// <param name="data"></param>
         public void ReceivedFromUart(byte[] data)
         {
-            m_FileTransferControler.ReceivedFromUart(data);
+            m_FileTransferControler?.ReceivedFromUart(data);
         }
 
         private void TxtMsg(string s)
@@ -260,8 +266,8 @@ namespace mibeRex
         }
         void SetPBar(bool visible, int value, int maximum)
         {
-            if (m_pBar.InvokeRequired) {
-                m_pBar.BeginInvoke((MethodInvoker)delegate()
+            if (InvokeRequired) {
+                BeginInvoke((MethodInvoker)delegate()
                 {
                     SetPBar(visible, value, maximum);
                 });
@@ -561,6 +567,7 @@ namespace mibeRex
                             m_FileTransferControler.Stop();
                             return;
                         }
+                        Array.Resize(ref SendBuf, fileLength);
                         m_FileTransferControler.SendPacket(
                             new fileTransfer.PacketEventArgs(CurrentSendPacket, SendBuf));
                         CurrentSendPacket++;
