@@ -12,6 +12,11 @@ namespace mibeRex
 
         private System.ComponentModel.IContainer components;
 
+        public frm_MaterialReading()
+        {
+            InitializeComponent();
+        }
+
         #region Methods
         private void frm_MaterialReading_Load(object e, EventArgs o)
         {

@@ -124,7 +124,7 @@ namespace mibeRex
             if (cboMode.Text == "十进制 <-> 浮点型")
             {
                 byte[] floatBytes = BitConverter.GetBytes(float.Parse(txtInput.Text));                             // 输入的浮点型数据
-                intValue = Convert.ToInt32(BitConverter.ToString(floatBytes.Reverse().ToArray()).Replace("-", ""), 16);
+                intValue = Convert.ToInt32(BitConverter.ToString(Enumerable.Reverse(floatBytes).ToArray()).Replace("-", ""), 16);
 
                 txtDecimal.Text = Convert.ToString(intValue, 10);
                 txtBinary.Text = Convert.ToString(intValue, 2);

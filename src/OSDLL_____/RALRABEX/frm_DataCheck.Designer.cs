@@ -209,7 +209,7 @@ namespace mibeRex
             this.chkHighByteFirst.Name = "FqJJepe7Kt";
             this.chkHighByteFirst.Size = new System.Drawing.Size(84, 16);
             this.chkHighByteFirst.TabIndex = 8;
-            this.chkHighByteFirst.Text = "是否转大写";
+            this.chkHighByteFirst.Text = "高字节在前";
             this.chkHighByteFirst.UseVisualStyleBackColor = true;
             this.chkHighByteFirst.CheckedChanged += new System.EventHandler(this.chkHighByteFirst_CheckedChanged);
             // 

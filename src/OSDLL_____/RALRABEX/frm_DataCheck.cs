@@ -10,6 +10,11 @@ namespace mibeRex
         private byte[] checkData;
         private uint crcValue;
 
+        public frm_DataCheck()
+        {
+            InitializeComponent();
+        }
+
         public void CalculateCheckData(string text, bool IsHex)
         {
             try
@@ -27,22 +32,22 @@ namespace mibeRex
         private void frm_DataCheck_Load(object sender, EventArgs e)
         {
             this.cmbCheckType.Items.Clear();
-            this.cmbCheckType.Items.Add("CRC-CCITT");
-            this.cmbCheckType.Items.Add("CRC-AUTO");
+            this.cmbCheckType.Items.Add("累加和(16位)");
+            this.cmbCheckType.Items.Add("累加和(8位)");
+            this.cmbCheckType.Items.Add("异或(XOR)");
             this.cmbCheckType.Items.Add("CRC-IBM");
             this.cmbCheckType.Items.Add("CRC-MAXIM");
-            this.cmbCheckType.Items.Add("CRC-16");
-            this.cmbCheckType.Items.Add("CRC-32");
-            this.cmbCheckType.Items.Add("CRC-12");
-            this.cmbCheckType.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(5248));
-            this.cmbCheckType.Items.Add("CRC-MODBUS");
-            this.cmbCheckType.Items.Add("Total Checksum");
-            this.cmbCheckType.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(5334));
-            this.cmbCheckType.Items.Add("CRC-DNP");
             this.cmbCheckType.Items.Add("CRC-USB");
+            this.cmbCheckType.Items.Add("CRC-MODBUS");
+            this.cmbCheckType.Items.Add("CRC-CCITT");
+            this.cmbCheckType.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(5248));
+            this.cmbCheckType.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(5334));
             this.cmbCheckType.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(5398));
-            this.cmbCheckType.SelectedIndex = 6;
+            this.cmbCheckType.Items.Add("CRC-DNP");
+            this.cmbCheckType.Items.Add("CRC-32");
+            this.cmbCheckType.Items.Add("CRC-32/MPEG-2");
             this.grpCrcParams.Enabled = false;
+            this.cmbCheckType.SelectedIndex = 6;
         }
 
         private void cmbCheckType_SelectedIndexChanged(object sender, EventArgs e)

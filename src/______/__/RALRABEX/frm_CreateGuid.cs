@@ -15,6 +15,11 @@ namespace mibeRex
 
         #endregion
 
+        public frm_CreateGuid()
+        {
+            InitializeComponent();
+        }
+
         #region 用户操作事件
 
         /// <summary>
@@ -100,7 +105,7 @@ namespace mibeRex
         //关闭按钮事件
         private void btn_Close_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            this.Close();
         }
 
         private void frm_CreateGuid_Load(object sender, EventArgs e)
