@@ -139,7 +139,7 @@ namespace mibeRex
         }
         private void OnResetReceivedCount(object e, EventArgs o)
         {
-            this.ReceiveCountLabel.Text = "TxBytes:0";
+            this.receivedTotalLabel.Text = "TxBytes:0";
             receiveCount = 0;
         }
         #endregion 

@@ -25,13 +25,13 @@ namespace mibeRex
             FillComboBoxes();
             portSettings = new SerialPortSession(serialPort);
             statusPicture.Image = IconList.Images[5];
-            LogoPicture.Image = StatusIcons.Images[""];
+            LogoPicture.Image = StatusIcons.Images[StringTable.StringDecoder.ko2Dv7qnyd(6936)];
             portNameBox.DataSource = SerialPort.GetPortNames();
             flowControlBox.SelectedIndex = 0;
             serialPort.RtsEnable = rtsCheck.Checked;
 
             expectedVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            this.Text = string.Format("", Application.ProductName, expectedVersion);
+            this.Text = string.Format("{0}{1}{2}", Application.ProductName, StringTable.StringDecoder.ko2Dv7qnyd(7288), expectedVersion);
             Control.CheckForIllegalCrossThreadCalls = false;
 
             portOptions = new PortOptions(AppendInfo);
@@ -77,7 +77,7 @@ namespace mibeRex
             modeIndex = global::mibeRex.Properties.Settings.Default.sendModeIndex;
             if (modeIndex >= 0 && modeIndex < 3)
             {
-                SetSendMode((SendModeType)modeIndex);
+                showSenderForm((SendModeType)modeIndex);
             }
             else
             {
@@ -91,8 +91,8 @@ namespace mibeRex
             //编码
             string encodingName = global::mibeRex.Properties.Settings.Default.Encoding;
             encodingComboBox.DataSource = Encoding.GetEncodings();
-            encodingComboBox.DisplayMember = "";
-            encodingComboBox.ValueMember = "";
+            encodingComboBox.DisplayMember = "DisplayName";
+            encodingComboBox.ValueMember = "Name";
             if (encodingName == string.Empty)
             {
                 encodingName = Encoding.Default.BodyName;
@@ -184,7 +184,7 @@ namespace mibeRex
                 if (openPortButton.Text == "连接")
                 {
                     isSending = true;
-                    receiveQueue.Clear();
+                    streamQueue.Clear();
 
                     sendThread = new Thread(ProcessStreamQueue);
                     sendThread.IsBackground = true; // 当主线程关闭时， 线程自动关闭
@@ -204,7 +204,7 @@ namespace mibeRex
                     portSettings.AddDataReceived(new SerialPortSession.DataReceivedHandler(OnDataReceived));
                     portSettings.AddSendCompleted(new SerialPortSession.SendCompletedHandler(OnSendCompleted));
                     portSettings.AddSendFinished(new EventHandler(OnSendModeChanged2));
-                    intervalBox.ReadOnly = true;
+                    loopCountBox.ReadOnly = true;
                 }
                 else
                 {
@@ -224,7 +224,7 @@ namespace mibeRex
                     portSettings.RemoveSendCompleted(new SerialPortSession.SendCompletedHandler(OnSendCompleted));
                     portSettings.RemoveSendFinished(new EventHandler(OnSendModeChanged2));
                     portSettings.Stop();
-                    intervalBox.ReadOnly = false;
+                    loopCountBox.ReadOnly = false;
                 }
             }
             catch (IOException ex)

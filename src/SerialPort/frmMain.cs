@@ -385,7 +385,7 @@ namespace mibeRex
             WrapMenuItem.ShortcutKeys = Keys.Delete;
             WrapMenuItem.Size = new Size(196, 22);
             WrapMenuItem.Text = StringTable.StringDecoder.Decode(9186);
-            WrapMenuItem.Click += ToggleWordWrap;
+            WrapMenuItem.Click += DeleteText;
 
             ReceiveMenuSeparator2.Name = StringTable.StringDecoder.Decode(9202);
             ReceiveMenuSeparator2.Size = new Size(193, 6);
@@ -481,9 +481,9 @@ namespace mibeRex
             ClearButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             ClearButton.FlatStyle = FlatStyle.Popup;
             ClearButton.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
-            ClearButton.Location = new Point(865, 538);
+            ClearButton.Location = new Point(865, 536);
             ClearButton.Name = StringTable.StringDecoder.Decode(9958);
-            ClearButton.Size = new Size(64, 20);
+            ClearButton.Size = new Size(64, 24);
             ClearButton.TabIndex = 33;
             ClearButton.Text = StringTable.StringDecoder.Decode(9974);
             ClearButton.UseVisualStyleBackColor = true;
@@ -492,9 +492,9 @@ namespace mibeRex
             SendButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             SendButton.FlatStyle = FlatStyle.Popup;
             SendButton.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
-            SendButton.Location = new Point(795, 538);
+            SendButton.Location = new Point(795, 536);
             SendButton.Name = StringTable.StringDecoder.Decode(9986);
-            SendButton.Size = new Size(64, 20);
+            SendButton.Size = new Size(64, 24);
             SendButton.TabIndex = 32;
             SendButton.Text = StringTable.StringDecoder.Decode(10004);
             SendButton.UseVisualStyleBackColor = true;
@@ -503,9 +503,9 @@ namespace mibeRex
             SaveButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             SaveButton.FlatStyle = FlatStyle.Popup;
             SaveButton.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
-            SaveButton.Location = new Point(653, 538);
+            SaveButton.Location = new Point(653, 536);
             SaveButton.Name = StringTable.StringDecoder.Decode(10016);
-            SaveButton.Size = new Size(64, 20);
+            SaveButton.Size = new Size(64, 24);
             SaveButton.TabIndex = 34;
             SaveButton.Text = StringTable.StringDecoder.Decode(10036);
             SaveButton.UseVisualStyleBackColor = true;
@@ -952,7 +952,7 @@ namespace mibeRex
             fileContentBox.TabIndex = 32;
             fileContentBox.KeyDown += InputKeyDown;
             fileContentBox.KeyPress += InputKeyPress;
-            fileContentBox.MouseDown += InputMouseDown;
+            fileContentBox.MouseDown += ShowFileContextMenu;
             fileContentBox.MouseEnter += HandleNoOp;
 
             AutoSendCheck.Anchor = AnchorStyles.Top | AnchorStyles.Right;
@@ -999,9 +999,9 @@ namespace mibeRex
             CheckUpdateButton.BackColor = Color.Red;
             CheckUpdateButton.FlatStyle = FlatStyle.Popup;
             CheckUpdateButton.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
-            CheckUpdateButton.Location = new Point(725, 538);
+            CheckUpdateButton.Location = new Point(725, 536);
             CheckUpdateButton.Name = StringTable.StringDecoder.Decode(12192);
-            CheckUpdateButton.Size = new Size(64, 20);
+            CheckUpdateButton.Size = new Size(64, 24);
             CheckUpdateButton.TabIndex = 43;
             CheckUpdateButton.Text = StringTable.StringDecoder.Decode(12220);
             CheckUpdateButton.UseVisualStyleBackColor = false;

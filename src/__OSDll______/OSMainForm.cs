@@ -32,10 +32,10 @@ namespace mibeRex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AppendColoredText(Color color, string text)
 		{
-			bool invokeRequired = this.u8GsONBayb.InvokeRequired;
+			bool invokeRequired = this.receiveTextBox.InvokeRequired;
 			if (invokeRequired)
 			{
-				this.u8GsONBayb.Invoke(new MethodInvoker(() => this.AppendColoredText(color, text)));
+				this.receiveTextBox.Invoke(new MethodInvoker(() => this.AppendColoredText(color, text)));
 				return;
 			}
 			if (text == string.Empty)
@@ -47,10 +47,10 @@ namespace mibeRex
 				this.ProcessText(text);
 				return;
 			}
-			this.u8GsONBayb.SelectionStart = this.u8GsONBayb.Text.Length;
-			this.u8GsONBayb.SelectionColor = color;
-			this.u8GsONBayb.AppendText(text);
-			this.u8GsONBayb.ScrollToCaret();
+			this.receiveTextBox.SelectionStart = this.receiveTextBox.Text.Length;
+			this.receiveTextBox.SelectionColor = color;
+			this.receiveTextBox.AppendText(text);
+			this.receiveTextBox.ScrollToCaret();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -80,8 +80,8 @@ namespace mibeRex
 			else if (type == SerialStreamType.Send)
 			{
 				this.AppendColoredText(this.receivedColor, data.ToString());
-				this.SetLabelText(this.ILYO8ADFBX, string.Format(StringTable.StringDecoder.ko2Dv7qnyd(7440), this.sentBytes));
-				this.SetLabelText(this.MTCsCAnoos, string.Format(StringTable.StringDecoder.ko2Dv7qnyd(7458), this.receiveCount));
+				this.SetLabelText(this.receivedLabel, string.Format(StringTable.StringDecoder.ko2Dv7qnyd(7440), this.sentBytes));
+				this.SetLabelText(this.receivedTotalLabel, string.Format(StringTable.StringDecoder.ko2Dv7qnyd(7458), this.receiveCount));
 			}
 		}
 
@@ -94,11 +94,11 @@ namespace mibeRex
 			while (this.isSending)
 			{
 				SerialStreamContent serialStreamContent = null;
-				lock (this.gdCRCY6SNc)
+				lock (this.streamQueue)
 				{
-					if (this.gdCRCY6SNc.Count > 0)
+					if (this.streamQueue.Count > 0)
 					{
-						serialStreamContent = this.gdCRCY6SNc.Dequeue();
+						serialStreamContent = this.streamQueue.Dequeue();
 					}
 				}
 				if (serialStreamContent != null)
@@ -143,9 +143,9 @@ namespace mibeRex
 					Thread.Sleep(10);
 				}
 			}
-			lock (this.gdCRCY6SNc)
+			lock (this.streamQueue)
 			{
-				this.gdCRCY6SNc.Clear();
+				this.streamQueue.Clear();
 			}
 		}
 
@@ -283,7 +283,7 @@ namespace mibeRex
 						this.portSettings.WaitForSendIdle();
 					}
 					this.SetControlsEnabled(false);
-					this.SetLabelText(this.ILYO8ADFBX, string.Format(StringTable.StringDecoder.ko2Dv7qnyd(7552), this.sentBytes));
+					this.SetLabelText(this.receivedLabel, string.Format(StringTable.StringDecoder.ko2Dv7qnyd(7552), this.sentBytes));
 				}
 			}
 			catch (Exception ex)
@@ -334,7 +334,7 @@ namespace mibeRex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void MenuLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			bool flag = this.u8GsONBayb.Text == "";
+			bool flag = this.receiveTextBox.Text == "";
 			if (flag)
 			{
 				this.SendContextMenu.Enabled = false;

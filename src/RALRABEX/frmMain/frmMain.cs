@@ -16,14 +16,14 @@ namespace mibeRex
         {
             try
             {
-                string data = BaseConversion.ArrayToHexString(BaseConversion.AsciiStringToArray(TextEncodings.EncodingState.Current, receiveBox.SelectedText));
+                string data = BaseConversion.ArrayToHexString(BaseConversion.AsciiStringToArray(TextEncodings.EncodingState.CurrentEncoding, receiveBox.SelectedText));
                 if (data == "")
                     return;
                 Clipboard.SetText(data);
-                bool isReadOnly = textBoxReceive.ReadOnly;
-                textBoxReceive.ReadOnly = false;
+                bool isReadOnly = receiveTextBox.ReadOnly;
+                receiveTextBox.ReadOnly = false;
                 receiveBox.Paste();
-                textBoxReceive.ReadOnly = isReadOnly;
+                receiveTextBox.ReadOnly = isReadOnly;
             }
             catch (Exception exception)
             {
@@ -42,14 +42,14 @@ namespace mibeRex
             try
             {
                 byte[] bytes = BaseConversion.HexStringToArray(receiveBox.SelectedText);
-                string content = BaseConversion.ArrayToAsciiString(TextEncodings.EncodingState.Current, bytes);
+                string content = BaseConversion.ArrayToAsciiString(TextEncodings.EncodingState.CurrentEncoding, bytes);
                 if (content == "")
                     return;
                 Clipboard.SetText(content);
-                bool isReadOnly = textBoxReceive.ReadOnly;
-                textBoxReceive.ReadOnly = false;
+                bool isReadOnly = receiveTextBox.ReadOnly;
+                receiveTextBox.ReadOnly = false;
                 receiveBox.Paste();
-                textBoxReceive.ReadOnly = isReadOnly;
+                receiveTextBox.ReadOnly = isReadOnly;
             }
             catch (Exception exception)
             {
@@ -71,10 +71,10 @@ namespace mibeRex
                 if (content == "")
                     return;
                 Clipboard.SetText(content);
-                bool isReadOnly = textBoxReceive.ReadOnly;
-                textBoxReceive.ReadOnly = false;
+                bool isReadOnly = receiveTextBox.ReadOnly;
+                receiveTextBox.ReadOnly = false;
                 receiveBox.Paste();
-                textBoxReceive.ReadOnly = isReadOnly;
+                receiveTextBox.ReadOnly = isReadOnly;
             }
             catch (Exception exception)
             {
@@ -97,10 +97,10 @@ namespace mibeRex
                 if (content == "")
                     return;
                 Clipboard.SetText(content);
-                bool isReadOnly = textBoxReceive.ReadOnly;
-                textBoxReceive.ReadOnly = false;
+                bool isReadOnly = receiveTextBox.ReadOnly;
+                receiveTextBox.ReadOnly = false;
                 receiveBox.Paste();
-                textBoxReceive.ReadOnly = isReadOnly;
+                receiveTextBox.ReadOnly = isReadOnly;
             }
             catch (Exception exception)
             {
@@ -123,10 +123,10 @@ namespace mibeRex
                 if (content == "")
                     return;
                 Clipboard.SetText(content);
-                bool isReadOnly = textBoxReceive.ReadOnly;
-                textBoxReceive.ReadOnly = false;
+                bool isReadOnly = receiveTextBox.ReadOnly;
+                receiveTextBox.ReadOnly = false;
                 receiveBox.Paste();
-                textBoxReceive.ReadOnly = isReadOnly;
+                receiveTextBox.ReadOnly = isReadOnly;
             }
             catch (Exception exception)
             {
@@ -149,10 +149,10 @@ namespace mibeRex
                 if (content == "")
                     return;
                 Clipboard.SetText(content);
-                bool isReadOnly = textBoxReceive.ReadOnly;
-                textBoxReceive.ReadOnly = false;
+                bool isReadOnly = receiveTextBox.ReadOnly;
+                receiveTextBox.ReadOnly = false;
                 receiveBox.Paste();
-                textBoxReceive.ReadOnly = isReadOnly;
+                receiveTextBox.ReadOnly = isReadOnly;
             }
             catch (Exception exception)
             {
@@ -170,15 +170,15 @@ namespace mibeRex
         {
             try
             {
-                byte[] bytes = BaseConversion.AsciiStringToArray(TextEncodings.EncodingState.Current, receiveBox.SelectedText);
+                byte[] bytes = BaseConversion.AsciiStringToArray(TextEncodings.EncodingState.CurrentEncoding, receiveBox.SelectedText);
                 string content = BaseConversion.ArrayToString(bytes, 10);
                 if (content == "")
                     return;
                 Clipboard.SetText(content);
-                bool isReadOnly = textBoxReceive.ReadOnly;
-                textBoxReceive.ReadOnly = false;
+                bool isReadOnly = receiveTextBox.ReadOnly;
+                receiveTextBox.ReadOnly = false;
                 receiveBox.Paste();
-                textBoxReceive.ReadOnly = isReadOnly;
+                receiveTextBox.ReadOnly = isReadOnly;
             }
             catch (Exception exception)
             {
@@ -201,14 +201,14 @@ namespace mibeRex
                 {
                     byteList.Add(Convert.ToByte(b));
                 }
-                string content = BaseConversion.ArrayToAsciiString(TextEncodings.EncodingState.Current, byteList.ToArray());
+                string content = BaseConversion.ArrayToAsciiString(TextEncodings.EncodingState.CurrentEncoding, byteList.ToArray());
                 if (content == "")
                     return;
                 Clipboard.SetText(content);
-                bool isReadOnly = textBoxReceive.ReadOnly;
-                textBoxReceive.ReadOnly = false;
+                bool isReadOnly = receiveTextBox.ReadOnly;
+                receiveTextBox.ReadOnly = false;
                 receiveBox.Paste();
-                textBoxReceive.ReadOnly = isReadOnly;
+                receiveTextBox.ReadOnly = isReadOnly;
             }
             catch (Exception exception)
             {
@@ -245,7 +245,7 @@ namespace mibeRex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UseMainTextBox(object e, EventArgs o)
         {
-            receiveBox = this.textBoxReceive;
+            receiveBox = this.receiveTextBox;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -276,7 +276,7 @@ namespace mibeRex
         {
             if (o.Button == MouseButtons.Right)
             {
-                textBoxReceive.ContextMenuStrip = ReceiveContextMenu;
+                receiveTextBox.ContextMenuStrip = ReceiveContextMenu;
             }
         }
 
@@ -306,10 +306,10 @@ namespace mibeRex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ChooseFont(object e, EventArgs o)
         {
-            fontDialog.Font = textBoxReceive.Font;//初始字体
+            fontDialog.Font = receiveTextBox.Font;//初始字体
             if (fontDialog.ShowDialog() == DialogResult.OK)
             {
-                textBoxReceive.Font = fontDialog.Font;
+                receiveTextBox.Font = fontDialog.Font;
                 mibeRex.Properties.Settings.Default.receiveFont = fontDialog.Font;
                 mibeRex.Properties.Settings.Default.Save();
             }
@@ -365,7 +365,7 @@ namespace mibeRex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ClearInputOnLinkClick(object e, LinkLabelLinkClickedEventArgs o)
         {
-            textBoxReceive.Clear();
+            receiveTextBox.Clear();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -381,11 +381,11 @@ namespace mibeRex
         {
             StatusLabel.Text = StringTable.StringDecoder.ko2Dv7qnyd(7348);
             receivedBytes = 0;
-            toolStripStatusReceCount.Text = StringTable.StringDecoder.ko2Dv7qnyd(7362);
+            receivedLabel.Text = StringTable.StringDecoder.ko2Dv7qnyd(7362);
             sentBytes = 0;
             SendCountLabel.Text = StringTable.StringDecoder.ko2Dv7qnyd(7376);
             errorBytes = 0;
-            ReceiveCountLabel.Text = StringTable.StringDecoder.ko2Dv7qnyd(7390);
+            receivedTotalLabel.Text = StringTable.StringDecoder.ko2Dv7qnyd(7390);
             receiveCount = 0;
         }
         #endregion
@@ -400,7 +400,7 @@ namespace mibeRex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ResetReceivedCounter(object e, EventArgs o)
         {
-            toolStripStatusReceCount.Text = StringTable.StringDecoder.ko2Dv7qnyd(7362);
+            receivedLabel.Text = StringTable.StringDecoder.ko2Dv7qnyd(7362);
             sentBytes = 0;
         }
 

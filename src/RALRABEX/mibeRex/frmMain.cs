@@ -245,7 +245,7 @@ namespace mibeRex
             switch (num)
             {
                 case 1:
-                    lineEnding = Environment.NewLine;
+                    lineEnding = "\r\n";
                     break;
                 case 2:
                     lineEnding = "\r";

@@ -1,0 +1,292 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO.Ports;
+using System.Threading;
+using System.Windows.Forms;
+using SerialPortComms;
+
+namespace mibeRex
+{
+    public partial class frmMain : Form
+    {
+        /// <summary>
+        /// 输出一段信息到接收框
+        /// </summary>
+        private delegate void PortOptions(string text);
+
+        /// <summary>
+        /// 设置统计标签文本
+        /// </summary>
+        private delegate void ReceiveStatistics(Label label, string text);
+
+        #region 控件
+        private IContainer components = null;
+        private GroupBox portGroup;
+        private CheckBox dtrCheck;
+        private CheckBox rtsCheck;
+        private Button openPortButton;
+        private PictureBox statusPicture;
+        private ComboBox flowControlBox;
+        private ComboBox stopBitsBox;
+        private ComboBox dataBitsBox;
+        private ComboBox parityBox;
+        private ComboBox baudRateBox;
+        private ComboBox portNameBox;
+        private Label flowControlLabel;
+        private Label portNameLabel;
+        private Label baudRateLabel;
+        private Label dataBitsLabel;
+        private Label parityLabel;
+        private Label portLabel;
+        private ImageList IconList;
+        private SerialPort serialPort;
+        private ImageList StatusIcons;
+        private ContextMenuStrip ReceiveContextMenu;
+        private ToolStripMenuItem CopyMenuItem;
+        private ToolStripSeparator ReceiveMenuSeparator1;
+        private ToolStripMenuItem ClearMenuItem;
+        private ToolStripMenuItem SaveMenuItem;
+        private ToolStripMenuItem HexMenuItem;
+        private ToolStripMenuItem WrapMenuItem;
+        private ToolStripSeparator ReceiveMenuSeparator2;
+        private ToolStripMenuItem TimeStampMenuItem;
+        private ToolStripSeparator ReceiveMenuSeparator3;
+        private ToolStripMenuItem SelectAllMenuItem;
+        private ToolStripMenuItem FontMenuItem;
+        private ToolStripSeparator HelpMenuSeparator;
+        private ToolStripMenuItem HelpMenuItem;
+        private ToolStripMenuItem AboutMenuItem;
+        private ToolStripSeparator ReceiveMenuSeparator4;
+        private ToolStripMenuItem ExitMenuItem;
+        private ToolStripMenuItem ColorMenuItem;
+        private ToolStripSeparator SendMenuSeparator1;
+        private ToolStripMenuItem SendClearMenuItem;
+        private ToolStripMenuItem SendSaveMenuItem;
+        private Label receivedLabel;
+        private Label ReceiveCountLabel;
+        private Label StatusLabel;
+        private Button ClearButton;
+        private Button SendButton;
+        private Button SaveButton;
+        private CheckBox showReceiveCheck;
+        private GroupBox OptionsGroup;
+        private CheckBox HexCheck;
+        private Button SendInputButton;
+        private CheckBox SendEchoCheck;
+        private CheckBox TimeStampCheck;
+        private CheckBox WrapLinesCheck;
+        private NumericUpDown loopCountBox;
+        private Label timeoutLabel;
+        private GroupBox SendOptionsGroup;
+        private RadioButton fileModeRadio2;
+        private RadioButton fileModeRadio;
+        private RadioButton fileModeButton;
+        private Button BrowseButton;
+        private OpenFileDialog LoadFileDialog;
+        private ToolTip HelpToolTip;
+        private RichTextBox receiveTextBox;
+        private Label receivedTotalLabel;
+        private Label SendCountLabel;
+        private PictureBox LogoPicture;
+        private PictureBox headerPicture;
+        private PictureBox footerPicture;
+        private PictureBox sendPicture;
+        private SaveFileDialog SaveDialog;
+        private ContextMenuStrip SendContextMenu;
+        private ToolStripMenuItem SendCopyMenuItem;
+        private ToolStripSeparator SendMenuSeparator2;
+        private ToolStripMenuItem SendPasteMenuItem;
+        private ToolStripSeparator SendMenuSeparator3;
+        private ToolStripMenuItem SendFontMenuItem;
+        private SplitContainer MainSplitter;
+        private LinkLabel HomeLink;
+        private Label versionLabel;
+        private GroupBox SendPanelGroup;
+        private ComboBox SendFormatBox;
+        private Button SendFileButton;
+        private TextBox sendInputBox;
+        private Label sendInputLabel;
+        private CheckBox SendTimeCheck;
+        private CheckBox SendHexCheck;
+        private ComboBox encodingComboBox;
+        private LinkLabel HelpLink;
+        private Label SendLabel;
+        private LinkLabel WebsiteLink;
+        private Panel sendPanel;
+        private TextBox fileContentBox;
+        private CheckBox AutoSendCheck;
+        private LinkLabel DonateLink;
+        private Label ReceiveLabel;
+        private LinkLabel openFileLink;
+        private FontDialog fontDialog;
+        private Button CheckUpdateButton;
+        private GroupBox toolsGroup;
+        private Button UpdateButton;
+        private Button ManualButton;
+        private Button MaterialButton;
+        private Button DonateButton;
+        private Button AboutButton;
+        #endregion 控件
+
+        #region 串口与发送窗口
+        /// <summary>
+        /// 串口通讯控制
+        /// </summary>
+        private SerialPortSession portSettings;
+
+        /// <summary>
+        /// 普通发送窗口
+        /// </summary>
+        private frm_NormalSend normalSendForm;
+
+        /// <summary>
+        /// 队列发送窗口
+        /// </summary>
+        private frm_QueueSend queueSendForm;
+
+        /// <summary>
+        /// 文件发送窗口
+        /// </summary>
+        private frm_FileSend fileSendForm;
+
+        /// <summary>
+        /// 当前执行发送的窗口
+        /// </summary>
+        private ISendForm activeSendForm;
+
+        /// <summary>
+        /// 当前发送模式
+        /// </summary>
+        private SendModeType sendMode = SendModeType.Normal;
+
+        /// <summary>
+        /// 三个发送模式单选按钮, 顺序同SendModeType
+        /// </summary>
+        private RadioButton[] sendModeButtons;
+        #endregion 串口与发送窗口
+
+        #region 计数
+        /// <summary>
+        /// 接收字节数
+        /// </summary>
+        private ulong receivedBytes;
+
+        /// <summary>
+        /// 发送字节数
+        /// </summary>
+        private ulong sentBytes;
+
+        /// <summary>
+        /// 接收包数
+        /// </summary>
+        private ulong errorBytes;
+
+        /// <summary>
+        /// 发送包数
+        /// </summary>
+        private ulong receiveCount;
+        #endregion 计数
+
+        #region 显示
+        /// <summary>
+        /// 接收数据的显示颜色
+        /// </summary>
+        private Color receiveColor = Color.Blue;
+
+        /// <summary>
+        /// 发送回显的显示颜色
+        /// </summary>
+        private Color receivedColor = Color.Green;
+
+        /// <summary>
+        /// 接收和发送数据的显示队列
+        /// </summary>
+        private Queue<SerialStreamContent> streamQueue = new Queue<SerialStreamContent>();
+
+        /// <summary>
+        /// 编辑菜单作用的文本框
+        /// </summary>
+        private TextBoxBase receiveBox;
+
+        /// <summary>
+        /// 输出信息
+        /// </summary>
+        private PortOptions portOptions;
+
+        /// <summary>
+        /// 更新统计
+        /// </summary>
+        private ReceiveStatistics receiveStats;
+
+        /// <summary>
+        /// 接收区与发送区的分隔比例
+        /// </summary>
+        private double sendIntervalMs;
+        #endregion 显示
+
+        #region 线程与状态
+        /// <summary>
+        /// 显示队列处理线程
+        /// </summary>
+        private Thread sendThread;
+
+        /// <summary>
+        /// 检查更新线程
+        /// </summary>
+        private Thread serialReadThread;
+
+        /// <summary>
+        /// 自动发送线程
+        /// </summary>
+        private Thread autoSendThread;
+
+        /// <summary>
+        /// 串口打开中, 显示队列线程运行
+        /// </summary>
+        private bool isSending;
+
+        /// <summary>
+        /// 文件发送时显示数据流
+        /// </summary>
+        private bool isAutoSend;
+
+        /// <summary>
+        /// 按下了Ctrl键
+        /// </summary>
+        private bool ctrlArmed;
+
+        /// <summary>
+        /// 终端模式: 接收框内按键发往串口
+        /// </summary>
+        private bool autoScroll;
+
+        /// <summary>
+        /// 当前程序版本
+        /// </summary>
+        private string expectedVersion;
+        #endregion 线程与状态
+
+        #region 输入
+        /// <summary>
+        /// 历史命令
+        /// </summary>
+        private List<string> commandHistory = new List<string>();
+
+        /// <summary>
+        /// 历史命令位置
+        /// </summary>
+        private int historyIndex;
+
+        /// <summary>
+        /// 终端行模式下输入的一行
+        /// </summary>
+        private string inputBuffer = string.Empty;
+
+        /// <summary>
+        /// 终端行模式的行结束符
+        /// </summary>
+        private string lineEnding = string.Empty;
+        #endregion 输入
+    }
+}
