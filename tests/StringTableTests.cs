@@ -68,7 +68,8 @@ namespace mibeRex.Tests
         [InlineData("rbtn_Default", @"^[0-9a-f]{8}(-[0-9a-f]{4}){3}-[0-9a-f]{12}$")]
         [InlineData("rbtn_Parentheses", @"^\([0-9a-f]{8}(-[0-9a-f]{4}){3}-[0-9a-f]{12}\)$")]
         [InlineData("rbtn_LaBrace", @"^\{[0-9a-f]{8}(-[0-9a-f]{4}){3}-[0-9a-f]{12}\}$")]
-        [InlineData("rbtn_Dot", @"^[0-9a-f]{32}$")]
+        [InlineData("rbtn_Dot", @"^\.[0-9a-f]{32}$")]
+        [InlineData("rbtn_Plugn", @"^""[0-9a-f]{32}""$")]
         [InlineData("rbtn_Dollar", @"\$[0-9a-f]{32}$")]
         public void GuidFormatGivesTheShapeOfItsLabel(string option, string shape)
         {

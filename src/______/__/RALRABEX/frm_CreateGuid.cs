@@ -56,12 +56,12 @@ namespace mibeRex
 
             if (rbtn_Dot.Checked)
             {
-                _CopyData = ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.ko2Dv7qnyd(2590)));
+                _CopyData = "." + ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.ko2Dv7qnyd(2590)));
             }
 
             if (rbtn_Plugn.Checked)
             {
-                _Data = ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.ko2Dv7qnyd(2826)));
+                _Data = ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.ko2Dv7qnyd(2590)));
                 _CopyData = StringTable.StringDecoder.ko2Dv7qnyd(2832) + _Data + StringTable.StringDecoder.ko2Dv7qnyd(2848);
             }
 
