@@ -73,7 +73,6 @@ EndOfTransmit?.Invoke(info, null);
 }
 
 public void Abort() {
-if (!running) return;
 running = false;
 SendCancel();
 AbortTransmit?.Invoke(info, null);

@@ -80,8 +80,6 @@ namespace mibeRex.fileTransfer
         /// </summary>
         public void Abort()
         {
-            if (!_isRunning) return;
-
             _isRunning = false;
 
             SendCancel();

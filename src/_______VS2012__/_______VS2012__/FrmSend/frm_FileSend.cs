@@ -246,7 +246,7 @@ namespace mibeRex
         /// <param name="data"></param>
         public void ReceivedFromUart(byte[] data)
         {
-            m_FileTransferControler?.ReceivedFromUart(data);
+            m_FileTransferControler.ReceivedFromUart(data);
         }
 
         private void TxtMsg(string s)
