@@ -19,13 +19,7 @@ namespace mibeRex
         {
             try
             {
-                //Mono 保存设置时会把未改动过的设置写成空值, 此时仍用默认的发布源
-                string feedUrl = Properties.Settings.Default.updateFeedUrl;
-                if (string.IsNullOrWhiteSpace(feedUrl))
-                {
-                    feedUrl = (string)Properties.Settings.Default.Properties["updateFeedUrl"].DefaultValue;
-                }
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(feedUrl);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.updateFeedUrl);
                 request.UserAgent = System.Windows.Forms.Application.ProductName + "/" + expectedVersion;
                 request.Accept = "application/vnd.github+json";
                 request.Timeout = 15000;
