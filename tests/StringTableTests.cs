@@ -16,20 +16,10 @@ namespace mibeRex.Tests
     /// </summary>
     public class StringTableTests
     {
-        /// <summary>从测试程序集所在处(找不到时从本文件所在处)向上找含 src 的目录</summary>
+        /// <summary>本文件旁边的 src 目录</summary>
         private static string SourceRoot([CallerFilePath] string here = "")
         {
-            foreach (string start in new[] { Path.GetDirectoryName(typeof(StringTableTests).Assembly.Location), Path.GetDirectoryName(here) })
-            {
-                for (DirectoryInfo dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
-                {
-                    if (Directory.Exists(Path.Combine(dir.FullName, "src")))
-                    {
-                        return Path.Combine(dir.FullName, "src");
-                    }
-                }
-            }
-            throw new DirectoryNotFoundException("src");
+            return Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(here)), "src");
         }
 
         [Fact]

@@ -106,16 +106,7 @@ namespace mibeRex
         /// </summary>
         public static string ArrayToBinaryString(byte[] data)
         {
-            StringBuilder builder = new StringBuilder();
-            foreach (byte b in data)
-            {
-                if (builder.Length > 0)
-                {
-                    builder.Append(' ');
-                }
-                builder.Append(Convert.ToString(b, 2).PadLeft(8, '0'));
-            }
-            return builder.ToString();
+            return string.Join(" ", Array.ConvertAll(data, b => Convert.ToString(b, 2).PadLeft(8, '0')));
         }
 
         /// <summary>
@@ -146,16 +137,7 @@ namespace mibeRex
             {
                 throw new ArgumentException(string.Format("不支持的进制：{0}", radix), "radix");
             }
-            StringBuilder builder = new StringBuilder();
-            foreach (byte b in data)
-            {
-                if (builder.Length > 0)
-                {
-                    builder.Append(' ');
-                }
-                builder.Append(radix == 16 ? b.ToString("X2") : b.ToString());
-            }
-            return builder.ToString();
+            return string.Join(" ", Array.ConvertAll(data, b => radix == 16 ? b.ToString("X2") : b.ToString()));
         }
     }
 }
