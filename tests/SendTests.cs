@@ -99,14 +99,15 @@ namespace mibeRex.Tests
                 grid.Rows.Add(0, "hello", true, "0:1:20", "hello, \"x\"");
                 grid.Rows.Add(1, "*", false, "1:0:0", "AA 0D");
                 grid.Rows.Add(2, "reset", true, "1:0:500", "01 02");
+                grid.Rows.Add(3, "", true, "0:0:0", "\\r AT\r\n<go>");
                 string text = (string)Call(first, "GetQueueListText");
 
                 Call(second, "LoadQueueList", text);
 
                 Assert.Equal(text, (string)Call(second, "GetQueueListText"));
                 List<CSendParam> list = second.GetSendList();
-                Assert.Equal(new[] { "hello, \"x\"", "01 02" }, list.Select(p => p.Data));
-                Assert.Equal(new[] { "0:1:20", "1:0:500" }, list.Select(p => p.ParameterString));
+                Assert.Equal(new[] { "hello, \"x\"", "01 02", "\\r AT\r\n<go>" }, list.Select(p => p.Data));
+                Assert.Equal(new[] { "0:1:20", "1:0:500", "0:0:0" }, list.Select(p => p.ParameterString));
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using mibeRex.Properties;
 using System.IO;
@@ -489,9 +490,9 @@ namespace mibeRex
                 object[] row = new object[5];
 
 
-                string[] values = line.Trim(new char[] { '\r', '\n' }).Trim(
-                    new char[] { '<', '>' }).Split(new string[]{"\",\""},
-                        StringSplitOptions.RemoveEmptyEntries);
+                string[] values = Regex.Unescape(Regex.Replace(line.Trim(new char[] { '\r', '\n' }),
+                    "^<|>$", "")).Split(new string[]{"\",\""},
+                        StringSplitOptions.None);
                           
                 if (values.Length == queueGridView.Columns.Count - 2)
                 {
@@ -535,7 +536,8 @@ namespace mibeRex
                 builder.Append("<");
                 for (int column = 0; column < this.queueGridView.Columns.Count; column++)
                 {
-                    builder.Append(column == 0 ? "" : "\",\"").Append(row.Cells[column].Value.ToString());
+                    builder.Append(column == 0 ? "" : "\",\"").Append(row.Cells[column].Value.ToString()
+                        .Replace("\\", "\\\\").Replace("\r", "\\r").Replace("\n", "\\n"));
                 }
                 builder.Append(">");
 
