@@ -169,6 +169,21 @@ namespace mibeRex.Tests
             }
         }
 
+        [Fact]
+        public void TerminalTextTakesBackspaceInsideAndAtStartOfChunk()
+        {
+            List<Exception> errors = WithMainWindow(form =>
+            {
+                RichTextBox box = Field<RichTextBox>(form, "receiveTextBox");
+                MethodInfo processText = typeof(frmMain).GetMethod("ProcessText", Private);
+                box.Clear();
+                processText.Invoke(form, new object[] { "ABC\bD" });
+                processText.Invoke(form, new object[] { "\bE\r\n" });
+                Assert.Equal("ABE\n", box.Text);
+            });
+            Assert.Empty(errors);
+        }
+
         /// <summary>等待条件成立, 其间处理界面消息</summary>
         private static bool WaitFor(Func<bool> condition)
         {
@@ -227,6 +242,8 @@ namespace mibeRex.Tests
                     Field<CheckBox>(form, "SendTimeCheck").Checked = true;
                     Field<ComboBox>(form, "SendFormatBox").SelectedIndex = 1;
                     keyPress.Invoke(box, new object[] { new KeyPressEventArgs('b') });
+                    keyPress.Invoke(box, new object[] { new KeyPressEventArgs('x') });
+                    keyPress.Invoke(box, new object[] { new KeyPressEventArgs('\b') });
                     keyPress.Invoke(box, new object[] { new KeyPressEventArgs('\r') });
                     Assert.True(WaitFor(() => peerText() == "ab\r\n"), "peer: [" + peerText() + "]");
                     Field<Button>(form, "SendFileButton").PerformClick();

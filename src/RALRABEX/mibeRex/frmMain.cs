@@ -119,7 +119,7 @@ namespace mibeRex
         }
         private void ProcessTextLines(string e)
         {
-            string[] sArray = e.Split(new string[] { "\b", Environment.NewLine, "\n" }, StringSplitOptions.None);
+            string[] sArray = e.Split(new string[] { Environment.NewLine, "\n" }, StringSplitOptions.None);
             int lineCount = 0;
             foreach (string s in sArray)
             {
@@ -209,7 +209,7 @@ namespace mibeRex
                     serialPort.Write(string.Format("{0}{1}", inputBuffer, lineEnding));
                     inputBuffer = string.Empty;
                 }
-                else
+                else if (o.KeyChar != '\b')
                 {
                     inputBuffer += o.KeyChar;
                 }
