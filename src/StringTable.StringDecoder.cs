@@ -294,6 +294,7 @@ namespace SerialPortComms
         {
             isReceiving = false;
             isSending = false;
+            this.dataProcessedEvent.Set();
 
             if (this.GetPort() != null)
             {
@@ -332,12 +333,12 @@ namespace SerialPortComms
         this.isSending = false;
 
         this.dataProcessedEvent.Set();
-        this.dataProcessedEvent.Reset();
 
         while (this.IsItemSending())//等待数据处理完成
         {
             System.Threading.Thread.Sleep(10);
         }
+        this.dataProcessedEvent.Reset();
     }
 
     /// <summary>
@@ -369,7 +370,10 @@ namespace SerialPortComms
 
         lock (this.sendList)
         {
-            this.sendList.Clear();
+            if (this.sendList != list)
+            {
+                this.sendList.Clear();
+            }
         }
 
         this.sendList = list;
@@ -601,6 +605,7 @@ namespace SerialPortComms
                             }
                         }
 
+                        this.dataProcessedEvent.Reset();
                         if (this.isSending && this.WriteData(csp.DataBytes, 0, csp.DataBytes.Length))
                         {
                             if (this.sendCompleted != null)
@@ -612,8 +617,6 @@ namespace SerialPortComms
                         {
                             this.isSending = false;
                         }
-
-                        this.dataProcessedEvent.Reset();
                     }
 
                     isItemSending = false;
@@ -625,6 +628,7 @@ namespace SerialPortComms
         }
         finally
         {
+            isItemSending = false;
             if (this.sendFinished != null)
             {
                 this.sendFinished(this, null);//调用发送结束代理

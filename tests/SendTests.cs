@@ -90,6 +90,25 @@ namespace mibeRex.Tests
         }
 
         [Fact]
+        public void NormalSendArrowsMoveCaretCtrlArrowsRecallHistory()
+        {
+            using (frm_NormalSend form = new frm_NormalSend())
+            {
+                TextBox content = Field<TextBox>(form, "txt_Content");
+                MethodInfo keyDown = typeof(Control).GetMethod("OnKeyDown", Any);
+                form.HexSendCheck.Checked = false;
+                content.Text = "AT";
+                form.GetSendList();
+                content.Text = "11\r\n22";
+
+                keyDown.Invoke(content, new object[] { new KeyEventArgs(Keys.Up) });
+                Assert.Equal("11\r\n22", content.Text);
+                keyDown.Invoke(content, new object[] { new KeyEventArgs(Keys.Control | Keys.Up) });
+                Assert.Equal("AT", content.Text);
+            }
+        }
+
+        [Fact]
         public void QueueListTextLoadsBackTheSameRows()
         {
             using (frm_QueueSend first = new frm_QueueSend())
@@ -102,7 +121,8 @@ namespace mibeRex.Tests
                 grid.Rows.Add(3, "", true, "0:0:0", "\\r AT\r\n<go>");
                 string text = (string)Call(first, "GetQueueListText");
 
-                Call(second, "LoadQueueList", text);
+                // 字段数不对的行不成为一行
+                Call(second, "LoadQueueList", text + "<9\",\"x>\r\n");
 
                 Assert.Equal(text, (string)Call(second, "GetQueueListText"));
                 List<CSendParam> list = second.GetSendList();
@@ -207,6 +227,79 @@ namespace mibeRex.Tests
                     Assert.True(watch.ElapsedMilliseconds >= 200, "ms " + watch.ElapsedMilliseconds);
                     SpinWait.SpinUntil(() => { lock (completed) return completed.Count == 3; }, 2000);
                     lock (completed) Assert.Equal(new[] { "A", "B", "43" }, completed);
+                }
+                finally
+                {
+                    session.Stop();
+                }
+            }
+        }
+
+        [Fact]
+        public void SessionResendsTheSameListTakesAnEarlyReplyAndEndsAfterAFailedItem()
+        {
+            using (SerialLine line = new SerialLine())
+            using (FileStream peer = new FileStream(line.PeerPath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
+            {
+                StringBuilder arrived = new StringBuilder();
+                Thread reader = new Thread(() =>
+                {
+                    byte[] buffer = new byte[256];
+                    try
+                    {
+                        for (int n; (n = peer.Read(buffer, 0, buffer.Length)) > 0;)
+                        {
+                            lock (arrived) arrived.Append(Encoding.ASCII.GetString(buffer, 0, n));
+                        }
+                    }
+                    catch (Exception)
+                    {
+                    }
+                });
+                reader.IsBackground = true;
+                reader.Start();
+                Func<string> peerText = () => { lock (arrived) return arrived.ToString(); };
+
+                SerialPortSession session = new SerialPortSession(new SerialPort(line.PortPath, 115200));
+                int replies = 0;
+                int finished = 0;
+                session.AddSendFinished((s, e) => Interlocked.Increment(ref finished));
+                session.Start();
+                session.AddDataReceived((s, e) => Interlocked.Increment(ref replies));
+                session.AddSendCompleted((s, e) =>
+                {
+                    if (e.SendParam.Data == "A")
+                    {
+                        // 设备在发送方处理完这一条之前就已应答
+                        int before = replies;
+                        peer.Write(new byte[] { (byte)'k' }, 0, 1);
+                        peer.Flush();
+                        SpinWait.SpinUntil(() => replies > before, 2000);
+                        Thread.Sleep(50);
+                    }
+                    else if (e.SendParam.Data == "C")
+                    {
+                        throw new IOException("write failed");
+                    }
+                });
+                try
+                {
+                    Assert.True(SpinWait.SpinUntil(() => finished == 1, 2000));
+                    List<CSendParam> list = new List<CSendParam>
+                    {
+                        new CSendParam(SendParamFormat.ASCII, SendParamMode.SendAfterLastSend, 0, "A"),
+                        new CSendParam(SendParamFormat.ASCII, SendParamMode.SendAfterReceived, 0, "B"),
+                    };
+                    session.Send(list, 1);
+                    Assert.True(SpinWait.SpinUntil(() => finished == 2, 3000), "peer: [" + peerText() + "]");
+                    session.Send(list, 1);
+                    Assert.True(SpinWait.SpinUntil(() => finished == 3, 3000), "peer: [" + peerText() + "]");
+                    Assert.Equal("ABAB", peerText());
+
+                    session.Send(new List<CSendParam> { new CSendParam(SendParamFormat.ASCII, SendParamMode.SendAfterLastSend, 0, "C") }, 1);
+                    Assert.True(SpinWait.SpinUntil(() => finished == 4, 2000));
+                    Assert.False(session.IsItemSending());
+                    session.WaitForSendIdle();
                 }
                 finally
                 {
