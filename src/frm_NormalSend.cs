@@ -78,6 +78,7 @@ namespace mibeRex
             else
             {
                 m_bCtrlIsDown = false;
+                return;
             }
 
             if (e.KeyCode == Keys.Up)
@@ -231,12 +232,12 @@ namespace mibeRex
 
         private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            bool topMost = this.ParentForm.TopMost;
             try
             {
                 if (txt_Content.Text != String.Empty)
                 {
                     bool hexFormat = HexSendCheck.Checked;
-                    bool topMost = this.ParentForm.TopMost;
                     this.ParentForm.TopMost = false;
                     frm_DataCheck check = new frm_DataCheck();
                     check.CalculateCheckData(txt_Content.Text, hexFormat);
@@ -252,12 +253,16 @@ namespace mibeRex
                             txt_Content.AppendText(String.Format("{0}", check.CrcResult));
                         }
                     }
-                    this.ParentForm.TopMost = topMost;
+                    check.Dispose();
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                this.ParentForm.TopMost = topMost;
             }
         }
 

@@ -446,7 +446,7 @@ namespace mibeRex
             string strText;
             if (serialPort.IsOpen)
             {
-                strText = string.Format("{0}, {1:d} bps, {2}, {3}, {4}", serialPort.PortName, serialPort.BaudRate, serialPort.Parity, serialPort.DataBits, (float)serialPort.StopBits);
+                strText = string.Format("{0}, {1:d} bps, {2}, {3}, {4}", serialPort.PortName, serialPort.BaudRate, serialPort.Parity, serialPort.DataBits, serialPort.StopBits == StopBits.OnePointFive ? 1.5f : (float)serialPort.StopBits);
                 ReceiveCountLabel.Text = strText;
             }
             else

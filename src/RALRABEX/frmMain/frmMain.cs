@@ -409,7 +409,10 @@ namespace mibeRex
         {
             bool hasTop = TopMost;
             TopMost = false;
-            new Dialogs.DialogForm().ShowDialog();
+            using (Dialogs.DialogForm dialog = new Dialogs.DialogForm())
+            {
+                dialog.ShowDialog();
+            }
             TopMost = hasTop;
         }
 

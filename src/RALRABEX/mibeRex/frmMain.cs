@@ -88,7 +88,7 @@ namespace mibeRex
             if (LoadFileDialog.ShowDialog() != DialogResult.OK)
                 return;
 
-            if (Path.GetExtension(LoadFileDialog.FileName).ToUpper() == ".BIN")
+            if (Path.GetExtension(LoadFileDialog.FileName).ToUpper() != ".BIN")
             {
                 fileContentBox.Text = File.ReadAllText(LoadFileDialog.FileName);
                 return;
@@ -292,7 +292,7 @@ namespace mibeRex
                                        (SerialStreamType.Receive, stringBuilder.ToString(), o.DataLen));
                 }
             }
-            if (sendMode == SendModeType.File)
+            if (o != null && sendMode == SendModeType.File)
             {
                 fileSendForm.ReceivedFromUart(o.ReceiveData);
             }

@@ -188,6 +188,7 @@ namespace mibeRex
 
                 this.queueGridView.Rows.Add(value);
             }
+            win.Dispose();
             this.ParentForm.TopMost = topMost;
         }
         /// <summary>
@@ -368,6 +369,7 @@ namespace mibeRex
                             this.contentTextBox.AppendText(string.Format("{0}", checkForm.CrcResult));
                         }
                     }
+                    checkForm.Dispose();
                 }
             }
             catch (Exception ex)
@@ -440,6 +442,7 @@ namespace mibeRex
                 row.Cells[3].Value = sendobject.Mode;
                 row.Cells[4].Value = sendobject.Content;
             }
+            win.Dispose();
             this.ParentForm.TopMost = topMost;
         }
         #endregion 处理界面UI事件
@@ -509,6 +512,10 @@ namespace mibeRex
                     row[2] = Convert.ToBoolean(values[2]);
                     row[3] = values[3];
                     row[4] = values[4];
+                }
+                else
+                {
+                    continue;
                 }
 
                 this.queueGridView.Rows.Add(row);

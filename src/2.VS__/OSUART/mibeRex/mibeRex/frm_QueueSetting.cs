@@ -290,7 +290,7 @@ namespace mibeRex
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void que_linkLabel_MakeCode_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            bool topMost;
+            bool topMost = base.TopMost;
             frm_DataCheck check;
             CSendParam param;
             try
@@ -314,12 +314,16 @@ namespace mibeRex
                             this.que_textBox_Content.AppendText(string.Format(StringTable.StringDecoder.ko2Dv7qnyd(4326), check.CrcResult));
                         }
                     }
-                    base.TopMost = topMost;
+                    check.Dispose();
                 }
             }
             catch (Exception exception)
             {
                 MessageBox.Show(exception.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            finally
+            {
+                base.TopMost = topMost;
             }
         }
 
