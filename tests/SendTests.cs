@@ -199,9 +199,28 @@ namespace mibeRex.Tests
                 SerialPortSession session = new SerialPortSession(new SerialPort(line.PortPath, 115200));
                 List<string> received = new List<string>();
                 List<string> completed = new List<string>();
+                int finished = 0;
+                session.AddSendFinished((s, e) => Interlocked.Increment(ref finished));
                 session.Start();
                 session.AddDataReceived((s, e) => { lock (received) received.Add(e.ASCIIString); });
                 session.AddSendCompleted((s, e) => { lock (completed) completed.Add(e.SendParam.Data); });
+                session.AddSendCompleted((s, e) =>
+                {
+                    if (e.SendParam.Data == "D")
+                    {
+                        // 设备在发送方处理完这一条之前就已应答
+                        int before;
+                        lock (received) before = received.Count;
+                        peer.Write(new byte[] { (byte)'k' }, 0, 1);
+                        peer.Flush();
+                        SpinWait.SpinUntil(() => { lock (received) return received.Count > before; }, 2000);
+                        Thread.Sleep(50);
+                    }
+                    else if (e.SendParam.Data == "F")
+                    {
+                        throw new IOException("write failed");
+                    }
+                });
                 try
                 {
                     Stopwatch watch = Stopwatch.StartNew();
@@ -227,77 +246,23 @@ namespace mibeRex.Tests
                     Assert.True(watch.ElapsedMilliseconds >= 200, "ms " + watch.ElapsedMilliseconds);
                     SpinWait.SpinUntil(() => { lock (completed) return completed.Count == 3; }, 2000);
                     lock (completed) Assert.Equal(new[] { "A", "B", "43" }, completed);
-                }
-                finally
-                {
-                    session.Stop();
-                }
-            }
-        }
 
-        [Fact]
-        public void SessionResendsTheSameListTakesAnEarlyReplyAndEndsAfterAFailedItem()
-        {
-            using (SerialLine line = new SerialLine())
-            using (FileStream peer = new FileStream(line.PeerPath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
-            {
-                StringBuilder arrived = new StringBuilder();
-                Thread reader = new Thread(() =>
-                {
-                    byte[] buffer = new byte[256];
-                    try
-                    {
-                        for (int n; (n = peer.Read(buffer, 0, buffer.Length)) > 0;)
-                        {
-                            lock (arrived) arrived.Append(Encoding.ASCII.GetString(buffer, 0, n));
-                        }
-                    }
-                    catch (Exception)
-                    {
-                    }
-                });
-                reader.IsBackground = true;
-                reader.Start();
-                Func<string> peerText = () => { lock (arrived) return arrived.ToString(); };
-
-                SerialPortSession session = new SerialPortSession(new SerialPort(line.PortPath, 115200));
-                int replies = 0;
-                int finished = 0;
-                session.AddSendFinished((s, e) => Interlocked.Increment(ref finished));
-                session.Start();
-                session.AddDataReceived((s, e) => Interlocked.Increment(ref replies));
-                session.AddSendCompleted((s, e) =>
-                {
-                    if (e.SendParam.Data == "A")
-                    {
-                        // 设备在发送方处理完这一条之前就已应答
-                        int before = replies;
-                        peer.Write(new byte[] { (byte)'k' }, 0, 1);
-                        peer.Flush();
-                        SpinWait.SpinUntil(() => replies > before, 2000);
-                        Thread.Sleep(50);
-                    }
-                    else if (e.SendParam.Data == "C")
-                    {
-                        throw new IOException("write failed");
-                    }
-                });
-                try
-                {
-                    Assert.True(SpinWait.SpinUntil(() => finished == 1, 2000));
+                    // 同一列表再发一次; 早到的应答仍算数
+                    Assert.True(SpinWait.SpinUntil(() => finished == 2, 2000));
                     List<CSendParam> list = new List<CSendParam>
                     {
-                        new CSendParam(SendParamFormat.ASCII, SendParamMode.SendAfterLastSend, 0, "A"),
-                        new CSendParam(SendParamFormat.ASCII, SendParamMode.SendAfterReceived, 0, "B"),
+                        new CSendParam(SendParamFormat.ASCII, SendParamMode.SendAfterLastSend, 0, "D"),
+                        new CSendParam(SendParamFormat.ASCII, SendParamMode.SendAfterReceived, 0, "E"),
                     };
                     session.Send(list, 1);
-                    Assert.True(SpinWait.SpinUntil(() => finished == 2, 3000), "peer: [" + peerText() + "]");
-                    session.Send(list, 1);
                     Assert.True(SpinWait.SpinUntil(() => finished == 3, 3000), "peer: [" + peerText() + "]");
-                    Assert.Equal("ABAB", peerText());
+                    session.Send(list, 1);
+                    Assert.True(SpinWait.SpinUntil(() => finished == 4, 3000), "peer: [" + peerText() + "]");
+                    Assert.Equal("ABCDEDE", peerText());
 
-                    session.Send(new List<CSendParam> { new CSendParam(SendParamFormat.ASCII, SendParamMode.SendAfterLastSend, 0, "C") }, 1);
-                    Assert.True(SpinWait.SpinUntil(() => finished == 4, 2000));
+                    // 一条失败后发送线程不再显示忙
+                    session.Send(new List<CSendParam> { new CSendParam(SendParamFormat.ASCII, SendParamMode.SendAfterLastSend, 0, "F") }, 1);
+                    Assert.True(SpinWait.SpinUntil(() => finished == 5, 2000));
                     Assert.False(session.IsItemSending());
                     session.WaitForSendIdle();
                 }
