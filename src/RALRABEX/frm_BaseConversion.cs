@@ -61,7 +61,7 @@ namespace mibeRex
             if (cboMode.Text == "十进制 <-> 十六进制(有符号)")
             {
                 longValue = Convert.ToInt64(txtInput.Text,16);               //  ±32位16进制 -> 整数
-                if (longValue > Int32.MaxValue)
+                if (longValue > UInt32.MaxValue)
                 {
                     MessageBox.Show("请输入 0x0~0xffffffff之间的十六进制数", "错误");
                     return;
