@@ -120,6 +120,7 @@ namespace mibeRex.Tests
         [InlineData(3, "80000000", "-2147483648", "10000000000000000000000000000000", "20000000000", "80000000")]
         [InlineData(1, "777", "511", "111111111", "777", "1ff")]
         [InlineData(0, "101", "5", "101", "5", "5")]
+        [InlineData(0, "11111111111111111111111111111111", "-1", "11111111111111111111111111111111", "37777777777", "ffffffff")]
         [InlineData(4, "1.5", "1069547520", "111111110000000000000000000000", "7760000000", "3fc00000")]
         public void BaseConversionModes(int mode, string input, string dec, string bin, string oct, string hex)
         {
@@ -141,7 +142,7 @@ namespace mibeRex.Tests
             {
                 new[] { "3", "", StringTable.StringDecoder.Decode(968) },
                 new[] { "2", "99999999999", "请输入±2147483648之间的十进制数" },
-                new[] { "0", new string('1', 32), StringTable.StringDecoder.Decode(522) },
+                new[] { "0", new string('1', 33), StringTable.StringDecoder.Decode(522) },
             };
             using (frm_BaseConversion form = new frm_BaseConversion())
             {

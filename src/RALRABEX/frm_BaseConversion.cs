@@ -103,7 +103,7 @@ namespace mibeRex
             if (cboMode.Text == StringTable.StringDecoder.Decode(476))
             {
                 longValue = Convert.ToInt64(txtInput.Text, 2);               //  ±32位二进制 -> 整数
-                if (longValue > Int32.MaxValue)
+                if (longValue > UInt32.MaxValue)
                 {
                     MessageBox.Show(StringTable.StringDecoder.Decode(522), "错误");
                     return;
