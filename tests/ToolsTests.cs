@@ -158,6 +158,23 @@ namespace mibeRex.Tests
         }
 
         [Fact]
+        public void OctalModeTakesOnlyOctalDigits()
+        {
+            using (frm_BaseConversion form = new frm_BaseConversion())
+            {
+                Click(form, "frm_BaseConversion_Load");
+                Get<ComboBox>(form, "cboMode").SelectedIndex = 1;
+                MethodInfo keyPress = form.GetType().GetMethod("txtInput_KeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+                Assert.Equal(new[] { false, true, true, true }, "789-".Select(c =>
+                {
+                    KeyPressEventArgs key = new KeyPressEventArgs(c);
+                    keyPress.Invoke(form, new object[] { null, key });
+                    return key.Handled;
+                }));
+            }
+        }
+
+        [Fact]
         public void AsciiHexBothWaysAndNonHexMessage()
         {
             using (frm_ASCIIToHex form = new frm_ASCIIToHex())

@@ -212,7 +212,7 @@ namespace mibeRex
             {
                 if (e.KeyChar != 8)
                 {
-                    e.Handled = ("1234567890-").IndexOf(char.ToUpper(e.KeyChar)) < 0;
+                    e.Handled = ("12345670").IndexOf(char.ToUpper(e.KeyChar)) < 0;
                 }
             }
 
