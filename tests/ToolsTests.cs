@@ -143,6 +143,8 @@ namespace mibeRex.Tests
                 new[] { "3", "", StringTable.StringDecoder.Decode(968) },
                 new[] { "2", "99999999999", "请输入±2147483648之间的十进制数" },
                 new[] { "0", new string('1', 33), StringTable.StringDecoder.Decode(522) },
+                new[] { "2", "-", "请输入±2147483648之间的十进制数" },
+                new[] { "4", ".", "请输入正确的浮点数" },
             };
             using (frm_BaseConversion form = new frm_BaseConversion())
             {

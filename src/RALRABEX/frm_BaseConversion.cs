@@ -43,9 +43,9 @@ namespace mibeRex
 
             if (cboMode.Text == "十进制 <-> 二进制(有符号)")
             {
-                longValue = Convert.ToInt64(txtInput.Text, 10);               //  ±32位十进制 -> 整数
+                bool isDecimal = long.TryParse(txtInput.Text, out longValue);               //  ±32位十进制 -> 整数
 
-                if (longValue > Int32.MaxValue || longValue < Int32.MinValue)
+                if (!isDecimal || longValue > Int32.MaxValue || longValue < Int32.MinValue)
                 {
                     MessageBox.Show("请输入±2147483648之间的十进制数", "错误");
                     return;
@@ -123,7 +123,12 @@ namespace mibeRex
             //////////////////////////   浮点型////////////////////////////
             if (cboMode.Text == "十进制 <-> 浮点型")
             {
-                byte[] floatBytes = BitConverter.GetBytes(float.Parse(txtInput.Text));                             // 输入的浮点型数据
+                if (!float.TryParse(txtInput.Text, out float floatValue))
+                {
+                    MessageBox.Show("请输入正确的浮点数", "错误");
+                    return;
+                }
+                byte[] floatBytes = BitConverter.GetBytes(floatValue);                             // 输入的浮点型数据
                 intValue = Convert.ToInt32(BitConverter.ToString(Enumerable.Reverse(floatBytes).ToArray()).Replace("-", ""), 16);
 
                 txtDecimal.Text = Convert.ToString(intValue, 10);
