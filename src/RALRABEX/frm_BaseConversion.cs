@@ -180,7 +180,7 @@ namespace mibeRex
             }
             if (cboMode.Text == "十进制 <-> 八进制(有符号)")
             {
-                txtInput.MaxLength = 10;
+                txtInput.MaxLength = 11;
                 return;
             }
             if (cboMode.Text == StringTable.StringDecoder.Decode(476))
