@@ -68,7 +68,7 @@ namespace mibeRex
                 string[] strArray;
                 byte[] bytes;
 
-                strArray = str.Trim().Split(new char[] { ' ' });
+                strArray = str.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 bytes = new byte[strArray.Length];
                 if (str.Trim().Length > 0)
                 {
