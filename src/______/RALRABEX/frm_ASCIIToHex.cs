@@ -78,7 +78,7 @@ namespace mibeRex
                     for (i = 0; (i < strArray.Length); i++)
                     {
 
-                        bytes[i] = (byte)(Convert.ToInt32(strArray[i], 16));
+                        bytes[i] = Convert.ToByte(strArray[i], 16);
                     }
                     txt_ASCII.Text = (new System.Text.ASCIIEncoding()).GetString(bytes);
                 }
