@@ -190,6 +190,9 @@ namespace mibeRex.Tests
                 hex.Text = "48 69\r\n21";
                 Click(form, "Button_HtoB_Click");
                 Assert.Equal("Hi!", ascii.Text);
+                hex.Text = "48\n69\n21";
+                Assert.Empty(Messages(() => Click(form, "Button_HtoB_Click")));
+                Assert.Equal("Hi!", ascii.Text);
 
                 hex.Text = "zz";
                 Assert.Single(Messages(() => Click(form, "Button_HtoB_Click")));

@@ -62,7 +62,7 @@ namespace mibeRex
         {
             try
             {
-                System.Text.RegularExpressions.Regex rex = new Regex(@"\r\n", RegexOptions.Multiline);
+                System.Text.RegularExpressions.Regex rex = new Regex(@"\r?\n", RegexOptions.Multiline);
                 string str;
                 str = rex.Replace(txt_Hex.Text, " ");
                 string[] strArray;
