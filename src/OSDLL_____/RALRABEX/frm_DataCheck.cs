@@ -192,6 +192,7 @@ namespace mibeRex
             }
             catch (Exception ex)
             {
+                this.txtResult.Text = "";
                 MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
@@ -204,7 +205,7 @@ namespace mibeRex
         private void btnOK_Click(object sender, EventArgs e)
         {
             this.CalculateCrc();
-            base.DialogResult = DialogResult.OK;
+            base.DialogResult = this.txtResult.Text == "" ? DialogResult.None : DialogResult.OK;
         }
 
         private void chkHighByteFirst_CheckedChanged(object sender, EventArgs e)
