@@ -145,6 +145,7 @@ namespace mibeRex.Tests
                 new[] { "0", new string('1', 33), StringTable.StringDecoder.Decode(522) },
                 new[] { "2", "-", "请输入±2147483648之间的十进制数" },
                 new[] { "4", ".", "请输入正确的浮点数" },
+                new[] { "1", "19", "请输入0~17777777777之间的八进制数" },
             };
             using (frm_BaseConversion form = new frm_BaseConversion())
             {

@@ -81,6 +81,11 @@ namespace mibeRex
             //////////////////////////   八进制////////////////////////////
             if (cboMode.Text == "十进制 <-> 八进制(有符号)")
             {
+                if (txtInput.Text.Any(c => c < '0' || c > '7'))
+                {
+                    MessageBox.Show("请输入0~17777777777之间的八进制数", "错误");
+                    return;
+                }
                 longValue = Convert.ToInt64(txtInput.Text,8);               //  ±32位八进制 -> 整数
                 if (longValue > Int32.MaxValue)
                 {
