@@ -30,6 +30,8 @@ private Thread workThread;
 private bool running; 
 // 超时次数
 private int timeoutCount; 
+// 上一个收到的包号
+private int lastPacketNo;
 // 当信息数据包读取完时发出信号
 private ManualResetEvent packetSignal; 
 
@@ -55,6 +57,7 @@ workThread.Name = StringDecoder.Decode(16828);
 checkState = CheckState2.Handshake;
 packetQueue.Clear();
 timeoutCount = 0;
+lastPacketNo = 0;
 state = TransferState.Waiting;
 workThread.Start();
 if (info.TransMode == TransmitMode.Receive) {
@@ -108,7 +111,7 @@ packetSignal.Set();
 return;
 }
 
-packetNo = 0;
+packetNo = -1;
 if (data[1] == System.Convert.ToByte(~data[2] & 0xff)) {
 packetNo = data[1];
 }
@@ -124,7 +127,7 @@ received = (data[3 + size] << 8) + data[3 + size + 1];
 computed = System.Convert.ToUInt16(DataCheck.GetCRC(CRCType.CRC16_XMODEM, payload) & 0xffff);
 }
 
-if (received == computed) {
+if (received == computed && packetNo >= 0) {
 packet = new TransferEvent(PacketKind.Data, new PacketEventArgs(packetNo, payload));
 }
 packetQueue.Enqueue(packet);
@@ -289,11 +292,11 @@ PacketEventArgs args;
 
 if (checkState == CheckState2.Handshake) {
 if (timeoutCount % 2 == 0) {
-info.CheckMode = XModemCheckMode.CheckSum;
+info.CheckMode = XModemCheckMode.CRC16;
 SendCrcRequest();
 }
 else {
-info.CheckMode = XModemCheckMode.CRC16;
+info.CheckMode = XModemCheckMode.CheckSum;
 SendNak();
 }
 }
@@ -318,6 +321,7 @@ kind = item.GetKind();
 
 switch (kind) {
 case PacketKind.Eot:
+running = false;
 SendAck();
 EndOfTransmit?.Invoke(info, null);
 break;
@@ -325,8 +329,12 @@ break;
 case PacketKind.Data:
 checkState = CheckState2.Receiving;
 SendAck();
-if (ReceivedPacket != null) {
 args = item.GetData() as PacketEventArgs;
+if (args.PacketNo == lastPacketNo) {
+break;
+}
+lastPacketNo = args.PacketNo;
+if (ReceivedPacket != null) {
 ReceivedPacket.Invoke(info, new PacketEventArgs(args.PacketNo, args.Packet));
 }
 SendNextPacket?.Invoke(info, null);
@@ -338,6 +346,7 @@ ReSendPacket?.Invoke(info, null);
 break;
 
 case PacketKind.Cancel:
+running = false;
 SendAck();
 AbortTransmit?.Invoke(info, null);
 break;
