@@ -24,6 +24,7 @@ namespace mibeRex.fileTransfer
         private Thread _thread;
         private bool _isRunning;                                //工作线程运行标记
         private int _reSendN;                                   //连续超时次数
+        private int _packetNo;                                  //上一个收到的包号
         private ManualResetEvent _dataEvent = new ManualResetEvent(false);     //收到串口数据信号
         private TransferState _receiveState;                    //接收端状态
         private TransferStage _sendStage;                       //发送端阶段
@@ -131,9 +132,11 @@ namespace mibeRex.fileTransfer
 
                 int crcOffset = 2;
 
+                entry = new ProxyHolder(QueueEntryKind.BadPacket);
+
                 if (dataSeq + 3 + crcOffset == data.Length)
                 {
-                    int packetNo = 0;
+                    int packetNo = -1;
 
                     /*判断包序列号是否正确*/
                     if (data[1] == Convert.ToByte(~data[2] & 0xFF))
@@ -148,13 +151,13 @@ namespace mibeRex.fileTransfer
                     /*判断CRC校验结果是否正确*/
                     int crc = (data[3 + dataSeq] << 8) + data[3 + dataSeq + 1];
                     int n = Convert.ToUInt16(DataCheck.GetCRC(CRCType.CRC16_XMODEM, dataBytes) & 0xFFFFu);
-                    if (crc == n)
+                    if (crc == n && packetNo >= 0)
                     {
                         entry = new ProxyHolder(QueueEntryKind.DataPacket, new PacketEventArgs(packetNo, dataBytes));
-
-                        _commandQueue.Enqueue(entry);
                     }
                 }
+
+                _commandQueue.Enqueue(entry);
             }
             else                        //指令
             {
@@ -434,6 +437,8 @@ namespace mibeRex.fileTransfer
             {
                 case QueueEntryKind.EndOfTransmission:          //传输完成
                     {
+                        _receiveState = TransferState.WaitFileInfo;     //再发C，请求下一个文件信息包
+
                         SendAck();
 
                         if (EndOfTransmit != null) EndOfTransmit(_info, null);
@@ -454,9 +459,14 @@ namespace mibeRex.fileTransfer
 
                             _receiveState = TransferState.FileInfoReceived;
 
+                            _packetNo = 0;
+
                             SendAck();
 
                             if (ReceivedPacket != null) ReceivedPacket(_info, new PacketEventArgs(packet.PacketNo, packet.Packet));
+
+                            /*文件名为空的结束包：全部文件传输完毕*/
+                            if (packet.Packet[0] == 0) _isRunning = false;
                         }
                         else if (_receiveState == TransferState.FileInfoReceived || _receiveState == TransferState.ReceivingData)
                         {
@@ -466,6 +476,11 @@ namespace mibeRex.fileTransfer
                             }
 
                             SendAck();
+
+                            /*应答丢失时对方重发的同一包，不再交出*/
+                            if (packet.PacketNo == _packetNo) break;
+
+                            _packetNo = packet.PacketNo;
 
                             if (ReceivedPacket != null) ReceivedPacket(_info, new PacketEventArgs(packet.PacketNo, packet.Packet));
 
@@ -484,6 +499,8 @@ namespace mibeRex.fileTransfer
 
                 case QueueEntryKind.Cancel:                     //对方终止
                     {
+                        _isRunning = false;
+
                         SendAck();
 
                         if (AbortTransmit != null) AbortTransmit(_info, null);
