@@ -106,7 +106,7 @@ size = 128;
 }
 
 if (size + 3 + ((info.CheckMode == XModemCheckMode.CheckSum) ? 1 : 2) != data.Length) {
-packetQueue.Enqueue(packet);
+lock (packetQueue) packetQueue.Enqueue(packet);
 packetSignal.Set();
 return;
 }
@@ -130,7 +130,7 @@ computed = System.Convert.ToUInt16(DataCheck.GetCRC(CRCType.CRC16_XMODEM, payloa
 if (received == computed && packetNo >= 0) {
 packet = new TransferEvent(PacketKind.Data, new PacketEventArgs(packetNo, payload));
 }
-packetQueue.Enqueue(packet);
+lock (packetQueue) packetQueue.Enqueue(packet);
 packetSignal.Set();
 return;
 }
@@ -157,7 +157,7 @@ packet = new TransferEvent(PacketKind.CrcRequest);
 }
 
 if (packet != null) {
-packetQueue.Enqueue(packet);
+lock (packetQueue) packetQueue.Enqueue(packet);
 }
 }
 

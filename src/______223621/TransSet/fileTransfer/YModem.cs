@@ -157,7 +157,7 @@ namespace mibeRex.fileTransfer
                     }
                 }
 
-                _commandQueue.Enqueue(entry);
+                lock (_commandQueue) _commandQueue.Enqueue(entry);
             }
             else                        //指令
             {
@@ -190,7 +190,7 @@ namespace mibeRex.fileTransfer
 
                     if (entry != null)
                     {
-                        _commandQueue.Enqueue(entry);
+                        lock (_commandQueue) _commandQueue.Enqueue(entry);
                     }
                 }
             }
@@ -320,7 +320,8 @@ namespace mibeRex.fileTransfer
                 return;
             }
 
-            ProxyHolder entry = _commandQueue.Dequeue();
+            ProxyHolder entry;
+            lock (_commandQueue) entry = _commandQueue.Dequeue();
 
             if (entry == null)
             {
@@ -424,7 +425,8 @@ namespace mibeRex.fileTransfer
                 return;
             }
 
-            ProxyHolder entry = _commandQueue.Dequeue();
+            ProxyHolder entry;
+            lock (_commandQueue) entry = _commandQueue.Dequeue();
 
             if (entry == null)
             {
