@@ -68,11 +68,11 @@ StartReceive?.Invoke(info, null);
 public void Stop() {
 if (info.TransMode == TransmitMode.Receive) {
 Abort();
+EndOfTransmit?.Invoke(info, null);
 }
 else {
 SendEot();
 }
-EndOfTransmit?.Invoke(info, null);
 }
 
 public void Abort() {
