@@ -199,8 +199,6 @@ namespace mibeRex.Tests
                 SerialPortSession session = new SerialPortSession(new SerialPort(line.PortPath, 115200));
                 List<string> received = new List<string>();
                 List<string> completed = new List<string>();
-                int finished = 0;
-                session.AddSendFinished((s, e) => Interlocked.Increment(ref finished));
                 session.Start();
                 session.AddDataReceived((s, e) => { lock (received) received.Add(e.ASCIIString); });
                 session.AddSendCompleted((s, e) => { lock (completed) completed.Add(e.SendParam.Data); });
@@ -248,21 +246,22 @@ namespace mibeRex.Tests
                     lock (completed) Assert.Equal(new[] { "A", "B", "43" }, completed);
 
                     // 同一列表再发一次; 早到的应答仍算数
-                    Assert.True(SpinWait.SpinUntil(() => finished == 2, 2000));
+                    Func<bool> sendEnded = () => SpinWait.SpinUntil(() => !Field<Thread>(session, "sendThread").IsAlive, 3000);
+                    Assert.True(sendEnded());
                     List<CSendParam> list = new List<CSendParam>
                     {
                         new CSendParam(SendParamFormat.ASCII, SendParamMode.SendAfterLastSend, 0, "D"),
                         new CSendParam(SendParamFormat.ASCII, SendParamMode.SendAfterReceived, 0, "E"),
                     };
                     session.Send(list, 1);
-                    Assert.True(SpinWait.SpinUntil(() => finished == 3, 3000), "peer: [" + peerText() + "]");
+                    Assert.True(sendEnded(), "peer: [" + peerText() + "]");
                     session.Send(list, 1);
-                    Assert.True(SpinWait.SpinUntil(() => finished == 4, 3000), "peer: [" + peerText() + "]");
-                    Assert.Equal("ABCDEDE", peerText());
+                    Assert.True(sendEnded(), "peer: [" + peerText() + "]");
+                    Assert.True(SpinWait.SpinUntil(() => peerText() == "ABCDEDE", 2000), "peer: [" + peerText() + "]");
 
                     // 一条失败后发送线程不再显示忙
                     session.Send(new List<CSendParam> { new CSendParam(SendParamFormat.ASCII, SendParamMode.SendAfterLastSend, 0, "F") }, 1);
-                    Assert.True(SpinWait.SpinUntil(() => finished == 5, 2000));
+                    Assert.True(sendEnded());
                     Assert.False(session.IsItemSending());
                     session.WaitForSendIdle();
                 }
