@@ -298,7 +298,6 @@ namespace mibeRex
                 if ((this.que_textBox_Content.Text != string.Empty))
                 {
                     bool isHex = this.crcCheckBox.Checked;
-                    topMost = base.TopMost;
                     base.TopMost = false;
                     check = new frm_DataCheck();
                     check.CalculateCheckData(this.que_textBox_Content.Text, isHex);
