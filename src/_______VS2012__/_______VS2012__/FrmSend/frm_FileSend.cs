@@ -469,6 +469,8 @@ namespace mibeRex
                     //文件的名称
                     FileInfo fileInfo = new FileInfo(tb_FilePath.Text);
                     fileNameBytes = Encoding.Default.GetBytes(fileInfo.Name);
+                    //名称过长时截短，名称、0、文件大小及其后的0须在一包之内
+                    Array.Resize(ref fileNameBytes, Math.Min(fileNameBytes.Length, PackLen - 2 - fileInfo.Length.ToString().Length));
                     Array.Copy(fileNameBytes, 0, SendBuf, 0, fileNameBytes.Length);
                     i += fileNameBytes.Length;
                     SendBuf[i] = 0x00;
