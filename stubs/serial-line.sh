@@ -3,7 +3,7 @@
 #
 # The program opens one end (PORT) as its serial port; any program on the other end (PEER) plays the
 # device: `cat PEER` shows what the program sends, `printf 'hi' > PEER` sends to it, and lrzsz's
-# `rx`/`rb` (run with stdin/stdout on PEER) receive XMODEM/YMODEM transfers.
+# `rx`/`rb` (run through socat: `socat PEER,raw,echo=0 SYSTEM:rb`) receive XMODEM/YMODEM transfers.
 # Mono's SerialPort opens a pty only with libptyioctl.so (built here from ptyioctl.c) in LD_PRELOAD.
 #
 #   stubs/serial-line.sh [PORT] [PEER]      (defaults /tmp/ttyMIBEREX and /tmp/ttyMIBEREX-peer)
