@@ -74,14 +74,14 @@ namespace mibeRex
 			if (type == SerialStreamType.Receive)
 			{
 				this.AppendColoredText(this.receiveColor, data.ToString());
-				this.SetLabelText(this.StatusLabel, string.Format(StringTable.StringDecoder.ko2Dv7qnyd(7404), this.receivedBytes));
-				this.SetLabelText(this.SendCountLabel, string.Format(StringTable.StringDecoder.ko2Dv7qnyd(7422), this.errorBytes));
+				this.SetLabelText(this.StatusLabel, string.Format(StringTable.StringDecoder.Decode(7404), this.receivedBytes));
+				this.SetLabelText(this.SendCountLabel, string.Format(StringTable.StringDecoder.Decode(7422), this.errorBytes));
 			}
 			else if (type == SerialStreamType.Send)
 			{
 				this.AppendColoredText(this.receivedColor, data.ToString());
-				this.SetLabelText(this.receivedLabel, string.Format(StringTable.StringDecoder.ko2Dv7qnyd(7440), this.sentBytes));
-				this.SetLabelText(this.receivedTotalLabel, string.Format(StringTable.StringDecoder.ko2Dv7qnyd(7458), this.receiveCount));
+				this.SetLabelText(this.receivedLabel, string.Format(StringTable.StringDecoder.Decode(7440), this.sentBytes));
+				this.SetLabelText(this.receivedTotalLabel, string.Format(StringTable.StringDecoder.Decode(7458), this.receiveCount));
 			}
 		}
 
@@ -229,12 +229,12 @@ namespace mibeRex
 		{
 			try
 			{
-				bool flag = this.BrowseButton.Text == StringTable.StringDecoder.ko2Dv7qnyd(7476);
+				bool flag = this.BrowseButton.Text == StringTable.StringDecoder.Decode(7476);
 				if (flag)
 				{
 					if (!this.serialPort.IsOpen)
 					{
-						System.Windows.Forms.MessageBox.Show(StringTable.StringDecoder.ko2Dv7qnyd(7488), StringTable.StringDecoder.ko2Dv7qnyd(7516), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						System.Windows.Forms.MessageBox.Show(StringTable.StringDecoder.Decode(7488), StringTable.StringDecoder.Decode(7516), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						return;
 					}
 					this.activeSendForm = this.normalSendForm;
@@ -267,7 +267,7 @@ namespace mibeRex
 						}
 						else
 						{
-							System.Windows.Forms.MessageBox.Show(StringTable.StringDecoder.ko2Dv7qnyd(7528), StringTable.StringDecoder.ko2Dv7qnyd(7516), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+							System.Windows.Forms.MessageBox.Show(StringTable.StringDecoder.Decode(7528), StringTable.StringDecoder.Decode(7516), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						}
 					}
 				}
@@ -283,7 +283,7 @@ namespace mibeRex
 						this.portSettings.WaitForSendIdle();
 					}
 					this.SetControlsEnabled(false);
-					this.SetLabelText(this.receivedLabel, string.Format(StringTable.StringDecoder.ko2Dv7qnyd(7552), this.sentBytes));
+					this.SetLabelText(this.receivedLabel, string.Format(StringTable.StringDecoder.Decode(7552), this.sentBytes));
 				}
 			}
 			catch (Exception ex)
@@ -303,9 +303,9 @@ namespace mibeRex
 			}
 			if (enabled)
 			{
-				if (this.BrowseButton.Text != StringTable.StringDecoder.ko2Dv7qnyd(7568))
+				if (this.BrowseButton.Text != StringTable.StringDecoder.Decode(7568))
 				{
-					this.BrowseButton.Text = StringTable.StringDecoder.ko2Dv7qnyd(7568);
+					this.BrowseButton.Text = StringTable.StringDecoder.Decode(7568);
 					this.fileModeButton.Enabled = false;
 					this.fileModeRadio.Enabled = false;
 					this.fileModeRadio2.Enabled = false;
@@ -317,9 +317,9 @@ namespace mibeRex
 			}
 			else
 			{
-				if (this.BrowseButton.Text != StringTable.StringDecoder.ko2Dv7qnyd(7476))
+				if (this.BrowseButton.Text != StringTable.StringDecoder.Decode(7476))
 				{
-					this.BrowseButton.Text = StringTable.StringDecoder.ko2Dv7qnyd(7476);
+					this.BrowseButton.Text = StringTable.StringDecoder.Decode(7476);
 					this.fileModeButton.Enabled = true;
 					this.fileModeRadio.Enabled = true;
 					this.fileModeRadio2.Enabled = true;

@@ -348,15 +348,15 @@ namespace mibeRex
             string toolTipText;
             if (TopMost)
             {
-                this.Text = System.Windows.Forms.Application.ProductName + StringTable.StringDecoder.ko2Dv7qnyd(7288) + expectedVersion + StringTable.StringDecoder.ko2Dv7qnyd(7296);
-                LogoPicture.Image = StatusIcons.Images[StringTable.StringDecoder.ko2Dv7qnyd(7312)];
-                toolTipText = StringTable.StringDecoder.ko2Dv7qnyd(7328);
+                this.Text = System.Windows.Forms.Application.ProductName + StringTable.StringDecoder.Decode(7288) + expectedVersion + StringTable.StringDecoder.Decode(7296);
+                LogoPicture.Image = StatusIcons.Images[StringTable.StringDecoder.Decode(7312)];
+                toolTipText = StringTable.StringDecoder.Decode(7328);
             }
             else
             {
-                this.Text = System.Windows.Forms.Application.ProductName + StringTable.StringDecoder.ko2Dv7qnyd(7288) + expectedVersion;
-                LogoPicture.Image = StatusIcons.Images[StringTable.StringDecoder.ko2Dv7qnyd(6936)];
-                toolTipText = StringTable.StringDecoder.ko2Dv7qnyd(7340);
+                this.Text = System.Windows.Forms.Application.ProductName + StringTable.StringDecoder.Decode(7288) + expectedVersion;
+                LogoPicture.Image = StatusIcons.Images[StringTable.StringDecoder.Decode(6936)];
+                toolTipText = StringTable.StringDecoder.Decode(7340);
             }
             HelpToolTip.SetToolTip(LogoPicture, toolTipText);
         }
@@ -379,13 +379,13 @@ namespace mibeRex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ResetCounters(object e, EventArgs o)
         {
-            StatusLabel.Text = StringTable.StringDecoder.ko2Dv7qnyd(7348);
+            StatusLabel.Text = StringTable.StringDecoder.Decode(7348);
             receivedBytes = 0;
-            receivedLabel.Text = StringTable.StringDecoder.ko2Dv7qnyd(7362);
+            receivedLabel.Text = StringTable.StringDecoder.Decode(7362);
             sentBytes = 0;
-            SendCountLabel.Text = StringTable.StringDecoder.ko2Dv7qnyd(7376);
+            SendCountLabel.Text = StringTable.StringDecoder.Decode(7376);
             errorBytes = 0;
-            receivedTotalLabel.Text = StringTable.StringDecoder.ko2Dv7qnyd(7390);
+            receivedTotalLabel.Text = StringTable.StringDecoder.Decode(7390);
             receiveCount = 0;
         }
         #endregion
@@ -393,14 +393,14 @@ namespace mibeRex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ResetSentCounter(object e, EventArgs o)
         {
-            StatusLabel.Text = StringTable.StringDecoder.ko2Dv7qnyd(7348);
+            StatusLabel.Text = StringTable.StringDecoder.Decode(7348);
             receivedBytes = 0;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ResetReceivedCounter(object e, EventArgs o)
         {
-            receivedLabel.Text = StringTable.StringDecoder.ko2Dv7qnyd(7362);
+            receivedLabel.Text = StringTable.StringDecoder.Decode(7362);
             sentBytes = 0;
         }
 

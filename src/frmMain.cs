@@ -25,13 +25,13 @@ namespace mibeRex
             FillComboBoxes();
             portSettings = new SerialPortSession(serialPort);
             statusPicture.Image = IconList.Images[5];
-            LogoPicture.Image = StatusIcons.Images[StringTable.StringDecoder.ko2Dv7qnyd(6936)];
+            LogoPicture.Image = StatusIcons.Images[StringTable.StringDecoder.Decode(6936)];
             portNameBox.DataSource = SerialPort.GetPortNames();
             flowControlBox.SelectedIndex = 0;
             serialPort.RtsEnable = rtsCheck.Checked;
 
             expectedVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            this.Text = string.Format("{0}{1}{2}", Application.ProductName, StringTable.StringDecoder.ko2Dv7qnyd(7288), expectedVersion);
+            this.Text = string.Format("{0}{1}{2}", Application.ProductName, StringTable.StringDecoder.Decode(7288), expectedVersion);
             Control.CheckForIllegalCrossThreadCalls = false;
 
             portOptions = new PortOptions(AppendInfo);

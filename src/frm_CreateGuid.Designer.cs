@@ -212,11 +212,11 @@ namespace mibeRex
             this.rbtn_Default.AutoSize = true;
             this.rbtn_Default.Checked = true;
             this.rbtn_Default.Location = new System.Drawing.Point(6, 176);
-            this.rbtn_Default.Name = StringTable.StringDecoder.ko2Dv7qnyd(3382);
+            this.rbtn_Default.Name = StringTable.StringDecoder.Decode(3382);
             this.rbtn_Default.Size = new System.Drawing.Size(281, 16);
             this.rbtn_Default.TabIndex = 7;
             this.rbtn_Default.TabStop = true;
-            this.rbtn_Default.Text = StringTable.StringDecoder.ko2Dv7qnyd(3402);
+            this.rbtn_Default.Text = StringTable.StringDecoder.Decode(3402);
             this.rbtn_Default.UseVisualStyleBackColor = true;
             this.rbtn_Default.CheckedChanged += new System.EventHandler(this.rbtn_Default_CheckedChanged);
             // 

@@ -35,50 +35,50 @@ namespace mibeRex
 
             if (rbtn_Basis.Checked)
             {
-                _CopyData += StringTable.StringDecoder.ko2Dv7qnyd(2582) + ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.ko2Dv7qnyd(2590))) + StringTable.StringDecoder.ko2Dv7qnyd(2596);
-                _CopyData += StringTable.StringDecoder.ko2Dv7qnyd(2602);
-                _CopyData += Guid.Parse(_Data).ToString(StringTable.StringDecoder.ko2Dv7qnyd(2706));
+                _CopyData += StringTable.StringDecoder.Decode(2582) + ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.Decode(2590))) + StringTable.StringDecoder.Decode(2596);
+                _CopyData += StringTable.StringDecoder.Decode(2602);
+                _CopyData += Guid.Parse(_Data).ToString(StringTable.StringDecoder.Decode(2706));
             }
 
             if (rbtn_Standard.Checked)
             {
-                _CopyData += StringTable.StringDecoder.ko2Dv7qnyd(2582) + ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.ko2Dv7qnyd(2590))) + StringTable.StringDecoder.ko2Dv7qnyd(2596);
-                _CopyData += StringTable.StringDecoder.ko2Dv7qnyd(2712);
-                _CopyData += Guid.Parse(_Data).ToString(StringTable.StringDecoder.ko2Dv7qnyd(2706));
+                _CopyData += StringTable.StringDecoder.Decode(2582) + ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.Decode(2590))) + StringTable.StringDecoder.Decode(2596);
+                _CopyData += StringTable.StringDecoder.Decode(2712);
+                _CopyData += Guid.Parse(_Data).ToString(StringTable.StringDecoder.Decode(2706));
             }
 
             if (rbtn_Dollar.Checked)
             {
-                _CopyData += StringTable.StringDecoder.ko2Dv7qnyd(2582) + ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.ko2Dv7qnyd(2590))) + StringTable.StringDecoder.ko2Dv7qnyd(2596);
-                _CopyData += StringTable.StringDecoder.ko2Dv7qnyd(2762);
-                _CopyData += Guid.Parse(_Data).ToString(StringTable.StringDecoder.ko2Dv7qnyd(2706));
+                _CopyData += StringTable.StringDecoder.Decode(2582) + ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.Decode(2590))) + StringTable.StringDecoder.Decode(2596);
+                _CopyData += StringTable.StringDecoder.Decode(2762);
+                _CopyData += Guid.Parse(_Data).ToString(StringTable.StringDecoder.Decode(2706));
             }
 
             if (rbtn_Dot.Checked)
             {
-                _CopyData = "." + ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.ko2Dv7qnyd(2590)));
+                _CopyData = "." + ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.Decode(2590)));
             }
 
             if (rbtn_Plugn.Checked)
             {
-                _Data = ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.ko2Dv7qnyd(2590)));
-                _CopyData = StringTable.StringDecoder.ko2Dv7qnyd(2832) + _Data + StringTable.StringDecoder.ko2Dv7qnyd(2848);
+                _Data = ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.Decode(2590)));
+                _CopyData = StringTable.StringDecoder.Decode(2832) + _Data + StringTable.StringDecoder.Decode(2848);
             }
 
             if (rbtn_Parentheses.Checked)
             {
-                _Data = ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.ko2Dv7qnyd(2826)));
-                _CopyData = StringTable.StringDecoder.ko2Dv7qnyd(2856) + _Data + StringTable.StringDecoder.ko2Dv7qnyd(2872);
+                _Data = ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.Decode(2826)));
+                _CopyData = StringTable.StringDecoder.Decode(2856) + _Data + StringTable.StringDecoder.Decode(2872);
             }
 
             if (rbtn_LaBrace.Checked)
             {
-                _CopyData = ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.ko2Dv7qnyd(2880)));
+                _CopyData = ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.Decode(2880)));
             }
 
             if (rbtn_Default.Checked)
             {
-                _CopyData = ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.ko2Dv7qnyd(2826)));
+                _CopyData = ConvertCase(Guid.Parse(_Data).ToString(StringTable.StringDecoder.Decode(2826)));
             }
 
             //结果显示

@@ -98,7 +98,7 @@ namespace mibeRex
             this.grpCrcParams.Size = new System.Drawing.Size(364, 83);
             this.grpCrcParams.TabIndex = 1;
             this.grpCrcParams.TabStop = false;
-            this.grpCrcParams.Text = StringTable.StringDecoder.ko2Dv7qnyd(5570);
+            this.grpCrcParams.Text = StringTable.StringDecoder.Decode(5570);
             // 
             // btnCancel
             // 

@@ -40,9 +40,9 @@ namespace mibeRex
             this.cmbCheckType.Items.Add("CRC-USB");
             this.cmbCheckType.Items.Add("CRC-MODBUS");
             this.cmbCheckType.Items.Add("CRC-CCITT");
-            this.cmbCheckType.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(5248));
-            this.cmbCheckType.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(5334));
-            this.cmbCheckType.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(5398));
+            this.cmbCheckType.Items.Add(StringTable.StringDecoder.Decode(5248));
+            this.cmbCheckType.Items.Add(StringTable.StringDecoder.Decode(5334));
+            this.cmbCheckType.Items.Add(StringTable.StringDecoder.Decode(5398));
             this.cmbCheckType.Items.Add("CRC-DNP");
             this.cmbCheckType.Items.Add("CRC-32");
             this.cmbCheckType.Items.Add("CRC-32/MPEG-2");

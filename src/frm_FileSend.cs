@@ -98,12 +98,12 @@ namespace mibeRex
         private void frm_FileSend_Load(object sender, EventArgs e)
         {
             this.cb_FileMode.Items.Clear();
-            this.cb_FileMode.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(320));
-            this.cb_FileMode.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(14800));
-            this.cb_FileMode.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(14816));
-            cb_FileMode.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(14832));
-            this.cb_FileMode.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(14854));
-            this.cb_FileMode.Items.Add(StringTable.StringDecoder.ko2Dv7qnyd(14870));
+            this.cb_FileMode.Items.Add(StringTable.StringDecoder.Decode(320));
+            this.cb_FileMode.Items.Add(StringTable.StringDecoder.Decode(14800));
+            this.cb_FileMode.Items.Add(StringTable.StringDecoder.Decode(14816));
+            cb_FileMode.Items.Add(StringTable.StringDecoder.Decode(14832));
+            this.cb_FileMode.Items.Add(StringTable.StringDecoder.Decode(14854));
+            this.cb_FileMode.Items.Add(StringTable.StringDecoder.Decode(14870));
             cb_FileMode.SelectedIndex = 0;
             m_tMode = FileTransmitMode.ASCII;
             this.m_lblCom.Text = "";
@@ -146,7 +146,7 @@ namespace mibeRex
         public void Start()
         {
             if (tb_FilePath.Text == string.Empty)
-                throw new Exception(StringTable.StringDecoder.ko2Dv7qnyd(14892));
+                throw new Exception(StringTable.StringDecoder.Decode(14892));
 
             switch (m_tMode)
             {
@@ -405,7 +405,7 @@ namespace mibeRex
 
                 if (cb_AddCRLF.Checked == true && data != string.Empty)
                 {
-                    data += StringTable.StringDecoder.ko2Dv7qnyd(7792);
+                    data += StringTable.StringDecoder.Decode(7792);
                 }
                 return data;
             }
@@ -487,7 +487,7 @@ namespace mibeRex
                     break;
             }
 
-            TxtMsg(string.Format(StringTable.StringDecoder.ko2Dv7qnyd(14924)));
+            TxtMsg(string.Format(StringTable.StringDecoder.Decode(14924)));
         }
 
         /// <summary>
@@ -502,7 +502,7 @@ namespace mibeRex
         /// <param name="e"></param>
         private void m_FileTransferControler_TransmitTimeOut(object sender, System.EventArgs e)
         {
-            TxtMsg(string.Format(StringTable.StringDecoder.ko2Dv7qnyd(14940)));
+            TxtMsg(string.Format(StringTable.StringDecoder.Decode(14940)));
             ClearUI();
         }
 
@@ -518,7 +518,7 @@ namespace mibeRex
             int fileLength;
             int i;
 
-            TxtMsg(string.Format(StringTable.StringDecoder.ko2Dv7qnyd(14952), CurrentSendPacket));
+            TxtMsg(string.Format(StringTable.StringDecoder.Decode(14952), CurrentSendPacket));
 
             switch (m_tMode)
             {
@@ -626,7 +626,7 @@ namespace mibeRex
         {
             m_FileTransferControler.SendPacket(new fileTransfer.PacketEventArgs(
                 CurrentSendPacket, SendBuf));
-            TxtMsg(string.Format(StringTable.StringDecoder.ko2Dv7qnyd(14978), CurrentSendPacket));
+            TxtMsg(string.Format(StringTable.StringDecoder.Decode(14978), CurrentSendPacket));
         }
 
         /// <summary>
@@ -637,7 +637,7 @@ namespace mibeRex
         private void m_FileTransferControler_AbortTransmit(object sender, System.EventArgs e)
         {
             ClearUI();
-            TxtMsg(string.Format(StringTable.StringDecoder.ko2Dv7qnyd(15000)));
+            TxtMsg(string.Format(StringTable.StringDecoder.Decode(15000)));
         }
 
         //开始传送时间
@@ -655,7 +655,7 @@ namespace mibeRex
             ClearUI();
             span = System.DateTime.Now - startTransmitTime;
 
-            TxtMsg(string.Format(StringTable.StringDecoder.ko2Dv7qnyd(15012), span.Hours,
+            TxtMsg(string.Format(StringTable.StringDecoder.Decode(15012), span.Hours,
                 span.Minutes, span.Seconds, span.Milliseconds));
         }
 
@@ -671,7 +671,7 @@ namespace mibeRex
         private void btn_Browse_Click(object sender, EventArgs e)
         {
             OpenFileDialog myOpenFileDialog = new OpenFileDialog();
-            myOpenFileDialog.Filter = StringTable.StringDecoder.ko2Dv7qnyd(7676);
+            myOpenFileDialog.Filter = StringTable.StringDecoder.Decode(7676);
 
             if (myOpenFileDialog.ShowDialog() == DialogResult.OK)
                 tb_FilePath.Text = myOpenFileDialog.FileName;
@@ -774,10 +774,10 @@ namespace mibeRex
             // 
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(18, 40);
-            this.label1.Name = StringTable.StringDecoder.ko2Dv7qnyd(1166);
+            this.label1.Name = StringTable.StringDecoder.Decode(1166);
             this.label1.Size = new System.Drawing.Size(65, 12);
             this.label1.TabIndex = 0;
-            this.label1.Text = StringTable.StringDecoder.ko2Dv7qnyd(15084);
+            this.label1.Text = StringTable.StringDecoder.Decode(15084);
             // 
             // tb_FilePath
             // 
@@ -785,7 +785,7 @@ namespace mibeRex
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.tb_FilePath.Enabled = false;
             this.tb_FilePath.Location = new System.Drawing.Point(84, 36);
-            this.tb_FilePath.Name = StringTable.StringDecoder.ko2Dv7qnyd(15098);
+            this.tb_FilePath.Name = StringTable.StringDecoder.Decode(15098);
             this.tb_FilePath.Size = new System.Drawing.Size(359, 21);
             this.tb_FilePath.TabIndex = 1;
             // 
@@ -793,10 +793,10 @@ namespace mibeRex
             // 
             this.btn_Browse.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btn_Browse.Location = new System.Drawing.Point(446, 35);
-            this.btn_Browse.Name = StringTable.StringDecoder.ko2Dv7qnyd(15116);
+            this.btn_Browse.Name = StringTable.StringDecoder.Decode(15116);
             this.btn_Browse.Size = new System.Drawing.Size(75, 23);
             this.btn_Browse.TabIndex = 2;
-            this.btn_Browse.Text = StringTable.StringDecoder.ko2Dv7qnyd(15146);
+            this.btn_Browse.Text = StringTable.StringDecoder.Decode(15146);
             this.btn_Browse.UseVisualStyleBackColor = true;
             this.btn_Browse.Click += new System.EventHandler(this.btn_Browse_Click);
             // 
@@ -805,7 +805,7 @@ namespace mibeRex
             this.m_pBar.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.m_pBar.Location = new System.Drawing.Point(20, 113);
-            this.m_pBar.Name = StringTable.StringDecoder.ko2Dv7qnyd(15160);
+            this.m_pBar.Name = StringTable.StringDecoder.Decode(15160);
             this.m_pBar.Size = new System.Drawing.Size(499, 23);
             this.m_pBar.TabIndex = 3;
             this.m_pBar.Visible = false;
@@ -814,17 +814,17 @@ namespace mibeRex
             // 
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(18, 9);
-            this.label2.Name = StringTable.StringDecoder.ko2Dv7qnyd(1194);
+            this.label2.Name = StringTable.StringDecoder.Decode(1194);
             this.label2.Size = new System.Drawing.Size(65, 12);
             this.label2.TabIndex = 4;
-            this.label2.Text = StringTable.StringDecoder.ko2Dv7qnyd(15188);
+            this.label2.Text = StringTable.StringDecoder.Decode(15188);
             // 
             // cb_FileMode
             // 
             this.cb_FileMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cb_FileMode.FormattingEnabled = true;
             this.cb_FileMode.Location = new System.Drawing.Point(84, 6);
-            this.cb_FileMode.Name = StringTable.StringDecoder.ko2Dv7qnyd(15202);
+            this.cb_FileMode.Name = StringTable.StringDecoder.Decode(15202);
             this.cb_FileMode.Size = new System.Drawing.Size(187, 20);
             this.cb_FileMode.TabIndex = 5;
             this.cb_FileMode.SelectedIndexChanged += new System.EventHandler(this.cb_FileMode_SelectedIndexChanged);
@@ -833,10 +833,10 @@ namespace mibeRex
             // 
             this.cb_CheckSum.AutoSize = true;
             this.cb_CheckSum.Location = new System.Drawing.Point(20, 72);
-            this.cb_CheckSum.Name = StringTable.StringDecoder.ko2Dv7qnyd(15234);
+            this.cb_CheckSum.Name = StringTable.StringDecoder.Decode(15234);
             this.cb_CheckSum.Size = new System.Drawing.Size(144, 16);
             this.cb_CheckSum.TabIndex = 6;
-            this.cb_CheckSum.Text = StringTable.StringDecoder.ko2Dv7qnyd(15264);
+            this.cb_CheckSum.Text = StringTable.StringDecoder.Decode(15264);
             this.cb_CheckSum.UseVisualStyleBackColor = true;
             // 
             // nud_PackLen
@@ -847,7 +847,7 @@ namespace mibeRex
             0,
             0,
             0});
-            this.nud_PackLen.Name = StringTable.StringDecoder.ko2Dv7qnyd(15288);
+            this.nud_PackLen.Name = StringTable.StringDecoder.Decode(15288);
             this.nud_PackLen.Size = new System.Drawing.Size(55, 21);
             this.nud_PackLen.TabIndex = 7;
             this.nud_PackLen.Value = new decimal(new int[] {
@@ -860,20 +860,20 @@ namespace mibeRex
             // 
             this.cb_SendFileLine.AutoSize = true;
             this.cb_SendFileLine.Location = new System.Drawing.Point(20, 72);
-            this.cb_SendFileLine.Name = StringTable.StringDecoder.ko2Dv7qnyd(15316);
+            this.cb_SendFileLine.Name = StringTable.StringDecoder.Decode(15316);
             this.cb_SendFileLine.Size = new System.Drawing.Size(72, 16);
             this.cb_SendFileLine.TabIndex = 6;
-            this.cb_SendFileLine.Text = StringTable.StringDecoder.ko2Dv7qnyd(15346);
+            this.cb_SendFileLine.Text = StringTable.StringDecoder.Decode(15346);
             this.cb_SendFileLine.UseVisualStyleBackColor = true;
             // 
             // label3
             // 
             this.label3.AutoSize = true;
             this.label3.Location = new System.Drawing.Point(238, 74);
-            this.label3.Name = StringTable.StringDecoder.ko2Dv7qnyd(15358);
+            this.label3.Name = StringTable.StringDecoder.Decode(15358);
             this.label3.Size = new System.Drawing.Size(89, 12);
             this.label3.TabIndex = 8;
-            this.label3.Text = StringTable.StringDecoder.ko2Dv7qnyd(15386);
+            this.label3.Text = StringTable.StringDecoder.Decode(15386);
             // 
             // nud_SendDelay
             // 
@@ -883,7 +883,7 @@ namespace mibeRex
             0,
             0,
             0});
-            this.nud_SendDelay.Name = StringTable.StringDecoder.ko2Dv7qnyd(15408);
+            this.nud_SendDelay.Name = StringTable.StringDecoder.Decode(15408);
             this.nud_SendDelay.Size = new System.Drawing.Size(55, 21);
             this.nud_SendDelay.TabIndex = 7;
             this.nud_SendDelay.Value = new decimal(new int[] {
@@ -896,31 +896,31 @@ namespace mibeRex
             // 
             this.cb_AddCRLF.AutoSize = true;
             this.cb_AddCRLF.Location = new System.Drawing.Point(129, 72);
-            this.cb_AddCRLF.Name = StringTable.StringDecoder.ko2Dv7qnyd(15436);
+            this.cb_AddCRLF.Name = StringTable.StringDecoder.Decode(15436);
             this.cb_AddCRLF.Size = new System.Drawing.Size(84, 16);
             this.cb_AddCRLF.TabIndex = 6;
-            this.cb_AddCRLF.Text = StringTable.StringDecoder.ko2Dv7qnyd(15462);
+            this.cb_AddCRLF.Text = StringTable.StringDecoder.Decode(15462);
             this.cb_AddCRLF.UseVisualStyleBackColor = true;
             // 
             // cb_ShowData
             // 
             this.cb_ShowData.AutoSize = true;
             this.cb_ShowData.Location = new System.Drawing.Point(301, 10);
-            this.cb_ShowData.Name = StringTable.StringDecoder.ko2Dv7qnyd(15476);
+            this.cb_ShowData.Name = StringTable.StringDecoder.Decode(15476);
             this.cb_ShowData.Size = new System.Drawing.Size(84, 16);
             this.cb_ShowData.TabIndex = 9;
-            this.cb_ShowData.Text = StringTable.StringDecoder.ko2Dv7qnyd(15514);
-            this.toolTip1.SetToolTip(this.cb_ShowData, StringTable.StringDecoder.ko2Dv7qnyd(15528));
+            this.cb_ShowData.Text = StringTable.StringDecoder.Decode(15514);
+            this.toolTip1.SetToolTip(this.cb_ShowData, StringTable.StringDecoder.Decode(15528));
             this.cb_ShowData.UseVisualStyleBackColor = true;
             // 
             // m_lblCom
             // 
             this.m_lblCom.AutoSize = true;
             this.m_lblCom.Location = new System.Drawing.Point(21, 98);
-            this.m_lblCom.Name = StringTable.StringDecoder.ko2Dv7qnyd(15592);
+            this.m_lblCom.Name = StringTable.StringDecoder.Decode(15592);
             this.m_lblCom.Size = new System.Drawing.Size(41, 12);
             this.m_lblCom.TabIndex = 10;
-            this.m_lblCom.Text = StringTable.StringDecoder.ko2Dv7qnyd(1222);
+            this.m_lblCom.Text = StringTable.StringDecoder.Decode(1222);
             // 
             // frm_FileSend
             // 
@@ -943,8 +943,8 @@ namespace mibeRex
             this.Controls.Add(this.tb_FilePath);
             this.Controls.Add(this.label1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Name = StringTable.StringDecoder.ko2Dv7qnyd(15614);
-            this.Text = StringTable.StringDecoder.ko2Dv7qnyd(5058);
+            this.Name = StringTable.StringDecoder.Decode(15614);
+            this.Text = StringTable.StringDecoder.Decode(5058);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frm_FileSend_FormClosing);
             this.Load += new System.EventHandler(this.frm_FileSend_Load);
             ((System.ComponentModel.ISupportInitialize)(this.nud_PackLen)).EndInit();

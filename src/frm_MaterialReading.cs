@@ -38,7 +38,7 @@ namespace mibeRex
             AsciiTextBox.ImeMode = ImeMode.NoControl;
             AsciiTextBox.Location = new Point(0, 0);
             AsciiTextBox.MaxLength = 0x100000;
-            AsciiTextBox.Name = StringTable.StringDecoder.ko2Dv7qnyd(4248);
+            AsciiTextBox.Name = StringTable.StringDecoder.Decode(4248);
             AsciiTextBox.ScrollBars = RichTextBoxScrollBars.ForcedVertical;
             AsciiTextBox.Size = new Size(0x315, 0x1f8);
             AsciiTextBox.TabIndex = 0x24;
@@ -47,10 +47,10 @@ namespace mibeRex
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(0x315, 0x1f8);
             Controls.Add(AsciiTextBox);
-            Name = StringTable.StringDecoder.ko2Dv7qnyd(4272);
+            Name = StringTable.StringDecoder.Decode(4272);
             ShowIcon = false;
             StartPosition = FormStartPosition.CenterScreen;
-            Text = StringTable.StringDecoder.ko2Dv7qnyd(4272);
+            Text = StringTable.StringDecoder.Decode(4272);
             Load += new System.EventHandler(frm_MaterialReading_Load);
             base.ResumeLayout(false);
         }

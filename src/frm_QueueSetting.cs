@@ -107,113 +107,113 @@ namespace mibeRex
             this.panel1.Controls.Add(this.que_label2);
             this.panel1.Dock = DockStyle.Fill;
             this.panel1.Location = new Point(0, 0);
-            this.panel1.Name = StringTable.StringDecoder.ko2Dv7qnyd(6012);
+            this.panel1.Name = StringTable.StringDecoder.Decode(6012);
             this.panel1.Size = new Size(520, 200);
             this.panel1.TabIndex = 49;
 
             this.que_textBox_Title.Location = new Point(102, 31);
-            this.que_textBox_Title.Name = StringTable.StringDecoder.ko2Dv7qnyd(6044);
+            this.que_textBox_Title.Name = StringTable.StringDecoder.Decode(6044);
             this.que_textBox_Title.Size = new Size(401, 21);
             this.que_textBox_Title.TabIndex = 38;
 
             this.titleCheckBox.AutoSize = true;
             this.titleCheckBox.FlatStyle = FlatStyle.System;
             this.titleCheckBox.Location = new Point(6, 33);
-            this.titleCheckBox.Name = StringTable.StringDecoder.ko2Dv7qnyd(6064);
+            this.titleCheckBox.Name = StringTable.StringDecoder.Decode(6064);
             this.titleCheckBox.Size = new Size(90, 17);
             this.titleCheckBox.TabIndex = 37;
-            this.titleCheckBox.Text = StringTable.StringDecoder.ko2Dv7qnyd(6092);
+            this.titleCheckBox.Text = StringTable.StringDecoder.Decode(6092);
             this.titleCheckBox.UseVisualStyleBackColor = true;
 
             this.crcCheckBox.AutoSize = true;
             this.crcCheckBox.FlatStyle = FlatStyle.System;
             this.crcCheckBox.Location = new Point(6, 4);
-            this.crcCheckBox.Name = StringTable.StringDecoder.ko2Dv7qnyd(4734);
+            this.crcCheckBox.Name = StringTable.StringDecoder.Decode(4734);
             this.crcCheckBox.Size = new Size(72, 17);
             this.crcCheckBox.TabIndex = 37;
-            this.crcCheckBox.Text = StringTable.StringDecoder.ko2Dv7qnyd(4758);
+            this.crcCheckBox.Text = StringTable.StringDecoder.Decode(4758);
             this.crcCheckBox.UseVisualStyleBackColor = true;
 
             this.checkDataLink.AutoSize = true;
             this.checkDataLink.LinkColor = Color.FromArgb(128, 128, 255);
             this.checkDataLink.Location = new Point(168, 65);
-            this.checkDataLink.Name = StringTable.StringDecoder.ko2Dv7qnyd(4978);
+            this.checkDataLink.Name = StringTable.StringDecoder.Decode(4978);
             this.checkDataLink.Size = new Size(65, 12);
             this.checkDataLink.TabIndex = 35;
             this.checkDataLink.TabStop = true;
-            this.checkDataLink.Text = StringTable.StringDecoder.ko2Dv7qnyd(5012);
+            this.checkDataLink.Text = StringTable.StringDecoder.Decode(5012);
             this.checkDataLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.que_linkLabel_MakeCode_LinkClicked);
 
             this.que_linkLabel_Clear.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.que_linkLabel_Clear.AutoSize = true;
             this.que_linkLabel_Clear.Location = new Point(72, 65);
-            this.que_linkLabel_Clear.Name = StringTable.StringDecoder.ko2Dv7qnyd(6106);
+            this.que_linkLabel_Clear.Name = StringTable.StringDecoder.Decode(6106);
             this.que_linkLabel_Clear.Size = new Size(77, 12);
             this.que_linkLabel_Clear.TabIndex = 6;
             this.que_linkLabel_Clear.TabStop = true;
-            this.que_linkLabel_Clear.Text = StringTable.StringDecoder.ko2Dv7qnyd(4932);
+            this.que_linkLabel_Clear.Text = StringTable.StringDecoder.Decode(4932);
             this.que_linkLabel_Clear.LinkClicked += new LinkLabelLinkClickedEventHandler(this.que_linkLabel_Clear_LinkClicked);
 
             this.que_Button_Cancel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.que_Button_Cancel.Location = new Point(462, 165);
-            this.que_Button_Cancel.Name = StringTable.StringDecoder.ko2Dv7qnyd(6146);
+            this.que_Button_Cancel.Name = StringTable.StringDecoder.Decode(6146);
             this.que_Button_Cancel.Size = new Size(55, 23);
             this.que_Button_Cancel.TabIndex = 5;
-            this.que_Button_Cancel.Text = StringTable.StringDecoder.ko2Dv7qnyd(5766);
+            this.que_Button_Cancel.Text = StringTable.StringDecoder.Decode(5766);
             this.que_Button_Cancel.UseVisualStyleBackColor = true;
             this.que_Button_Cancel.Click += new EventHandler(this.que_Button_Cancel_Click);
 
             this.que_Button_OK.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.que_Button_OK.Location = new Point(462, 136);
-            this.que_Button_OK.Name = StringTable.StringDecoder.ko2Dv7qnyd(6186);
+            this.que_Button_OK.Name = StringTable.StringDecoder.Decode(6186);
             this.que_Button_OK.Size = new Size(55, 23);
             this.que_Button_OK.TabIndex = 5;
-            this.que_Button_OK.Text = StringTable.StringDecoder.ko2Dv7qnyd(5538);
+            this.que_Button_OK.Text = StringTable.StringDecoder.Decode(5538);
             this.que_Button_OK.UseVisualStyleBackColor = true;
             this.que_Button_OK.Click += new EventHandler(this.que_Button_OK_Click);
 
             this.que_Label1.AutoSize = true;
             this.que_Label1.Location = new Point(12, 65);
-            this.que_Label1.Name = StringTable.StringDecoder.ko2Dv7qnyd(6222);
+            this.que_Label1.Name = StringTable.StringDecoder.Decode(6222);
             this.que_Label1.Size = new Size(65, 12);
             this.que_Label1.TabIndex = 4;
-            this.que_Label1.Text = StringTable.StringDecoder.ko2Dv7qnyd(6240);
+            this.que_Label1.Text = StringTable.StringDecoder.Decode(6240);
 
             this.que_numericUpDown_Interval.Location = new Point(423, 2);
             this.que_numericUpDown_Interval.Maximum = new decimal(new int[] { 86400000, 0, 0, 0 });
-            this.que_numericUpDown_Interval.Name = StringTable.StringDecoder.ko2Dv7qnyd(6254);
+            this.que_numericUpDown_Interval.Name = StringTable.StringDecoder.Decode(6254);
             this.que_numericUpDown_Interval.Size = new Size(80, 21);
             this.que_numericUpDown_Interval.TabIndex = 2;
 
             this.que_comboBox_Mode.DropDownStyle = ComboBoxStyle.DropDownList;
             this.que_comboBox_Mode.FormattingEnabled = true;
-            this.que_comboBox_Mode.Items.AddRange(new object[] { StringTable.StringDecoder.ko2Dv7qnyd(6298), StringTable.StringDecoder.ko2Dv7qnyd(6316) });
+            this.que_comboBox_Mode.Items.AddRange(new object[] { StringTable.StringDecoder.Decode(6298), StringTable.StringDecoder.Decode(6316) });
             this.que_comboBox_Mode.Location = new Point(170, 2);
-            this.que_comboBox_Mode.Name = StringTable.StringDecoder.ko2Dv7qnyd(6334);
+            this.que_comboBox_Mode.Name = StringTable.StringDecoder.Decode(6334);
             this.que_comboBox_Mode.Size = new Size(139, 20);
             this.que_comboBox_Mode.TabIndex = 1;
 
             this.que_textBox_Content.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.que_textBox_Content.Location = new Point(3, 80);
             this.que_textBox_Content.Multiline = true;
-            this.que_textBox_Content.Name = StringTable.StringDecoder.ko2Dv7qnyd(4772);
+            this.que_textBox_Content.Name = StringTable.StringDecoder.Decode(4772);
             this.que_textBox_Content.ScrollBars = ScrollBars.Vertical;
             this.que_textBox_Content.Size = new Size(453, 117);
             this.que_textBox_Content.TabIndex = 0;
 
             this.que_label3.AutoSize = true;
             this.que_label3.Location = new Point(365, 6);
-            this.que_label3.Name = StringTable.StringDecoder.ko2Dv7qnyd(6358);
+            this.que_label3.Name = StringTable.StringDecoder.Decode(6358);
             this.que_label3.Size = new Size(65, 12);
             this.que_label3.TabIndex = 3;
-            this.que_label3.Text = StringTable.StringDecoder.ko2Dv7qnyd(6376);
+            this.que_label3.Text = StringTable.StringDecoder.Decode(6376);
 
             this.que_label2.AutoSize = true;
             this.que_label2.Location = new Point(104, 6);
-            this.que_label2.Name = StringTable.StringDecoder.ko2Dv7qnyd(6394);
+            this.que_label2.Name = StringTable.StringDecoder.Decode(6394);
             this.que_label2.Size = new Size(65, 12);
             this.que_label2.TabIndex = 3;
-            this.que_label2.Text = StringTable.StringDecoder.ko2Dv7qnyd(6412);
+            this.que_label2.Text = StringTable.StringDecoder.Decode(6412);
 
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
@@ -224,10 +224,10 @@ namespace mibeRex
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = StringTable.StringDecoder.ko2Dv7qnyd(6426);
+            this.Name = StringTable.StringDecoder.Decode(6426);
             this.ShowIcon = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = StringTable.StringDecoder.ko2Dv7qnyd(6460);
+            this.Text = StringTable.StringDecoder.Decode(6460);
             this.Load += new EventHandler(this.frm_QueueSetting_Load);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
@@ -246,7 +246,7 @@ namespace mibeRex
         {
             if (this.que_textBox_Content.Text == string.Empty)
             {
-                MessageBox.Show(StringTable.StringDecoder.ko2Dv7qnyd(5992), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(StringTable.StringDecoder.Decode(5992), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             try
@@ -306,11 +306,11 @@ namespace mibeRex
                         if (isHex)
                         {
                             param = new CSendParam(SendParamFormat.Hex, SendParamMode.SendAfterLastSend, 0, check.CrcResult);
-                            this.que_textBox_Content.AppendText(string.Format(StringTable.StringDecoder.ko2Dv7qnyd(4314), param.Data));
+                            this.que_textBox_Content.AppendText(string.Format(StringTable.StringDecoder.Decode(4314), param.Data));
                         }
                         else
                         {
-                            this.que_textBox_Content.AppendText(string.Format(StringTable.StringDecoder.ko2Dv7qnyd(4326), check.CrcResult));
+                            this.que_textBox_Content.AppendText(string.Format(StringTable.StringDecoder.Decode(4326), check.CrcResult));
                         }
                     }
                     check.Dispose();

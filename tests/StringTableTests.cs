@@ -25,7 +25,7 @@ namespace mibeRex.Tests
         [Fact]
         public void EveryIdUsedInSourcesHasOneString()
         {
-            Regex call = new Regex(@"\b(?:Decode|ko2Dv7qnyd)\((\d+)\)");
+            Regex call = new Regex(@"\bDecode\((\d+)\)");
             SortedSet<int> ids = new SortedSet<int>();
             foreach (string file in Directory.GetFiles(SourceRoot(), "*.cs", SearchOption.AllDirectories))
             {
@@ -41,7 +41,7 @@ namespace mibeRex.Tests
             {
                 try
                 {
-                    if (string.IsNullOrEmpty(StringDecoder.Decode(id)) || StringDecoder.ko2Dv7qnyd(id) != StringDecoder.Decode(id))
+                    if (string.IsNullOrEmpty(StringDecoder.Decode(id)))
                     {
                         missing.Add(id);
                     }

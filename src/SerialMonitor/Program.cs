@@ -35,21 +35,21 @@ namespace SerialMonitor
                 if (e != null)
                 {
                     StringBuilder report = new StringBuilder();
-                    report.AppendFormat(StringTable.StringDecoder.ko2Dv7qnyd(12668), DateTime.Now.ToString());
+                    report.AppendFormat(StringTable.StringDecoder.Decode(12668), DateTime.Now.ToString());
                     string version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-                    report.AppendFormat(StringTable.StringDecoder.ko2Dv7qnyd(12722), version);
-                    report.AppendFormat(StringTable.StringDecoder.ko2Dv7qnyd(12768), ((Exception)e).GetType().Name);
-                    report.AppendFormat(StringTable.StringDecoder.ko2Dv7qnyd(12814), ((Exception)e).Message);
-                    report.AppendFormat(StringTable.StringDecoder.ko2Dv7qnyd(12860), ((Exception)e).StackTrace);
-                    if (MessageBox.Show(StringTable.StringDecoder.ko2Dv7qnyd(12906), StringTable.StringDecoder.ko2Dv7qnyd(13070), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Hand) == DialogResult.Yes)
+                    report.AppendFormat(StringTable.StringDecoder.Decode(12722), version);
+                    report.AppendFormat(StringTable.StringDecoder.Decode(12768), ((Exception)e).GetType().Name);
+                    report.AppendFormat(StringTable.StringDecoder.Decode(12814), ((Exception)e).Message);
+                    report.AppendFormat(StringTable.StringDecoder.Decode(12860), ((Exception)e).StackTrace);
+                    if (MessageBox.Show(StringTable.StringDecoder.Decode(12906), StringTable.StringDecoder.Decode(13070), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Hand) == DialogResult.Yes)
                     {
-                        string subject = string.Format(StringTable.StringDecoder.ko2Dv7qnyd(13106), version);
-                        SendReport(StringTable.StringDecoder.ko2Dv7qnyd(13162), subject, report.ToString());
+                        string subject = string.Format(StringTable.StringDecoder.Decode(13106), version);
+                        SendReport(StringTable.StringDecoder.Decode(13162), subject, report.ToString());
                     }
                 }
                 else
                 {
-                    MessageBox.Show(StringTable.StringDecoder.ko2Dv7qnyd(13198), StringTable.StringDecoder.ko2Dv7qnyd(13070), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(StringTable.StringDecoder.Decode(13198), StringTable.StringDecoder.Decode(13070), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
             catch (Exception exc)
@@ -60,13 +60,13 @@ namespace SerialMonitor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void SendReport(object recipient, object subject, object body)
         {
-            string text = ((string)body).Replace(StringTable.StringDecoder.ko2Dv7qnyd(7830), StringTable.StringDecoder.ko2Dv7qnyd(13314));
-            text = text.Replace(StringTable.StringDecoder.ko2Dv7qnyd(2596), StringTable.StringDecoder.ko2Dv7qnyd(13324));
-            text = text.Replace(StringTable.StringDecoder.ko2Dv7qnyd(13334), StringTable.StringDecoder.ko2Dv7qnyd(13340));
-            text = text.Replace(StringTable.StringDecoder.ko2Dv7qnyd(13350), StringTable.StringDecoder.ko2Dv7qnyd(13356));
-            text = text.Replace(StringTable.StringDecoder.ko2Dv7qnyd(13366), StringTable.StringDecoder.ko2Dv7qnyd(13372));
-            text = text.Replace(StringTable.StringDecoder.ko2Dv7qnyd(13382), StringTable.StringDecoder.ko2Dv7qnyd(13388));
-            Process.Start(string.Format(StringTable.StringDecoder.ko2Dv7qnyd(13398), recipient, subject, text));
+            string text = ((string)body).Replace(StringTable.StringDecoder.Decode(7830), StringTable.StringDecoder.Decode(13314));
+            text = text.Replace(StringTable.StringDecoder.Decode(2596), StringTable.StringDecoder.Decode(13324));
+            text = text.Replace(StringTable.StringDecoder.Decode(13334), StringTable.StringDecoder.Decode(13340));
+            text = text.Replace(StringTable.StringDecoder.Decode(13350), StringTable.StringDecoder.Decode(13356));
+            text = text.Replace(StringTable.StringDecoder.Decode(13366), StringTable.StringDecoder.Decode(13372));
+            text = text.Replace(StringTable.StringDecoder.Decode(13382), StringTable.StringDecoder.Decode(13388));
+            Process.Start(string.Format(StringTable.StringDecoder.Decode(13398), recipient, subject, text));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void OnThreadException(object sender, object args)

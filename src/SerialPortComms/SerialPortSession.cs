@@ -269,12 +269,12 @@ namespace SerialPortComms
 
             this.receiveThread = new Thread(this.ReceiveLoop);
             this.receiveThread.IsBackground = true;
-            this.receiveThread.Name = StringTable.StringDecoder.ko2Dv7qnyd(2124);
+            this.receiveThread.Name = StringTable.StringDecoder.Decode(2124);
             this.receiveThread.Start();
 
             this.processThread = new Thread(this.ProcessLoop);
             this.processThread.IsBackground = true;
-            this.processThread.Name = StringTable.StringDecoder.ko2Dv7qnyd(2154);
+            this.processThread.Name = StringTable.StringDecoder.Decode(2154);
             this.processThread.Start();
             this.Send(this.sendList, 1);
         }
@@ -381,7 +381,7 @@ namespace SerialPortComms
 
         this.sendThread = new Thread(this.SendLoop);
         this.sendThread.IsBackground = true;
-        this.sendThread.Name = StringTable.StringDecoder.ko2Dv7qnyd(2180);
+        this.sendThread.Name = StringTable.StringDecoder.Decode(2180);
         this.sendThread.Start();
     }
 
@@ -541,7 +541,7 @@ namespace SerialPortComms
             }
             catch (System.Exception ex)
             {
-                Console.WriteLine(StringTable.StringDecoder.ko2Dv7qnyd(2204) + ex.Message);
+                Console.WriteLine(StringTable.StringDecoder.Decode(2204) + ex.Message);
             }
         }
     }

@@ -387,13 +387,5 @@ namespace StringTable
             }
             throw new ArgumentOutOfRangeException("id", id, "字符串表中没有此编号");
         }
-
-        /// <summary>
-        /// 按编号取字符串(与 Decode 同一张表)
-        /// </summary>
-        public static string ko2Dv7qnyd(int id)
-        {
-            return Decode(id);
-        }
     }
 }
