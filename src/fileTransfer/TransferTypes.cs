@@ -87,7 +87,7 @@ namespace mibeRex.fileTransfer
     /// <summary>
     /// XModem接收端的状态
     /// </summary>
-    public enum CheckState2
+    public enum XModemReceiveState
     {
         Handshake,          //握手，请求对方开始
         Receiving           //接收数据中

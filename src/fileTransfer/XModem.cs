@@ -35,7 +35,7 @@ private int lastPacketNo;
 // 当信息数据包读取完时发出信号
 private ManualResetEvent packetSignal; 
 
-private CheckState2 checkState;
+private XModemReceiveState receiveState;
 
 private TransferState state; // 发送回路当前的状态
 private XModemInfo info; // 传送XModem文件信息
@@ -54,7 +54,7 @@ running = true;
 
 workThread.IsBackground = true;
 workThread.Name = StringDecoder.Decode(16828);
-checkState = CheckState2.Handshake;
+receiveState = XModemReceiveState.Handshake;
 packetQueue.Clear();
 timeoutCount = 0;
 lastPacketNo = 0;
@@ -290,7 +290,7 @@ bool lockTaken = false;
 PacketKind kind;
 PacketEventArgs args;
 
-if (checkState == CheckState2.Handshake) {
+if (receiveState == XModemReceiveState.Handshake) {
 if (timeoutCount % 2 == 0) {
 info.CheckMode = XModemCheckMode.CRC16;
 SendCrcRequest();
@@ -327,7 +327,7 @@ EndOfTransmit?.Invoke(info, null);
 break;
 
 case PacketKind.Data:
-checkState = CheckState2.Receiving;
+receiveState = XModemReceiveState.Receiving;
 SendAck();
 args = item.GetData() as PacketEventArgs;
 if (args.PacketNo == lastPacketNo) {
