@@ -1,33 +1,30 @@
-using System.Diagnostics;
-
 namespace Wrapping
 {
-    internal partial class ProxyHolder
+    internal partial class QueueEntry
     {
-        [DebuggerNonUserCode]
-        public ProxyHolder(QueueEntryKind e) : this(e, null)
+        public QueueEntry(QueueEntryKind kind) : this(kind, null)
         {
         }
 
-        public ProxyHolder(QueueEntryKind e, object state)
+        public QueueEntry(QueueEntryKind kind, object data)
         {
-            this.target = e;
-            this.state = state;
+            this.kind = kind;
+            this.data = data;
         }
 
-        public QueueEntryKind GetTarget()
+        public QueueEntryKind GetKind()
         {
-            return this.target;
+            return this.kind;
         }
 
-        public object GetState()
+        public object GetData()
         {
-            return this.state;
+            return this.data;
         }
 
-        private QueueEntryKind target;
+        private QueueEntryKind kind;
 
-        private object state;
+        private object data;
     }
 
     /// <summary>

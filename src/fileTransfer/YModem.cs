@@ -28,7 +28,7 @@ namespace mibeRex.fileTransfer
         private ManualResetEvent _dataEvent = new ManualResetEvent(false);     //收到串口数据信号
         private TransferState _receiveState;                    //接收端状态
         private TransferStage _sendStage;                       //发送端阶段
-        private Queue<ProxyHolder> _commandQueue = new Queue<ProxyHolder>();   //已解析的指令及数据包队列
+        private Queue<QueueEntry> _commandQueue = new Queue<QueueEntry>();   //已解析的指令及数据包队列
 
         public YModem(TransmitMode mode, YModemType type, int maxReSendN)
         {
@@ -99,7 +99,7 @@ namespace mibeRex.fileTransfer
         /// </summary>
         private void ParseReceivedData(byte[] data)
         {
-            ProxyHolder entry;
+            QueueEntry entry;
 
             if (data == null)
             {
@@ -132,7 +132,7 @@ namespace mibeRex.fileTransfer
 
                 int crcOffset = 2;
 
-                entry = new ProxyHolder(QueueEntryKind.BadPacket);
+                entry = new QueueEntry(QueueEntryKind.BadPacket);
 
                 if (dataSeq + 3 + crcOffset == data.Length)
                 {
@@ -153,7 +153,7 @@ namespace mibeRex.fileTransfer
                     int n = Convert.ToUInt16(DataCheck.GetCRC(CRCType.CRC16_XMODEM, dataBytes) & 0xFFFFu);
                     if (crc == n && packetNo >= 0)
                     {
-                        entry = new ProxyHolder(QueueEntryKind.DataPacket, new PacketEventArgs(packetNo, dataBytes));
+                        entry = new QueueEntry(QueueEntryKind.DataPacket, new PacketEventArgs(packetNo, dataBytes));
                     }
                 }
 
@@ -169,23 +169,23 @@ namespace mibeRex.fileTransfer
 
                     if (cmd == EOT)                 //传输完成
                     {
-                        entry = new ProxyHolder(QueueEntryKind.EndOfTransmission);
+                        entry = new QueueEntry(QueueEntryKind.EndOfTransmission);
                     }
                     else if (cmd == CAN)            //终止
                     {
-                        entry = new ProxyHolder(QueueEntryKind.Cancel);
+                        entry = new QueueEntry(QueueEntryKind.Cancel);
                     }
                     else if (cmd == NACK)           //错误
                     {
-                        entry = new ProxyHolder(QueueEntryKind.Nak);
+                        entry = new QueueEntry(QueueEntryKind.Nak);
                     }
                     else if (cmd == ACK)            //确认
                     {
-                        entry = new ProxyHolder(QueueEntryKind.Ack);
+                        entry = new QueueEntry(QueueEntryKind.Ack);
                     }
                     else if (cmd == C_F)            //请求开始
                     {
-                        entry = new ProxyHolder(QueueEntryKind.RequestCrc);
+                        entry = new QueueEntry(QueueEntryKind.RequestCrc);
                     }
 
                     if (entry != null)
@@ -320,7 +320,7 @@ namespace mibeRex.fileTransfer
                 return;
             }
 
-            ProxyHolder entry;
+            QueueEntry entry;
             lock (_commandQueue) entry = _commandQueue.Dequeue();
 
             if (entry == null)
@@ -330,7 +330,7 @@ namespace mibeRex.fileTransfer
 
             _reSendN = 0;
 
-            switch (entry.GetTarget())
+            switch (entry.GetKind())
             {
                 case QueueEntryKind.RequestCrc:                 //对方已做好接收准备
                     {
@@ -425,7 +425,7 @@ namespace mibeRex.fileTransfer
                 return;
             }
 
-            ProxyHolder entry;
+            QueueEntry entry;
             lock (_commandQueue) entry = _commandQueue.Dequeue();
 
             if (entry == null)
@@ -435,7 +435,7 @@ namespace mibeRex.fileTransfer
 
             _reSendN = 0;
 
-            switch (entry.GetTarget())
+            switch (entry.GetKind())
             {
                 case QueueEntryKind.EndOfTransmission:          //传输完成
                     {
@@ -449,7 +449,7 @@ namespace mibeRex.fileTransfer
 
                 case QueueEntryKind.DataPacket:                 //数据包
                     {
-                        PacketEventArgs packet = entry.GetState() as PacketEventArgs;
+                        PacketEventArgs packet = entry.GetData() as PacketEventArgs;
 
                         if (_receiveState == TransferState.WaitFileInfo)
                         {
