@@ -1,24 +1,20 @@
 using System;
-using System.Diagnostics;
 
 namespace mibeRex.fileTransfer
 {
     public partial class YModemInfo
     {
 
-        [DebuggerNonUserCode]
         public YModemInfo() : this(YModemType.YModem, TransmitMode.Send)
         {
         }
 
         public YModemType Type
         {
-            [DebuggerNonUserCode]
             get
             {
                 return this.type;
             }
-            [DebuggerNonUserCode]
             set
             {
                 this.type = value;
@@ -27,12 +23,10 @@ namespace mibeRex.fileTransfer
 
         public TransmitMode TransMode
         {
-            [DebuggerNonUserCode]
             get
             {
                 return this.transMode;
             }
-            [DebuggerNonUserCode]
             set
             {
                 this.transMode = value;
