@@ -15,24 +15,24 @@ namespace mibeRex.fileTransfer
         private readonly byte ACK = 0x06;         //确认
         private readonly byte NACK = 0x15;        //错误
         private readonly byte CAN = 0x18;         //终止
-        private readonly byte C_F = 0x43;         //指令，每隔3s发送一次，直到通讯双方建立连接再停止发送
+        private readonly byte C = 0x43;         //指令，每隔3s发送一次，直到通讯双方建立连接再停止发送
 
         #endregion
 
-        private int _maxReSendN;                                //允许的连续超时次数
+        private int _maxTimeouts;                                //允许的连续超时次数
         private YModemInfo _info;
         private Thread _thread;
         private bool _isRunning;                                //工作线程运行标记
-        private int _reSendN;                                   //连续超时次数
-        private int _packetNo;                                  //上一个收到的包号
+        private int _timeoutCount;                                   //连续超时次数
+        private int _lastPacketNo;                                  //上一个收到的包号
         private ManualResetEvent _dataEvent = new ManualResetEvent(false);     //收到串口数据信号
         private TransferState _receiveState;                    //接收端状态
         private TransferStage _sendStage;                       //发送端阶段
         private Queue<QueueEntry> _commandQueue = new Queue<QueueEntry>();   //已解析的指令及数据包队列
 
-        public YModem(TransmitMode mode, YModemType type, int maxReSendN)
+        public YModem(TransmitMode mode, YModemType type, int maxTimeouts)
         {
-            _maxReSendN = maxReSendN;
+            _maxTimeouts = maxTimeouts;
             _info = new YModemInfo(type, mode);
         }
 
@@ -40,7 +40,7 @@ namespace mibeRex.fileTransfer
         {
             _isRunning = true;
 
-            _reSendN = 0;
+            _timeoutCount = 0;
 
             _receiveState = TransferState.WaitFileInfo;
 
@@ -119,22 +119,22 @@ namespace mibeRex.fileTransfer
                         +-----+----------+----------+-----------+...+-------------+-------+-------+ 
                 */
 
-                int dataSeq;
+                int size;
 
                 if (data[0] == STX)                             //1024
                 {
-                    dataSeq = 1024;
+                    size = 1024;
                 }
                 else                                            //128字节
                 {
-                    dataSeq = 128;
+                    size = 128;
                 }
 
-                int crcOffset = 2;
+                int crcLength = 2;
 
                 entry = new QueueEntry(QueueEntryKind.BadPacket);
 
-                if (dataSeq + 3 + crcOffset == data.Length)
+                if (size + 3 + crcLength == data.Length)
                 {
                     int packetNo = -1;
 
@@ -144,14 +144,14 @@ namespace mibeRex.fileTransfer
                         packetNo = data[1];
                     }
 
-                    byte[] dataBytes = new byte[dataSeq];
+                    byte[] dataBytes = new byte[size];
 
-                    Array.Copy(data, 3, dataBytes, 0, dataSeq);     //将数据拷贝到数据缓冲区，以便进行CRC校验
+                    Array.Copy(data, 3, dataBytes, 0, size);     //将数据拷贝到数据缓冲区，以便进行CRC校验
 
                     /*判断CRC校验结果是否正确*/
-                    int crc = (data[3 + dataSeq] << 8) + data[3 + dataSeq + 1];
-                    int n = Convert.ToUInt16(DataCheck.GetCRC(CRCType.CRC16_XMODEM, dataBytes) & 0xFFFFu);
-                    if (crc == n && packetNo >= 0)
+                    int crc = (data[3 + size] << 8) + data[3 + size + 1];
+                    int computedCrc = Convert.ToUInt16(DataCheck.GetCRC(CRCType.CRC16_XMODEM, dataBytes) & 0xFFFFu);
+                    if (crc == computedCrc && packetNo >= 0)
                     {
                         entry = new QueueEntry(QueueEntryKind.DataPacket, new PacketEventArgs(packetNo, dataBytes));
                     }
@@ -183,7 +183,7 @@ namespace mibeRex.fileTransfer
                     {
                         entry = new QueueEntry(QueueEntryKind.Ack);
                     }
-                    else if (cmd == C_F)            //请求开始
+                    else if (cmd == C)            //请求开始
                     {
                         entry = new QueueEntry(QueueEntryKind.RequestCrc);
                     }
@@ -232,7 +232,7 @@ namespace mibeRex.fileTransfer
 
         private void SendC()
         {
-            SendByte(C_F);
+            SendByte(C);
         }
 
         /// <summary>
@@ -307,10 +307,10 @@ namespace mibeRex.fileTransfer
                     return;
                 }
 
-                _reSendN++;
+                _timeoutCount++;
 
                 /*连续超时次数超出允许值，则判断超时，并将事件通知给UI界面*/
-                if (_reSendN > _maxReSendN)
+                if (_timeoutCount > _maxTimeouts)
                 {
                     _isRunning = false;
 
@@ -328,7 +328,7 @@ namespace mibeRex.fileTransfer
                 return;
             }
 
-            _reSendN = 0;
+            _timeoutCount = 0;
 
             switch (entry.GetKind())
             {
@@ -413,9 +413,9 @@ namespace mibeRex.fileTransfer
                     return;
                 }
 
-                _reSendN++;
+                _timeoutCount++;
 
-                if (_reSendN > _maxReSendN)
+                if (_timeoutCount > _maxTimeouts)
                 {
                     _isRunning = false;
 
@@ -433,7 +433,7 @@ namespace mibeRex.fileTransfer
                 return;
             }
 
-            _reSendN = 0;
+            _timeoutCount = 0;
 
             switch (entry.GetKind())
             {
@@ -461,7 +461,7 @@ namespace mibeRex.fileTransfer
 
                             _receiveState = TransferState.FileInfoReceived;
 
-                            _packetNo = 0;
+                            _lastPacketNo = 0;
 
                             SendAck();
 
@@ -480,9 +480,9 @@ namespace mibeRex.fileTransfer
                             SendAck();
 
                             /*应答丢失时对方重发的同一包，不再交出*/
-                            if (packet.PacketNo == _packetNo) break;
+                            if (packet.PacketNo == _lastPacketNo) break;
 
-                            _packetNo = packet.PacketNo;
+                            _lastPacketNo = packet.PacketNo;
 
                             if (ReceivedPacket != null) ReceivedPacket(_info, new PacketEventArgs(packet.PacketNo, packet.Packet));
 
@@ -566,20 +566,20 @@ namespace mibeRex.fileTransfer
 
         public void SendPacket(PacketEventArgs packet)
         {
-            int p = 0;
+            int size = 0;
 
-            int o = 2;                                          //CRC长度
+            int crcLength = 2;                                          //CRC长度
 
             if (_info.Type == YModemType.YModem_1K)             //1024字节
             {
-                p = 1024;
+                size = 1024;
             }
             else                                                //128
             {
-                p = 128;
+                size = 128;
             }
 
-            byte[] buf = new byte[3 + p + o];
+            byte[] buf = new byte[3 + size + crcLength];
 
             /*开始位*/
             buf[0] = SOH;
@@ -593,11 +593,11 @@ namespace mibeRex.fileTransfer
             buf[2] = Convert.ToByte(~buf[1] & 0xff);
 
             /*将有效字符复制到期望位置*/
-            Array.Copy(packet.Packet, 0, buf, 3, p);
+            Array.Copy(packet.Packet, 0, buf, 3, size);
 
-            ushort t = Convert.ToUInt16(DataCheck.GetCRC(CRCType.CRC16_XMODEM, packet.Packet) & 0xFFFFu);
-            buf[3 + p] = Convert.ToByte(t >> 8);                //取高8位
-            buf[3 + p + 1] = Convert.ToByte(t & 0xff);          //取低8位
+            ushort crc = Convert.ToUInt16(DataCheck.GetCRC(CRCType.CRC16_XMODEM, packet.Packet) & 0xFFFFu);
+            buf[3 + size] = Convert.ToByte(crc >> 8);                //取高8位
+            buf[3 + size + 1] = Convert.ToByte(crc & 0xff);          //取低8位
 
             /*发送*/
             SendData(buf);
