@@ -85,7 +85,7 @@ AbortTransmit?.Invoke(info, null);
 private void ProcessInput(byte[] data) {
 TransferEvent packet; // 数据包
 int size, packetNo, received, computed;
-byte[] payload, bytes;
+byte[] payload;
 int i;
 byte b;
 
@@ -135,9 +135,8 @@ packetSignal.Set();
 return;
 }
 
-bytes = data;
-for (i = 0; i < bytes.Length; i++) {
-b = bytes[i];
+for (i = 0; i < data.Length; i++) {
+b = data[i];
 packet = null;
 
 if (b == eot) {
@@ -208,22 +207,15 @@ ReceiveStep();
 /// </summary>
 private void SendStep() {
 TransferEvent item; // 数据包
-Queue<TransferEvent> queue = packetQueue;
-bool lockTaken = false;
 PacketKind kind;
 
-try {
-Monitor.Enter(queue, ref lockTaken);
+lock (packetQueue) {
 if (packetQueue.Count > 0) {
 item = packetQueue.Dequeue();
 }
 else {
 item = null;
 }
-}
-finally {
-if(lockTaken)
-Monitor.Exit(queue);
 }
 
 if (item != null) {
@@ -285,8 +277,6 @@ TransmitTimeOut?.Invoke(info, null);
 /// </summary>
 private void ReceiveStep() {
 TransferEvent item; // 数据包
-Queue<TransferEvent> queue = packetQueue;
-bool lockTaken = false;
 PacketKind kind;
 PacketEventArgs args;
 
@@ -301,18 +291,13 @@ SendNak();
 }
 }
 
-try {
-Monitor.Enter(queue, ref lockTaken);
+lock (packetQueue) {
 if (packetQueue.Count > 0) {
 item = packetQueue.Dequeue();
 }
 else {
 item = null;
 }
-}
-finally {
-if(lockTaken)
-Monitor.Exit(queue);
 }
 
 if (item != null) {
@@ -371,8 +356,7 @@ TransmitTimeOut?.Invoke(info, null);
 /// </summary>
 /// <param name="value"></param>
 private void SendByte(byte value) {
-byte[] data = new byte[1] { value };
-SendToUart(data);
+SendToUart(new byte[1] { value });
 }
 
 private void SendToUart(byte[] data) => SendToUartEvent?.Invoke(info, new SendToUartEventArgs(data)); // 向串口发送数据
