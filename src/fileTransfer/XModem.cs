@@ -22,7 +22,7 @@ private readonly byte can = 0x18;
 private readonly byte stx = 0x02;
 // CRC验证请求码
 private readonly byte crcRequest = 0x43;
-private int maxRetries;
+private int maxTimeouts;
 
 private Thread workThread; 
 
@@ -41,8 +41,8 @@ private TransferState state; // 发送回路当前的状态
 private XModemInfo info; // 传送XModem文件信息
 private Queue<TransferEvent> packetQueue; // 存储串口传过来的数据
 
-public XModem(TransmitMode mode, XModemType type, int maxRetries) {
-this.maxRetries = maxRetries;
+public XModem(TransmitMode mode, XModemType type, int maxTimeouts) {
+this.maxTimeouts = maxTimeouts;
 info = new XModemInfo(type, mode);
 packetQueue = new Queue<TransferEvent>();
 packetSignal = new ManualResetEvent(false);
@@ -264,7 +264,7 @@ packetSignal.Reset();
 }
 else {
 timeoutCount += 1;
-if (timeoutCount > maxRetries) {
+if (timeoutCount > maxTimeouts) {
 running = false;
 TransmitTimeOut?.Invoke(info, null);
 }
@@ -343,7 +343,7 @@ packetSignal.Reset();
 }
 else {
 timeoutCount += 1;
-if (timeoutCount > maxRetries) {
+if (timeoutCount > maxTimeouts) {
 running = false;
 TransmitTimeOut?.Invoke(info, null);
 }
