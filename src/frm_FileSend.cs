@@ -17,7 +17,7 @@ namespace mibeRex
 {
     public class frm_FileSend : Form, ISendForm
     {
-        private readonly int m_ModemOption;
+        private readonly int m_MaxTimeouts;
 
         /// <summary>
         /// 定义传送模式
@@ -27,7 +27,7 @@ namespace mibeRex
         /// <summary>
         /// 文件传送控制器
         /// </summary>
-        TransferBase m_FileTransferControler;
+        TransferBase m_FileTransfer;
 
         System.ComponentModel.IContainer components;
         private System.Windows.Forms.Label label1;
@@ -49,7 +49,7 @@ namespace mibeRex
         public frm_FileSend()
         {
             InitializeComponent();
-            m_ModemOption = 10; // 允许连续超时10次(每次3秒)
+            m_MaxTimeouts = 10; // 允许连续超时10次(每次3秒)
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace mibeRex
         /// <summary>
         /// 当前文件位置
         /// </summary>
-        int CurrentPacket;
+        int FilePosition;
 
         /// <summary>
         /// 开始传送
@@ -151,68 +151,68 @@ namespace mibeRex
             switch (m_tMode)
             {
                 case FileTransmitMode.ASCII:
-                    m_FileTransferControler = new fileTransfer.BinarySend(System.Convert.ToInt32(nud_SendDelay.Value));
+                    m_FileTransfer = new fileTransfer.BinarySend(System.Convert.ToInt32(nud_SendDelay.Value));
                     break;
                 case FileTransmitMode.Binary:
                     PackLen = System.Convert.ToInt32(nud_PackLen.Value);
-                    m_FileTransferControler = new fileTransfer.BinarySend(System.Convert.ToInt32(nud_SendDelay.Value));
+                    m_FileTransfer = new fileTransfer.BinarySend(System.Convert.ToInt32(nud_SendDelay.Value));
                     break;
                 case FileTransmitMode.Xmodem:
-                    m_FileTransferControler = new fileTransfer.XModem(
+                    m_FileTransfer = new fileTransfer.XModem(
                         fileTransfer.TransmitMode.Send,
-                        fileTransfer.XModemType.XModem, m_ModemOption);
+                        fileTransfer.XModemType.XModem, m_MaxTimeouts);
                     PackLen = 128;
                     break;
                 case FileTransmitMode.Xmodem_1K:
-                    m_FileTransferControler = new fileTransfer.XModem(
+                    m_FileTransfer = new fileTransfer.XModem(
                         fileTransfer.TransmitMode.Send,
-                        fileTransfer.XModemType.XModem_1K, m_ModemOption);
+                        fileTransfer.XModemType.XModem_1K, m_MaxTimeouts);
                     PackLen = 1024;
                     break;
                 case FileTransmitMode.Ymodem:
-                    m_FileTransferControler = new fileTransfer.YModem(
+                    m_FileTransfer = new fileTransfer.YModem(
                         fileTransfer.TransmitMode.Send,
-                        fileTransfer.YModemType.YModem, m_ModemOption);
+                        fileTransfer.YModemType.YModem, m_MaxTimeouts);
                     PackLen = 128;
                     break;
                 case FileTransmitMode.Ymodem_1K:
-                    m_FileTransferControler = new fileTransfer.YModem(
+                    m_FileTransfer = new fileTransfer.YModem(
                         fileTransfer.TransmitMode.Send,
-                        fileTransfer.YModemType.YModem_1K, m_ModemOption);
+                        fileTransfer.YModemType.YModem_1K, m_MaxTimeouts);
                     PackLen = 1024;
                     break;
                 default:
                     break;
             }
 
-            if (m_FileTransferControler != null)
+            if (m_FileTransfer != null)
             {
-                m_FileTransferControler.EndOfTransmit += new System.EventHandler(
-                    m_FileTransferControler_EndOfTransmit);
+                m_FileTransfer.EndOfTransmit += new System.EventHandler(
+                    m_FileTransfer_EndOfTransmit);
 
-                m_FileTransferControler.AbortTransmit += new System.EventHandler(
-                    m_FileTransferControler_AbortTransmit);
+                m_FileTransfer.AbortTransmit += new System.EventHandler(
+                    m_FileTransfer_AbortTransmit);
 
-                m_FileTransferControler.ReSendPacket += new System.EventHandler(
-                    m_FileTransferControler_ReSendPacket);
+                m_FileTransfer.ReSendPacket += new System.EventHandler(
+                    m_FileTransfer_ReSendPacket);
 
-                m_FileTransferControler.SendNextPacket += new System.EventHandler(
-                    m_FileTransferControler_SendNextPacket);
+                m_FileTransfer.SendNextPacket += new System.EventHandler(
+                    m_FileTransfer_SendNextPacket);
 
-                m_FileTransferControler.TransmitTimeOut += new System.EventHandler(
-                    m_FileTransferControler_TransmitTimeOut);
+                m_FileTransfer.TransmitTimeOut += new System.EventHandler(
+                    m_FileTransfer_TransmitTimeOut);
 
-                m_FileTransferControler.StartSend += new System.EventHandler(
-                    m_FileTransferControler_StartSend);
+                m_FileTransfer.StartSend += new System.EventHandler(
+                    m_FileTransfer_StartSend);
 
-                m_FileTransferControler.SendToUartEvent += new fileTransfer.SendToUartEventHandler(
-                    m_FileTransferControler_SendToUartEvent);
+                m_FileTransfer.SendToUartEvent += new fileTransfer.SendToUartEventHandler(
+                    m_FileTransfer_SendToUartEvent);
             }
 
-            CurrentSendPacket = 1;
-            CurrentPacket = 0;
+            CurrentPacketNo = 1;
+            FilePosition = 0;
 
-            m_FileTransferControler.Start();
+            m_FileTransfer.Start();
 
             if (this.StartTransmitFile != null)
                 this.StartTransmitFile(this, null);
@@ -223,20 +223,20 @@ namespace mibeRex
         /// </summary>
         public void Stop()
         {
-            if (m_FileTransferControler != null)
-                m_FileTransferControler.Abort();
+            if (m_FileTransfer != null)
+                m_FileTransfer.Abort();
 
             ClearUI();
 
-            if (m_FileTransferControler != null)
+            if (m_FileTransfer != null)
             {
-                m_FileTransferControler.EndOfTransmit -= m_FileTransferControler_EndOfTransmit;
-                m_FileTransferControler.AbortTransmit -= m_FileTransferControler_AbortTransmit;
-                m_FileTransferControler.ReSendPacket -= m_FileTransferControler_ReSendPacket;
-                m_FileTransferControler.SendNextPacket -= m_FileTransferControler_SendNextPacket;
-                m_FileTransferControler.TransmitTimeOut -= m_FileTransferControler_TransmitTimeOut;
-                m_FileTransferControler.StartSend -= m_FileTransferControler_StartSend;
-                m_FileTransferControler.SendToUartEvent -= m_FileTransferControler_SendToUartEvent;
+                m_FileTransfer.EndOfTransmit -= m_FileTransfer_EndOfTransmit;
+                m_FileTransfer.AbortTransmit -= m_FileTransfer_AbortTransmit;
+                m_FileTransfer.ReSendPacket -= m_FileTransfer_ReSendPacket;
+                m_FileTransfer.SendNextPacket -= m_FileTransfer_SendNextPacket;
+                m_FileTransfer.TransmitTimeOut -= m_FileTransfer_TransmitTimeOut;
+                m_FileTransfer.StartSend -= m_FileTransfer_StartSend;
+                m_FileTransfer.SendToUartEvent -= m_FileTransfer_SendToUartEvent;
             }
         }
 
@@ -246,7 +246,7 @@ namespace mibeRex
         /// <param name="data"></param>
         public void ReceivedFromUart(byte[] data)
         {
-            m_FileTransferControler.ReceivedFromUart(data);
+            m_FileTransfer.ReceivedFromUart(data);
         }
 
         private void TxtMsg(string s)
@@ -296,7 +296,7 @@ namespace mibeRex
         /// <summary>
         /// 加载下一帧的二进制数据块
         /// </summary>
-        private int FileSend(int StartPoint, byte[] buf, int bufLen)
+        private int FileLoadBlock(int StartPoint, byte[] buf, int bufLen)
         {
             FileStream myFileStream = null;
             BinaryReader br = null;
@@ -333,7 +333,7 @@ namespace mibeRex
         /// <summary>
         /// 读取整个文件
         /// </summary>
-        byte[] FileLoadInit()
+        byte[] FileLoadAll()
         {
             // 打开文件
             FileStream myFileStream = null;
@@ -363,7 +363,7 @@ namespace mibeRex
         /// <summary>
         /// ASCII数据加载
         /// </summary>
-        string FileLoad()
+        string FileLoadLine()
         {
             FileStream myFileStream = null;
             StreamReader sr = null;
@@ -375,20 +375,20 @@ namespace mibeRex
                 myFileStream = new FileStream(tb_FilePath.Text, FileMode.Open, FileAccess.Read);
                 sr = new StreamReader(myFileStream, Encoding.Default);
 
-                if (CurrentPacket < myFileStream.Length)
+                if (FilePosition < myFileStream.Length)
                 {
-                    myFileStream.Seek(CurrentPacket, SeekOrigin.Begin);
+                    myFileStream.Seek(FilePosition, SeekOrigin.Begin);
 
                     while (sr.Peek() == '\r' || sr.Peek() == '\n')
                     {
                         char c = Convert.ToChar(sr.Read());
-                        this.CurrentPacket++;
+                        this.FilePosition++;
                     }
 
                     string line = sr.ReadLine();
                     if (line != null)
                     {
-                        this.CurrentPacket += Encoding.Default.GetBytes(line).Length;
+                        this.FilePosition += Encoding.Default.GetBytes(line).Length;
                         data += line;
                     }
 
@@ -396,9 +396,9 @@ namespace mibeRex
                     while (sr.Peek() == '\r' || sr.Peek() == '\n')
                     {
                         char c = Convert.ToChar(sr.Read());
-                        this.CurrentPacket++;
+                        this.FilePosition++;
                     }
-                    SetPBar(true, CurrentPacket, (int)myFileStream.Length);
+                    SetPBar(true, FilePosition, (int)myFileStream.Length);
                 }
                 else
                     return null;
@@ -430,7 +430,7 @@ namespace mibeRex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void m_FileTransferControler_SendToUartEvent(object sender, SendToUartEventArgs e)
+        private void m_FileTransfer_SendToUartEvent(object sender, SendToUartEventArgs e)
         {
             if (SendToUartEvent != null)
                 SendToUartEvent(sender, e);
@@ -441,7 +441,7 @@ namespace mibeRex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void m_FileTransferControler_StartSend(object sender, System.EventArgs e)
+        private void m_FileTransfer_StartSend(object sender, System.EventArgs e)
         {
             //--------开始发送第一个数据包
             SendBuf = new byte[PackLen];
@@ -450,20 +450,20 @@ namespace mibeRex
             {
                 case FileTransmitMode.Xmodem:
                 case FileTransmitMode.Xmodem_1K:
-                    CurrentSendPacket = 1;
-                    if (FileSend(CurrentPacket, SendBuf, PackLen) > 0)
+                    CurrentPacketNo = 1;
+                    if (FileLoadBlock(FilePosition, SendBuf, PackLen) > 0)
                     {
-                        m_FileTransferControler.SendPacket(new fileTransfer.PacketEventArgs(CurrentSendPacket, SendBuf));
+                        m_FileTransfer.SendPacket(new fileTransfer.PacketEventArgs(CurrentPacketNo, SendBuf));
                     }
                     else
                     {
-                        m_FileTransferControler.Stop();
+                        m_FileTransfer.Stop();
                     }
                     startTransmitTime = System.DateTime.Now;
                     break;
                 case FileTransmitMode.Ymodem:
                 case FileTransmitMode.Ymodem_1K:
-                    CurrentSendPacket = 0;
+                    CurrentPacketNo = 0;
                     byte[] fileNameBytes;
                     int i = 0;
                     //文件的名称
@@ -480,9 +480,9 @@ namespace mibeRex
                     byte[] fileLengthBytes;
                     fileLengthBytes = Encoding.Default.GetBytes((fileInfo.Length.ToString()));
                     Array.Copy(fileLengthBytes, 0, SendBuf, i, fileLengthBytes.Length);
-                    m_FileTransferControler.SendPacket(new fileTransfer.PacketEventArgs(0, SendBuf));
-                    CurrentPacket = 0;
-                    CurrentSendPacket = 0;
+                    m_FileTransfer.SendPacket(new fileTransfer.PacketEventArgs(0, SendBuf));
+                    FilePosition = 0;
+                    CurrentPacketNo = 0;
                     startTransmitTime = System.DateTime.Now;
                     break;
             }
@@ -493,14 +493,14 @@ namespace mibeRex
         /// <summary>
         /// 当前包
         /// </summary>
-        int CurrentSendPacket;
+        int CurrentPacketNo;
 
         /// <summary>
         /// 时间超时事件
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void m_FileTransferControler_TransmitTimeOut(object sender, System.EventArgs e)
+        private void m_FileTransfer_TransmitTimeOut(object sender, System.EventArgs e)
         {
             TxtMsg(string.Format(StringTable.StringDecoder.Decode(14940)));
             ClearUI();
@@ -511,108 +511,108 @@ namespace mibeRex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void m_FileTransferControler_SendNextPacket(object sender, System.EventArgs e)
+        private void m_FileTransfer_SendNextPacket(object sender, System.EventArgs e)
         {
             byte[] data;
             string asciiString;
-            int fileLength;
+            int blockLength;
             int i;
 
-            TxtMsg(string.Format(StringTable.StringDecoder.Decode(14952), CurrentSendPacket));
+            TxtMsg(string.Format(StringTable.StringDecoder.Decode(14952), CurrentPacketNo));
 
             switch (m_tMode)
             {
                 case FileTransmitMode.ASCII: //处理ascii文件
-                    if (CurrentSendPacket == 1)
+                    if (CurrentPacketNo == 1)
                         startTransmitTime = System.DateTime.Now;
 
                     if (cb_SendFileLine.Checked)
                     {
-                        asciiString = FileLoad(); //按行发送
+                        asciiString = FileLoadLine(); //按行发送
                         if (asciiString == null)
                         {
-                            m_FileTransferControler.Stop();
+                            m_FileTransfer.Stop();
                             return;
                         }
-                        m_FileTransferControler.SendPacket(
-                            new fileTransfer.PacketEventArgs(CurrentSendPacket,
+                        m_FileTransfer.SendPacket(
+                            new fileTransfer.PacketEventArgs(CurrentPacketNo,
                             Encoding.Default.GetBytes(asciiString)));
-                        CurrentSendPacket++;
+                        CurrentPacketNo++;
                     }
                     else
                     {
-                        data = FileLoadInit(); //全部直接发送
-                        if (CurrentSendPacket != 1)
+                        data = FileLoadAll(); //全部直接发送
+                        if (CurrentPacketNo != 1)
                         {
-                            m_FileTransferControler.Stop();
+                            m_FileTransfer.Stop();
                             return;
                         }
-                        m_FileTransferControler.SendPacket(
-                            new fileTransfer.PacketEventArgs(CurrentSendPacket, data));
-                        CurrentSendPacket++;
+                        m_FileTransfer.SendPacket(
+                            new fileTransfer.PacketEventArgs(CurrentPacketNo, data));
+                        CurrentPacketNo++;
                     }
                     break;
                 case FileTransmitMode.Binary: //处理二进制文件
-                    if (CurrentSendPacket == 1)
+                    if (CurrentPacketNo == 1)
                     {
                         startTransmitTime = System.DateTime.Now;
-                        CurrentPacket = 0;
+                        FilePosition = 0;
                     }
 
                     if (cb_CheckSum.Checked)
                     {
                         //按包发送
                         SendBuf = new byte[PackLen];
-                        fileLength = FileSend(CurrentPacket, SendBuf, PackLen);
-                        if (fileLength <= 0)
+                        blockLength = FileLoadBlock(FilePosition, SendBuf, PackLen);
+                        if (blockLength <= 0)
                         {
-                            m_FileTransferControler.Stop();
+                            m_FileTransfer.Stop();
                             return;
                         }
-                        Array.Resize(ref SendBuf, fileLength);
-                        m_FileTransferControler.SendPacket(
-                            new fileTransfer.PacketEventArgs(CurrentSendPacket, SendBuf));
-                        CurrentSendPacket++;
-                        CurrentPacket += fileLength;
+                        Array.Resize(ref SendBuf, blockLength);
+                        m_FileTransfer.SendPacket(
+                            new fileTransfer.PacketEventArgs(CurrentPacketNo, SendBuf));
+                        CurrentPacketNo++;
+                        FilePosition += blockLength;
                     }
                     else
                     {
-                        data = FileLoadInit(); //全部直接发送
-                        if (CurrentSendPacket != 1)
+                        data = FileLoadAll(); //全部直接发送
+                        if (CurrentPacketNo != 1)
                         {
-                            m_FileTransferControler.Stop();
+                            m_FileTransfer.Stop();
                             return;
                         }
-                        m_FileTransferControler.SendPacket(
+                        m_FileTransfer.SendPacket(
                             new fileTransfer.PacketEventArgs(1, data));
-                        CurrentSendPacket++;
+                        CurrentPacketNo++;
                     }
                     break;
                 default:
                     SendBuf = new byte[PackLen];
-                    CurrentSendPacket++;
-                    CurrentPacket += PackLen;
-                    if (CurrentSendPacket == 1)
-                        CurrentPacket = 0;
+                    CurrentPacketNo++;
+                    FilePosition += PackLen;
+                    if (CurrentPacketNo == 1)
+                        FilePosition = 0;
 
-                    fileLength = FileSend(CurrentPacket, SendBuf, PackLen);
+                    blockLength = FileLoadBlock(FilePosition, SendBuf, PackLen);
                     //如果文件传送完了，则传送结束
-                    if (fileLength <= 0)
+                    if (blockLength <= 0)
                     {
-                        m_FileTransferControler.Stop();
+                        m_FileTransfer.Stop();
                         return;
                     }
 
                     if (m_tMode == FileTransmitMode.Ymodem || m_tMode == FileTransmitMode.Ymodem_1K)
                     {
-                        for (i = fileLength; i < PackLen; i++)
+                        for (i = blockLength; i < PackLen; i++)
                         {
                             SendBuf[i] = 0x1a;
                         }
                     }
 
-                    m_FileTransferControler.SendPacket(
-                        new fileTransfer.PacketEventArgs(CurrentSendPacket, SendBuf));
+                    m_FileTransfer.SendPacket(
+                        new fileTransfer.PacketEventArgs(CurrentPacketNo, SendBuf));
                     break;
             }  //switch
         }
@@ -622,11 +622,11 @@ namespace mibeRex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void m_FileTransferControler_ReSendPacket(object sender, System.EventArgs e)
+        private void m_FileTransfer_ReSendPacket(object sender, System.EventArgs e)
         {
-            m_FileTransferControler.SendPacket(new fileTransfer.PacketEventArgs(
-                CurrentSendPacket, SendBuf));
-            TxtMsg(string.Format(StringTable.StringDecoder.Decode(14978), CurrentSendPacket));
+            m_FileTransfer.SendPacket(new fileTransfer.PacketEventArgs(
+                CurrentPacketNo, SendBuf));
+            TxtMsg(string.Format(StringTable.StringDecoder.Decode(14978), CurrentPacketNo));
         }
 
         /// <summary>
@@ -634,7 +634,7 @@ namespace mibeRex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void m_FileTransferControler_AbortTransmit(object sender, System.EventArgs e)
+        private void m_FileTransfer_AbortTransmit(object sender, System.EventArgs e)
         {
             ClearUI();
             TxtMsg(string.Format(StringTable.StringDecoder.Decode(15000)));
@@ -649,7 +649,7 @@ namespace mibeRex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void m_FileTransferControler_EndOfTransmit(object sender, System.EventArgs e)
+        private void m_FileTransfer_EndOfTransmit(object sender, System.EventArgs e)
         {
             System.TimeSpan span;
             ClearUI();
