@@ -300,7 +300,6 @@ namespace mibeRex
         {
             FileStream myFileStream = null;
             BinaryReader br = null;
-            myFileStream = null; br = null;
             int curLen;
             try
             {
@@ -381,7 +380,7 @@ namespace mibeRex
 
                     while (sr.Peek() == '\r' || sr.Peek() == '\n')
                     {
-                        char c = Convert.ToChar(sr.Read());
+                        sr.Read();
                         this.FilePosition++;
                     }
 
@@ -395,7 +394,7 @@ namespace mibeRex
                     //跳过回车字符
                     while (sr.Peek() == '\r' || sr.Peek() == '\n')
                     {
-                        char c = Convert.ToChar(sr.Read());
+                        sr.Read();
                         this.FilePosition++;
                     }
                     SetPBar(true, FilePosition, (int)myFileStream.Length);
@@ -487,7 +486,7 @@ namespace mibeRex
                     break;
             }
 
-            TxtMsg(string.Format(StringTable.StringDecoder.Decode(14924)));
+            TxtMsg(StringTable.StringDecoder.Decode(14924));
         }
 
         /// <summary>
@@ -502,7 +501,7 @@ namespace mibeRex
         /// <param name="e"></param>
         private void m_FileTransfer_TransmitTimeOut(object sender, System.EventArgs e)
         {
-            TxtMsg(string.Format(StringTable.StringDecoder.Decode(14940)));
+            TxtMsg(StringTable.StringDecoder.Decode(14940));
             ClearUI();
         }
 
@@ -637,7 +636,7 @@ namespace mibeRex
         private void m_FileTransfer_AbortTransmit(object sender, System.EventArgs e)
         {
             ClearUI();
-            TxtMsg(string.Format(StringTable.StringDecoder.Decode(15000)));
+            TxtMsg(StringTable.StringDecoder.Decode(15000));
         }
 
         //开始传送时间
