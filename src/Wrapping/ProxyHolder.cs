@@ -1,12 +1,12 @@
 namespace Wrapping
 {
-    internal partial class QueueEntry
+    internal partial class ProxyHolder
     {
-        public QueueEntry(QueueEntryKind kind) : this(kind, null)
+        public ProxyHolder(QueueEntryKind kind) : this(kind, null)
         {
         }
 
-        public QueueEntry(QueueEntryKind kind, object data)
+        public ProxyHolder(QueueEntryKind kind, object data)
         {
             this.kind = kind;
             this.data = data;

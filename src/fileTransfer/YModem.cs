@@ -28,7 +28,7 @@ namespace mibeRex.fileTransfer
         private ManualResetEvent _dataEvent = new ManualResetEvent(false);     //收到串口数据信号
         private TransferState _receiveState;                    //接收端状态
         private TransferStage _sendStage;                       //发送端阶段
-        private Queue<QueueEntry> _commandQueue = new Queue<QueueEntry>();   //已解析的指令及数据包队列
+        private Queue<ProxyHolder> _commandQueue = new Queue<ProxyHolder>();   //已解析的指令及数据包队列
 
         public YModem(TransmitMode mode, YModemType type, int maxTimeouts)
         {
@@ -99,7 +99,7 @@ namespace mibeRex.fileTransfer
         /// </summary>
         private void ParseReceivedData(byte[] data)
         {
-            QueueEntry entry;
+            ProxyHolder entry;
 
             if (data == null)
             {
@@ -132,7 +132,7 @@ namespace mibeRex.fileTransfer
 
                 int crcLength = 2;
 
-                entry = new QueueEntry(QueueEntryKind.BadPacket);
+                entry = new ProxyHolder(QueueEntryKind.BadPacket);
 
                 if (size + 3 + crcLength == data.Length)
                 {
@@ -153,7 +153,7 @@ namespace mibeRex.fileTransfer
                     int computedCrc = Convert.ToUInt16(DataCheck.GetCRC(CRCType.CRC16_XMODEM, dataBytes) & 0xFFFFu);
                     if (crc == computedCrc && packetNo >= 0)
                     {
-                        entry = new QueueEntry(QueueEntryKind.DataPacket, new PacketEventArgs(packetNo, dataBytes));
+                        entry = new ProxyHolder(QueueEntryKind.DataPacket, new PacketEventArgs(packetNo, dataBytes));
                     }
                 }
 
@@ -169,23 +169,23 @@ namespace mibeRex.fileTransfer
 
                     if (cmd == EOT)                 //传输完成
                     {
-                        entry = new QueueEntry(QueueEntryKind.EndOfTransmission);
+                        entry = new ProxyHolder(QueueEntryKind.EndOfTransmission);
                     }
                     else if (cmd == CAN)            //终止
                     {
-                        entry = new QueueEntry(QueueEntryKind.Cancel);
+                        entry = new ProxyHolder(QueueEntryKind.Cancel);
                     }
                     else if (cmd == NACK)           //错误
                     {
-                        entry = new QueueEntry(QueueEntryKind.Nak);
+                        entry = new ProxyHolder(QueueEntryKind.Nak);
                     }
                     else if (cmd == ACK)            //确认
                     {
-                        entry = new QueueEntry(QueueEntryKind.Ack);
+                        entry = new ProxyHolder(QueueEntryKind.Ack);
                     }
                     else if (cmd == C)            //请求开始
                     {
-                        entry = new QueueEntry(QueueEntryKind.RequestCrc);
+                        entry = new ProxyHolder(QueueEntryKind.RequestCrc);
                     }
 
                     if (entry != null)
@@ -320,7 +320,7 @@ namespace mibeRex.fileTransfer
                 return;
             }
 
-            QueueEntry entry;
+            ProxyHolder entry;
             lock (_commandQueue) entry = _commandQueue.Dequeue();
 
             if (entry == null)
@@ -425,7 +425,7 @@ namespace mibeRex.fileTransfer
                 return;
             }
 
-            QueueEntry entry;
+            ProxyHolder entry;
             lock (_commandQueue) entry = _commandQueue.Dequeue();
 
             if (entry == null)
