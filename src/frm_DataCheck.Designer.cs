@@ -59,7 +59,7 @@ namespace mibeRex
             // 
             this.cmbCheckType.FormattingEnabled = true;
             this.cmbCheckType.Location = new System.Drawing.Point(128, 17);
-            this.cmbCheckType.Name = "EwqJ05fgHA";
+            this.cmbCheckType.Name = "cmbCheckType";
             this.cmbCheckType.Size = new System.Drawing.Size(150, 20);
             this.cmbCheckType.TabIndex = 0;
             this.cmbCheckType.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -69,7 +69,7 @@ namespace mibeRex
             // 
             this.lblCheckType.AutoSize = true;
             this.lblCheckType.Location = new System.Drawing.Point(33, 20);
-            this.lblCheckType.Name = "xHNJ7uAcoS";
+            this.lblCheckType.Name = "lblCheckType";
             this.lblCheckType.Size = new System.Drawing.Size(89, 12);
             this.lblCheckType.TabIndex = 2;
             this.lblCheckType.Text = "CRC校验类型：";
@@ -77,7 +77,7 @@ namespace mibeRex
             // btnOK
             // 
             this.btnOK.Location = new System.Drawing.Point(98, 209);
-            this.btnOK.Name = "a6IJuImlkx";
+            this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 32);
             this.btnOK.TabIndex = 3;
             this.btnOK.Text = "确定";
@@ -94,7 +94,7 @@ namespace mibeRex
             this.grpCrcParams.Controls.Add(this.lblPoly);
             this.grpCrcParams.Controls.Add(this.lblInit);
             this.grpCrcParams.Location = new System.Drawing.Point(14, 48);
-            this.grpCrcParams.Name = "a90JvNXxw3";
+            this.grpCrcParams.Name = "grpCrcParams";
             this.grpCrcParams.Size = new System.Drawing.Size(364, 83);
             this.grpCrcParams.TabIndex = 1;
             this.grpCrcParams.TabStop = false;
@@ -103,7 +103,7 @@ namespace mibeRex
             // btnCancel
             // 
             this.btnCancel.Location = new System.Drawing.Point(221, 209);
-            this.btnCancel.Name = "aQuJInY9sY";
+            this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 32);
             this.btnCancel.TabIndex = 3;
             this.btnCancel.Text = "取消";
@@ -114,7 +114,7 @@ namespace mibeRex
             // 
             this.lblPoly.AutoSize = true;
             this.lblPoly.Location = new System.Drawing.Point(19, 26);
-            this.lblPoly.Name = "ZZhJPdQBxP";
+            this.lblPoly.Name = "lblPoly";
             this.lblPoly.Size = new System.Drawing.Size(53, 12);
             this.lblPoly.TabIndex = 0;
             this.lblPoly.Text = "多项式：";
@@ -123,7 +123,7 @@ namespace mibeRex
             // 
             this.lblInit.AutoSize = true;
             this.lblInit.Location = new System.Drawing.Point(196, 26);
-            this.lblInit.Name = "jVEJt2WT7T";
+            this.lblInit.Name = "lblInit";
             this.lblInit.Size = new System.Drawing.Size(53, 12);
             this.lblInit.TabIndex = 1;
             this.lblInit.Text = "初始值：";
@@ -135,7 +135,7 @@ namespace mibeRex
             this.grpResult.Controls.Add(this.lblResult);
             this.grpResult.Controls.Add(this.chkHighByteFirst);
             this.grpResult.Location = new System.Drawing.Point(14, 142);
-            this.grpResult.Name = "qHwJBqjyKD";
+            this.grpResult.Name = "grpResult";
             this.grpResult.Size = new System.Drawing.Size(364, 54);
             this.grpResult.TabIndex = 7;
             this.grpResult.TabStop = false;
@@ -144,14 +144,14 @@ namespace mibeRex
             // txtInit
             // 
             this.txtInit.Location = new System.Drawing.Point(246, 23);
-            this.txtInit.Name = "lXYJc5Pccx";
+            this.txtInit.Name = "txtInit";
             this.txtInit.Size = new System.Drawing.Size(109, 21);
             this.txtInit.TabIndex = 3;
             // 
             // txtPoly
             // 
             this.txtPoly.Location = new System.Drawing.Point(69, 23);
-            this.txtPoly.Name = "OK0Jc59JWI";
+            this.txtPoly.Name = "txtPoly";
             this.txtPoly.Size = new System.Drawing.Size(109, 21);
             this.txtPoly.TabIndex = 3;
             // 
@@ -159,7 +159,7 @@ namespace mibeRex
             // 
             this.chkRefOut.AutoSize = true;
             this.chkRefOut.Location = new System.Drawing.Point(161, 59);
-            this.chkRefOut.Name = "iJwJbN6crS";
+            this.chkRefOut.Name = "chkRefOut";
             this.chkRefOut.Size = new System.Drawing.Size(72, 16);
             this.chkRefOut.TabIndex = 2;
             this.chkRefOut.Text = "输出反转";
@@ -169,7 +169,7 @@ namespace mibeRex
             // 
             this.chkRefIn.AutoSize = true;
             this.chkRefIn.Location = new System.Drawing.Point(21, 59);
-            this.chkRefIn.Name = "uXVJ14C22N";
+            this.chkRefIn.Name = "chkRefIn";
             this.chkRefIn.Size = new System.Drawing.Size(72, 16);
             this.chkRefIn.TabIndex = 2;
             this.chkRefIn.Text = "原始反转";
@@ -179,7 +179,7 @@ namespace mibeRex
             // 
             this.chkXorOut.AutoSize = true;
             this.chkXorOut.Location = new System.Drawing.Point(286, 59);
-            this.chkXorOut.Name = "ZSYJLVKpnb";
+            this.chkXorOut.Name = "chkXorOut";
             this.chkXorOut.Size = new System.Drawing.Size(72, 16);
             this.chkXorOut.TabIndex = 2;
             this.chkXorOut.Text = "结果异或";
@@ -189,7 +189,7 @@ namespace mibeRex
             // 
             this.txtResult.Enabled = false;
             this.txtResult.Location = new System.Drawing.Point(94, 20);
-            this.txtResult.Name = "cxQJFEAYwm";
+            this.txtResult.Name = "txtResult";
             this.txtResult.Size = new System.Drawing.Size(97, 21);
             this.txtResult.TabIndex = 7;
             // 
@@ -197,7 +197,7 @@ namespace mibeRex
             // 
             this.lblResult.AutoSize = true;
             this.lblResult.Location = new System.Drawing.Point(13, 24);
-            this.lblResult.Name = "s0hJHfSQeN";
+            this.lblResult.Name = "lblResult";
             this.lblResult.Size = new System.Drawing.Size(83, 12);
             this.lblResult.TabIndex = 9;
             this.lblResult.Text = "CRC校验结果：";
@@ -206,7 +206,7 @@ namespace mibeRex
             // 
             this.chkHighByteFirst.AutoSize = true;
             this.chkHighByteFirst.Location = new System.Drawing.Point(195, 23);
-            this.chkHighByteFirst.Name = "FqJJepe7Kt";
+            this.chkHighByteFirst.Name = "chkHighByteFirst";
             this.chkHighByteFirst.Size = new System.Drawing.Size(84, 16);
             this.chkHighByteFirst.TabIndex = 8;
             this.chkHighByteFirst.Text = "高字节在前";
@@ -216,7 +216,7 @@ namespace mibeRex
             // btnUpdate
             // 
             this.btnUpdate.Location = new System.Drawing.Point(284, 15);
-            this.btnUpdate.Name = "qb2J32nSDI";
+            this.btnUpdate.Name = "btnUpdate";
             this.btnUpdate.Size = new System.Drawing.Size(75, 23);
             this.btnUpdate.TabIndex = 8;
             this.btnUpdate.Text = "更新数据";
@@ -226,7 +226,7 @@ namespace mibeRex
             // btnCopy
             // 
             this.btnCopy.Location = new System.Drawing.Point(280, 19);
-            this.btnCopy.Name = "pUgJxcCtI9";
+            this.btnCopy.Name = "btnCopy";
             this.btnCopy.Size = new System.Drawing.Size(75, 23);
             this.btnCopy.TabIndex = 10;
             this.btnCopy.Text = "拷贝";
