@@ -71,20 +71,20 @@ namespace mibeRex
             {
                 this.grpCrcParams.Enabled = true;
                 CRCType crcType = (CRCType)(index - 3);
-                CRCInfo cRCInfo = DataCheck.GetCRCInfo(crcType);
-                this.chkRefIn.Checked = cRCInfo.RefIn;
-                this.chkRefOut.Checked = cRCInfo.RefOut;
-                this.chkXorOut.Checked = cRCInfo.XorOut != 0;
+                CRCInfo crcInfo = DataCheck.GetCRCInfo(crcType);
+                this.chkRefIn.Checked = crcInfo.RefIn;
+                this.chkRefOut.Checked = crcInfo.RefOut;
+                this.chkXorOut.Checked = crcInfo.XorOut != 0;
                 if ((int)crcType >= 0 && (int)crcType <= 8)
                 {
-                    this.txtPoly.Text = $"{cRCInfo.Poly:x}";
-                    this.txtInit.Text = $"{cRCInfo.Init:x}";
+                    this.txtPoly.Text = $"{crcInfo.Poly:x}";
+                    this.txtInit.Text = $"{crcInfo.Init:x}";
                     this.crcWidth = 16;
                 }
                 else if ((int)crcType >= 9 && (int)crcType <= 10)
                 {
-                    this.txtPoly.Text = $"{cRCInfo.Poly:x}";
-                    this.txtInit.Text = $"{cRCInfo.Init:x}";
+                    this.txtPoly.Text = $"{crcInfo.Poly:x}";
+                    this.txtInit.Text = $"{crcInfo.Init:x}";
                     this.crcWidth = 32;
                 }
             }
@@ -98,11 +98,11 @@ namespace mibeRex
 
         private string FormatCrc(uint crc, bool highByteFirst, int width)
         {
-            byte[] array = new byte[4];
-            array[0] = Convert.ToByte((crc >> 24) & 0xFFu);
-            array[1] = Convert.ToByte((crc >> 16) & 0xFFu);
-            array[2] = Convert.ToByte((crc >> 8) & 0xFFu);
-            array[3] = Convert.ToByte(crc & 0xFFu);
+            byte[] bytes = new byte[4];
+            bytes[0] = Convert.ToByte((crc >> 24) & 0xFFu);
+            bytes[1] = Convert.ToByte((crc >> 16) & 0xFFu);
+            bytes[2] = Convert.ToByte((crc >> 8) & 0xFFu);
+            bytes[3] = Convert.ToByte(crc & 0xFFu);
             StringBuilder stringBuilder = new StringBuilder();
             int count;
             switch (width)
@@ -123,14 +123,14 @@ namespace mibeRex
             {
                 for (int i = 4 - count; i < 4; i++)
                 {
-                    stringBuilder.AppendFormat("{0:X2}", array[i]);
+                    stringBuilder.AppendFormat("{0:X2}", bytes[i]);
                 }
             }
             else
             {
                 for (int i = 3; i >= 4 - count; i--)
                 {
-                    stringBuilder.AppendFormat("{0:X2}", array[i]);
+                    stringBuilder.AppendFormat("{0:X2}", bytes[i]);
                 }
             }
             return stringBuilder.ToString();
@@ -170,20 +170,20 @@ namespace mibeRex
                 {
                     this.grpCrcParams.Enabled = true;
                     CRCType crcType = (CRCType)(index - 3);
-                    CRCInfo cRCInfo = DataCheck.GetCRCInfo(crcType);
-                    cRCInfo.Poly = Convert.ToUInt32(this.txtPoly.Text, 16);
-                    cRCInfo.Init = Convert.ToUInt32(this.txtInit.Text, 16);
-                    cRCInfo.RefIn = this.chkRefIn.Checked;
-                    cRCInfo.RefOut = this.chkRefOut.Checked;
-                    cRCInfo.XorOut = this.chkXorOut.Checked ? 0xFFFFFFFFu : 0u;
+                    CRCInfo crcInfo = DataCheck.GetCRCInfo(crcType);
+                    crcInfo.Poly = Convert.ToUInt32(this.txtPoly.Text, 16);
+                    crcInfo.Init = Convert.ToUInt32(this.txtInit.Text, 16);
+                    crcInfo.RefIn = this.chkRefIn.Checked;
+                    crcInfo.RefOut = this.chkRefOut.Checked;
+                    crcInfo.XorOut = this.chkXorOut.Checked ? 0xFFFFFFFFu : 0u;
                     if ((int)crcType >= 0 && (int)crcType <= 8)
                     {
-                        crc = DataCheck.GetCRC16(cRCInfo, this.checkData);
+                        crc = DataCheck.GetCRC16(crcInfo, this.checkData);
                         this.crcWidth = 16;
                     }
                     else if ((int)crcType >= 9 && (int)crcType <= 10)
                     {
-                        crc = DataCheck.GetCRC32(cRCInfo, this.checkData);
+                        crc = DataCheck.GetCRC32(crcInfo, this.checkData);
                         this.crcWidth = 32;
                     }
                 }
