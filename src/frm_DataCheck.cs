@@ -75,13 +75,13 @@ namespace mibeRex
                 this.chkRefIn.Checked = crcInfo.RefIn;
                 this.chkRefOut.Checked = crcInfo.RefOut;
                 this.chkXorOut.Checked = crcInfo.XorOut != 0;
-                if ((int)crcType >= 0 && (int)crcType <= 8)
+                if (crcType >= CRCType.CRC16_IBM && crcType <= CRCType.CRC16_DNP)
                 {
                     this.txtPoly.Text = $"{crcInfo.Poly:x}";
                     this.txtInit.Text = $"{crcInfo.Init:x}";
                     this.crcWidth = 16;
                 }
-                else if ((int)crcType >= 9 && (int)crcType <= 10)
+                else if (crcType >= CRCType.CRC32 && crcType <= CRCType.CRC32_MPEG2)
                 {
                     this.txtPoly.Text = $"{crcInfo.Poly:x}";
                     this.txtInit.Text = $"{crcInfo.Init:x}";
@@ -176,12 +176,12 @@ namespace mibeRex
                     crcInfo.RefIn = this.chkRefIn.Checked;
                     crcInfo.RefOut = this.chkRefOut.Checked;
                     crcInfo.XorOut = this.chkXorOut.Checked ? 0xFFFFFFFFu : 0u;
-                    if ((int)crcType >= 0 && (int)crcType <= 8)
+                    if (crcType >= CRCType.CRC16_IBM && crcType <= CRCType.CRC16_DNP)
                     {
                         crc = DataCheck.GetCRC16(crcInfo, this.checkData);
                         this.crcWidth = 16;
                     }
-                    else if ((int)crcType >= 9 && (int)crcType <= 10)
+                    else if (crcType >= CRCType.CRC32 && crcType <= CRCType.CRC32_MPEG2)
                     {
                         crc = DataCheck.GetCRC32(crcInfo, this.checkData);
                         this.crcWidth = 32;
