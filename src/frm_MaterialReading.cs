@@ -18,10 +18,10 @@ namespace mibeRex
         }
 
         #region Methods
-        private void frm_MaterialReading_Load(object e, EventArgs o)
+        private void frm_MaterialReading_Load(object sender, EventArgs e)
         {
-            string w = Properties.Resources.ascii码对照表;
-            AsciiTextBox.Text = w;        }
+            AsciiTextBox.Text = Properties.Resources.ascii码对照表;
+        }
 
         protected override void Dispose(bool disposing) {
             if (disposing && components != null) {
