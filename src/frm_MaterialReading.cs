@@ -55,17 +55,5 @@ namespace mibeRex
             base.ResumeLayout(false);
         }
         #endregion
-
-        #region Core
-        internal static bool AlwaysTrue() {
-
-            return true;
-        }
-
-        internal static bool AlwaysFalse() {
-
-            return false;
-        }
-        #endregion
     }
 }
