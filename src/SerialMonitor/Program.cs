@@ -9,7 +9,6 @@ namespace SerialMonitor
 {
     static internal class Program
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [STAThread]
         static void Main()
         {
@@ -27,7 +26,6 @@ namespace SerialMonitor
                 ReportException(e);
             }
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void ReportException(object e)
         {
             try
@@ -57,7 +55,6 @@ namespace SerialMonitor
                 Console.WriteLine(exc.ToString());
             }
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void SendReport(object recipient, object subject, object body)
         {
             string text = ((string)body).Replace(StringTable.StringDecoder.Decode(7830), StringTable.StringDecoder.Decode(13314));
@@ -68,12 +65,10 @@ namespace SerialMonitor
             text = text.Replace(StringTable.StringDecoder.Decode(13382), StringTable.StringDecoder.Decode(13388));
             Process.Start(string.Format(StringTable.StringDecoder.Decode(13398), recipient, subject, text));
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void OnThreadException(object sender, object args)
         {
             ReportException(((ThreadExceptionEventArgs)args).Exception);
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void OnUnhandledException(object sender, object args)
         {
             ReportException(((UnhandledExceptionEventArgs)args).ExceptionObject as Exception);
