@@ -26,7 +26,7 @@ namespace SerialMonitor
                 ReportException(e);
             }
         }
-        static void ReportException(object e)
+        static void ReportException(Exception e)
         {
             try
             {
@@ -36,9 +36,9 @@ namespace SerialMonitor
                     report.AppendFormat(StringTable.StringDecoder.Decode(12668), DateTime.Now.ToString());
                     string version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
                     report.AppendFormat(StringTable.StringDecoder.Decode(12722), version);
-                    report.AppendFormat(StringTable.StringDecoder.Decode(12768), ((Exception)e).GetType().Name);
-                    report.AppendFormat(StringTable.StringDecoder.Decode(12814), ((Exception)e).Message);
-                    report.AppendFormat(StringTable.StringDecoder.Decode(12860), ((Exception)e).StackTrace);
+                    report.AppendFormat(StringTable.StringDecoder.Decode(12768), e.GetType().Name);
+                    report.AppendFormat(StringTable.StringDecoder.Decode(12814), e.Message);
+                    report.AppendFormat(StringTable.StringDecoder.Decode(12860), e.StackTrace);
                     if (MessageBox.Show(StringTable.StringDecoder.Decode(12906), StringTable.StringDecoder.Decode(13070), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Hand) == DialogResult.Yes)
                     {
                         string subject = string.Format(StringTable.StringDecoder.Decode(13106), version);
@@ -55,9 +55,9 @@ namespace SerialMonitor
                 Console.WriteLine(exc.ToString());
             }
         }
-        static void SendReport(object recipient, object subject, object body)
+        static void SendReport(string recipient, string subject, string body)
         {
-            string text = ((string)body).Replace(StringTable.StringDecoder.Decode(7830), StringTable.StringDecoder.Decode(13314));
+            string text = body.Replace(StringTable.StringDecoder.Decode(7830), StringTable.StringDecoder.Decode(13314));
             text = text.Replace(StringTable.StringDecoder.Decode(2596), StringTable.StringDecoder.Decode(13324));
             text = text.Replace(StringTable.StringDecoder.Decode(13334), StringTable.StringDecoder.Decode(13340));
             text = text.Replace(StringTable.StringDecoder.Decode(13350), StringTable.StringDecoder.Decode(13356));
@@ -65,13 +65,13 @@ namespace SerialMonitor
             text = text.Replace(StringTable.StringDecoder.Decode(13382), StringTable.StringDecoder.Decode(13388));
             Process.Start(string.Format(StringTable.StringDecoder.Decode(13398), recipient, subject, text));
         }
-        static void OnThreadException(object sender, object args)
+        static void OnThreadException(object sender, ThreadExceptionEventArgs args)
         {
-            ReportException(((ThreadExceptionEventArgs)args).Exception);
+            ReportException(args.Exception);
         }
-        static void OnUnhandledException(object sender, object args)
+        static void OnUnhandledException(object sender, UnhandledExceptionEventArgs args)
         {
-            ReportException(((UnhandledExceptionEventArgs)args).ExceptionObject as Exception);
+            ReportException(args.ExceptionObject as Exception);
         }
     }
 }
