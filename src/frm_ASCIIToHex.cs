@@ -24,13 +24,13 @@ namespace mibeRex
             txt_ASCII.Text = "";
         }
 
-        private void Button_BtoH_Click(object sender, System.EventArgs e)
+        private void Button_AsciiToHex_Click(object sender, System.EventArgs e)
         {
 
             try
             {
                 string sInput = txt_ASCII.Text;
-                this.txt_Hex.Text = BCD2ASCII(sInput);
+                this.txt_Hex.Text = AsciiToHexString(sInput);
             }
             catch (System.Exception ee)
             {
@@ -38,7 +38,7 @@ namespace mibeRex
             }
         }
 
-         String BCD2ASCII(String data)
+         String AsciiToHexString(String data)
         {
             if (data.Length > 0)
             {
@@ -58,7 +58,7 @@ namespace mibeRex
             }
         }
 
-         void Button_HtoB_Click(object sender, System.EventArgs e)
+         void Button_HexToAscii_Click(object sender, System.EventArgs e)
         {
             try
             {
@@ -105,53 +105,53 @@ namespace mibeRex
         void InitializeComponent()
 		{
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frm_ASCIIToHex));
-            this.SPLC_Bottem = new System.Windows.Forms.Panel();
-            this.TLP_Bottem = new System.Windows.Forms.TableLayoutPanel();
+            this.panel_Buttons = new System.Windows.Forms.Panel();
+            this.TLP_Buttons = new System.Windows.Forms.TableLayoutPanel();
             this.Button_Clear = new System.Windows.Forms.Button();
-            this.Button_HtoB = new System.Windows.Forms.Button();
-            this.Button_BtoH = new System.Windows.Forms.Button();
-            this.SpaceMain = new System.Windows.Forms.SplitContainer();
+            this.Button_AsciiToHex = new System.Windows.Forms.Button();
+            this.Button_HexToAscii = new System.Windows.Forms.Button();
+            this.SplitMain = new System.Windows.Forms.SplitContainer();
             this.group_left = new System.Windows.Forms.GroupBox();
             this.txt_ASCII = new System.Windows.Forms.TextBox();
             this.group_Right = new System.Windows.Forms.GroupBox();
             this.txt_Hex = new System.Windows.Forms.TextBox();
-            this.SPLC_Bottem.SuspendLayout();
-            this.TLP_Bottem.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.SpaceMain)).BeginInit();
-            this.SpaceMain.Panel1.SuspendLayout();
-            this.SpaceMain.Panel2.SuspendLayout();
-            this.SpaceMain.SuspendLayout();
+            this.panel_Buttons.SuspendLayout();
+            this.TLP_Buttons.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.SplitMain)).BeginInit();
+            this.SplitMain.Panel1.SuspendLayout();
+            this.SplitMain.Panel2.SuspendLayout();
+            this.SplitMain.SuspendLayout();
             this.group_left.SuspendLayout();
             this.group_Right.SuspendLayout();
             this.SuspendLayout();
             // 
-            // SPLC_Bottem
+            // panel_Buttons
             // 
-            this.SPLC_Bottem.Controls.Add(this.TLP_Bottem);
-            this.SPLC_Bottem.Dock = System.Windows.Forms.DockStyle.Top;
-            this.SPLC_Bottem.Location = new System.Drawing.Point(0, 0);
-            this.SPLC_Bottem.Margin = new System.Windows.Forms.Padding(2);
-            this.SPLC_Bottem.Name = "SPLC_Bottem";
-            this.SPLC_Bottem.Size = new System.Drawing.Size(503, 40);
-            this.SPLC_Bottem.TabIndex = 0;
+            this.panel_Buttons.Controls.Add(this.TLP_Buttons);
+            this.panel_Buttons.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel_Buttons.Location = new System.Drawing.Point(0, 0);
+            this.panel_Buttons.Margin = new System.Windows.Forms.Padding(2);
+            this.panel_Buttons.Name = "panel_Buttons";
+            this.panel_Buttons.Size = new System.Drawing.Size(503, 40);
+            this.panel_Buttons.TabIndex = 0;
             // 
-            // TLP_Bottem
+            // TLP_Buttons
             // 
-            this.TLP_Bottem.ColumnCount = 3;
-            this.TLP_Bottem.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
-            this.TLP_Bottem.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
-            this.TLP_Bottem.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
-            this.TLP_Bottem.Controls.Add(this.Button_Clear, 0, 0);
-            this.TLP_Bottem.Controls.Add(this.Button_HtoB, 1, 0);
-            this.TLP_Bottem.Controls.Add(this.Button_BtoH, 2, 0);
-            this.TLP_Bottem.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.TLP_Bottem.Location = new System.Drawing.Point(0, 0);
-            this.TLP_Bottem.Margin = new System.Windows.Forms.Padding(2);
-            this.TLP_Bottem.Name = "TLP_Bottem";
-            this.TLP_Bottem.RowCount = 1;
-            this.TLP_Bottem.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.TLP_Bottem.Size = new System.Drawing.Size(503, 40);
-            this.TLP_Bottem.TabIndex = 0;
+            this.TLP_Buttons.ColumnCount = 3;
+            this.TLP_Buttons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
+            this.TLP_Buttons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
+            this.TLP_Buttons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
+            this.TLP_Buttons.Controls.Add(this.Button_Clear, 0, 0);
+            this.TLP_Buttons.Controls.Add(this.Button_AsciiToHex, 1, 0);
+            this.TLP_Buttons.Controls.Add(this.Button_HexToAscii, 2, 0);
+            this.TLP_Buttons.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.TLP_Buttons.Location = new System.Drawing.Point(0, 0);
+            this.TLP_Buttons.Margin = new System.Windows.Forms.Padding(2);
+            this.TLP_Buttons.Name = "TLP_Buttons";
+            this.TLP_Buttons.RowCount = 1;
+            this.TLP_Buttons.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.TLP_Buttons.Size = new System.Drawing.Size(503, 40);
+            this.TLP_Buttons.TabIndex = 0;
             // 
             // Button_Clear
             // 
@@ -165,52 +165,52 @@ namespace mibeRex
             this.Button_Clear.UseVisualStyleBackColor = true;
             this.Button_Clear.Click += new System.EventHandler(this.Button_Clear_Click);
             // 
-            // Button_HtoB
+            // Button_AsciiToHex
             // 
-            this.Button_HtoB.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
-            this.Button_HtoB.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.Button_HtoB.Location = new System.Drawing.Point(169, 2);
-            this.Button_HtoB.Margin = new System.Windows.Forms.Padding(2);
-            this.Button_HtoB.Name = "Button_HtoB";
-            this.Button_HtoB.Size = new System.Drawing.Size(163, 36);
-            this.Button_HtoB.TabIndex = 1;
-            this.Button_HtoB.Text = "字符->二进制";
-            this.Button_HtoB.UseVisualStyleBackColor = false;
-            this.Button_HtoB.Click += new System.EventHandler(this.Button_BtoH_Click);
+            this.Button_AsciiToHex.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
+            this.Button_AsciiToHex.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.Button_AsciiToHex.Location = new System.Drawing.Point(169, 2);
+            this.Button_AsciiToHex.Margin = new System.Windows.Forms.Padding(2);
+            this.Button_AsciiToHex.Name = "Button_AsciiToHex";
+            this.Button_AsciiToHex.Size = new System.Drawing.Size(163, 36);
+            this.Button_AsciiToHex.TabIndex = 1;
+            this.Button_AsciiToHex.Text = "字符->二进制";
+            this.Button_AsciiToHex.UseVisualStyleBackColor = false;
+            this.Button_AsciiToHex.Click += new System.EventHandler(this.Button_AsciiToHex_Click);
             // 
-            // Button_BtoH
+            // Button_HexToAscii
             // 
-            this.Button_BtoH.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
-            this.Button_BtoH.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.Button_BtoH.Location = new System.Drawing.Point(336, 2);
-            this.Button_BtoH.Margin = new System.Windows.Forms.Padding(2);
-            this.Button_BtoH.Name = "Button_BtoH";
-            this.Button_BtoH.Size = new System.Drawing.Size(165, 36);
-            this.Button_BtoH.TabIndex = 2;
-            this.Button_BtoH.Text = "二进制->字符";
-            this.Button_BtoH.UseVisualStyleBackColor = false;
-            this.Button_BtoH.Click += new System.EventHandler(this.Button_HtoB_Click);
+            this.Button_HexToAscii.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
+            this.Button_HexToAscii.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.Button_HexToAscii.Location = new System.Drawing.Point(336, 2);
+            this.Button_HexToAscii.Margin = new System.Windows.Forms.Padding(2);
+            this.Button_HexToAscii.Name = "Button_HexToAscii";
+            this.Button_HexToAscii.Size = new System.Drawing.Size(165, 36);
+            this.Button_HexToAscii.TabIndex = 2;
+            this.Button_HexToAscii.Text = "二进制->字符";
+            this.Button_HexToAscii.UseVisualStyleBackColor = false;
+            this.Button_HexToAscii.Click += new System.EventHandler(this.Button_HexToAscii_Click);
             // 
-            // SpaceMain
+            // SplitMain
             // 
-            this.SpaceMain.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.SplitMain.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.SpaceMain.Location = new System.Drawing.Point(0, 40);
-            this.SpaceMain.Margin = new System.Windows.Forms.Padding(2);
-            this.SpaceMain.Name = "SpaceMain";
+            this.SplitMain.Location = new System.Drawing.Point(0, 40);
+            this.SplitMain.Margin = new System.Windows.Forms.Padding(2);
+            this.SplitMain.Name = "SplitMain";
             // 
-            // SpaceMain.Panel1
+            // SplitMain.Panel1
             // 
-            this.SpaceMain.Panel1.Controls.Add(this.group_left);
+            this.SplitMain.Panel1.Controls.Add(this.group_left);
             // 
-            // SpaceMain.Panel2
+            // SplitMain.Panel2
             // 
-            this.SpaceMain.Panel2.Controls.Add(this.group_Right);
-            this.SpaceMain.Size = new System.Drawing.Size(503, 373);
-            this.SpaceMain.SplitterDistance = 250;
-            this.SpaceMain.SplitterWidth = 3;
-            this.SpaceMain.TabIndex = 1;
+            this.SplitMain.Panel2.Controls.Add(this.group_Right);
+            this.SplitMain.Size = new System.Drawing.Size(503, 373);
+            this.SplitMain.SplitterDistance = 250;
+            this.SplitMain.SplitterWidth = 3;
+            this.SplitMain.TabIndex = 1;
             // 
             // group_left
             // 
@@ -266,8 +266,8 @@ namespace mibeRex
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.Silver;
             this.ClientSize = new System.Drawing.Size(503, 414);
-            this.Controls.Add(this.SpaceMain);
-            this.Controls.Add(this.SPLC_Bottem);
+            this.Controls.Add(this.SplitMain);
+            this.Controls.Add(this.panel_Buttons);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.Margin = new System.Windows.Forms.Padding(2);
@@ -276,12 +276,12 @@ namespace mibeRex
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "ASCII码与Hex转换";
-            this.SPLC_Bottem.ResumeLayout(false);
-            this.TLP_Bottem.ResumeLayout(false);
-            this.SpaceMain.Panel1.ResumeLayout(false);
-            this.SpaceMain.Panel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.SpaceMain)).EndInit();
-            this.SpaceMain.ResumeLayout(false);
+            this.panel_Buttons.ResumeLayout(false);
+            this.TLP_Buttons.ResumeLayout(false);
+            this.SplitMain.Panel1.ResumeLayout(false);
+            this.SplitMain.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.SplitMain)).EndInit();
+            this.SplitMain.ResumeLayout(false);
             this.group_left.ResumeLayout(false);
             this.group_left.PerformLayout();
             this.group_Right.ResumeLayout(false);
@@ -292,12 +292,12 @@ namespace mibeRex
         private System.Windows.Forms.TextBox txt_Hex;
 
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.Panel SPLC_Bottem;
-        private System.Windows.Forms.TableLayoutPanel TLP_Bottem;
+        private System.Windows.Forms.Panel panel_Buttons;
+        private System.Windows.Forms.TableLayoutPanel TLP_Buttons;
         private System.Windows.Forms.Button Button_Clear;
-        private System.Windows.Forms.Button Button_HtoB;
-        private System.Windows.Forms.Button Button_BtoH;
-        private System.Windows.Forms.SplitContainer SpaceMain;
+        private System.Windows.Forms.Button Button_AsciiToHex;
+        private System.Windows.Forms.Button Button_HexToAscii;
+        private System.Windows.Forms.SplitContainer SplitMain;
         private System.Windows.Forms.GroupBox group_left;
         private System.Windows.Forms.TextBox txt_ASCII;
         private System.Windows.Forms.GroupBox group_Right;

@@ -185,18 +185,18 @@ namespace mibeRex.Tests
                 TextBox ascii = Get<TextBox>(form, "txt_ASCII");
                 TextBox hex = Get<TextBox>(form, "txt_Hex");
                 ascii.Text = "AB 1";
-                Click(form, "Button_BtoH_Click");
+                Click(form, "Button_AsciiToHex_Click");
                 Assert.Equal("41 42 20 31 ", hex.Text);
 
                 hex.Text = "48 69\r\n21";
-                Click(form, "Button_HtoB_Click");
+                Click(form, "Button_HexToAscii_Click");
                 Assert.Equal("Hi!", ascii.Text);
                 hex.Text = "48\n69\n21";
-                Assert.Empty(Messages(() => Click(form, "Button_HtoB_Click")));
+                Assert.Empty(Messages(() => Click(form, "Button_HexToAscii_Click")));
                 Assert.Equal("Hi!", ascii.Text);
 
                 hex.Text = "zz";
-                Assert.Single(Messages(() => Click(form, "Button_HtoB_Click")));
+                Assert.Single(Messages(() => Click(form, "Button_HexToAscii_Click")));
                 Assert.Equal("Hi!", ascii.Text);
             }
         }
