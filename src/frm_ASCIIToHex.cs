@@ -29,8 +29,7 @@ namespace mibeRex
 
             try
             {
-                string sInput = txt_ASCII.Text;
-                this.txt_Hex.Text = AsciiToHexString(sInput);
+                this.txt_Hex.Text = AsciiToHexString(txt_ASCII.Text);
             }
             catch (System.Exception ee)
             {
