@@ -43,7 +43,7 @@ namespace mibeRex
             this.rbtn_Standard = new System.Windows.Forms.RadioButton();
             this.rbtn_Basis = new System.Windows.Forms.RadioButton();
             this.rbtn_Default = new System.Windows.Forms.RadioButton();
-            this.tb_Result = new System.Windows.Forms.Label();
+            this.lbl_Result = new System.Windows.Forms.Label();
             this.gb_Result = new System.Windows.Forms.GroupBox();
             this.gb_Option.SuspendLayout();
             this.gb_Result.SuspendLayout();
@@ -220,18 +220,18 @@ namespace mibeRex
             this.rbtn_Default.UseVisualStyleBackColor = true;
             this.rbtn_Default.CheckedChanged += new System.EventHandler(this.rbtn_Default_CheckedChanged);
             // 
-            // tb_Result
+            // lbl_Result
             // 
-            this.tb_Result.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tb_Result.Font = new System.Drawing.Font("Courier New", 9F);
-            this.tb_Result.Location = new System.Drawing.Point(3, 17);
-            this.tb_Result.Name = "tb_Result";
-            this.tb_Result.Size = new System.Drawing.Size(311, 69);
-            this.tb_Result.TabIndex = 1;
+            this.lbl_Result.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lbl_Result.Font = new System.Drawing.Font("Courier New", 9F);
+            this.lbl_Result.Location = new System.Drawing.Point(3, 17);
+            this.lbl_Result.Name = "lbl_Result";
+            this.lbl_Result.Size = new System.Drawing.Size(311, 69);
+            this.lbl_Result.TabIndex = 1;
             // 
             // gb_Result
             // 
-            this.gb_Result.Controls.Add(this.tb_Result);
+            this.gb_Result.Controls.Add(this.lbl_Result);
             this.gb_Result.Location = new System.Drawing.Point(9, 290);
             this.gb_Result.Name = "gb_Result";
             this.gb_Result.Size = new System.Drawing.Size(317, 89);
@@ -277,7 +277,7 @@ namespace mibeRex
         private System.Windows.Forms.Button btn_Copy;
         private System.Windows.Forms.Button btn_Close;
         private System.Windows.Forms.GroupBox gb_Option;
-        private System.Windows.Forms.Label tb_Result;
+        private System.Windows.Forms.Label lbl_Result;
         private System.Windows.Forms.GroupBox gb_Result;
         private System.Windows.Forms.RadioButton rbtn_Basis;
         private System.Windows.Forms.RadioButton rbtn_Standard;

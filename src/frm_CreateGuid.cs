@@ -82,7 +82,7 @@ namespace mibeRex
             }
 
             //结果显示
-            tb_Result.Text = _CopyData;
+            lbl_Result.Text = _CopyData;
         }
 
         /// <summary>

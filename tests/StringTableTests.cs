@@ -71,7 +71,7 @@ namespace mibeRex.Tests
                     ((RadioButton)f.GetValue(form)).Checked = f.Name == option;
                 }
                 form.GetType().GetMethod("btn_Create_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
-                string result = ((Control)form.GetType().GetField("tb_Result", flags).GetValue(form)).Text;
+                string result = ((Control)form.GetType().GetField("lbl_Result", flags).GetValue(form)).Text;
                 Assert.Matches(new Regex(shape, RegexOptions.IgnoreCase), result);
             }
         }
