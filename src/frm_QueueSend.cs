@@ -875,7 +875,7 @@ namespace mibeRex
             // loadButton
             // 
             this.loadButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.loadButton.Image = ((System.Drawing.Image)(resources.GetObject("DnlqoxpEiK.Image")));
+            this.loadButton.Image = ((System.Drawing.Image)(resources.GetObject("loadButton.Image")));
             this.loadButton.Location = new System.Drawing.Point(473, 0);
             this.loadButton.Name = "loadButton";
             this.loadButton.Size = new System.Drawing.Size(30, 24);
@@ -887,7 +887,7 @@ namespace mibeRex
             // saveButton
             // 
             this.saveButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.saveButton.Image = ((System.Drawing.Image)(resources.GetObject("pClqwD8a4k.Image")));
+            this.saveButton.Image = ((System.Drawing.Image)(resources.GetObject("saveButton.Image")));
             this.saveButton.Location = new System.Drawing.Point(503, 0);
             this.saveButton.Name = "saveButton";
             this.saveButton.Size = new System.Drawing.Size(30, 24);
@@ -898,7 +898,7 @@ namespace mibeRex
             // 
             // moveDownButton
             // 
-            this.moveDownButton.Image = ((System.Drawing.Image)(resources.GetObject("NGRqjncWLA.Image")));
+            this.moveDownButton.Image = ((System.Drawing.Image)(resources.GetObject("moveDownButton.Image")));
             this.moveDownButton.Location = new System.Drawing.Point(149, 0);
             this.moveDownButton.Name = "moveDownButton";
             this.moveDownButton.Size = new System.Drawing.Size(30, 24);
@@ -909,7 +909,7 @@ namespace mibeRex
             // 
             // moveUpButton
             // 
-            this.moveUpButton.Image = ((System.Drawing.Image)(resources.GetObject("E7GqWGD2jM.Image")));
+            this.moveUpButton.Image = ((System.Drawing.Image)(resources.GetObject("moveUpButton.Image")));
             this.moveUpButton.Location = new System.Drawing.Point(120, 0);
             this.moveUpButton.Name = "moveUpButton";
             this.moveUpButton.Size = new System.Drawing.Size(30, 24);
@@ -920,7 +920,7 @@ namespace mibeRex
             // 
             // deleteButton
             // 
-            this.deleteButton.Image = ((System.Drawing.Image)(resources.GetObject("P8EqrDooSu.Image")));
+            this.deleteButton.Image = ((System.Drawing.Image)(resources.GetObject("deleteButton.Image")));
             this.deleteButton.Location = new System.Drawing.Point(91, 0);
             this.deleteButton.Name = "deleteButton";
             this.deleteButton.Size = new System.Drawing.Size(30, 24);
@@ -931,7 +931,7 @@ namespace mibeRex
             // 
             // addButton
             // 
-            this.addButton.Image = ((System.Drawing.Image)(resources.GetObject("Hc7qiAh8BT.Image")));
+            this.addButton.Image = ((System.Drawing.Image)(resources.GetObject("addButton.Image")));
             this.addButton.Location = new System.Drawing.Point(62, 0);
             this.addButton.Name = "addButton";
             this.addButton.Size = new System.Drawing.Size(30, 24);
