@@ -3,7 +3,6 @@ namespace mibeRex
     using System;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
     public class frm_QueueSetting : Form
@@ -27,7 +26,6 @@ namespace mibeRex
 
         public QueueSendObject SendObject
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.sendObject;
@@ -55,7 +53,6 @@ namespace mibeRex
             this.que_textBox_Content.Text = param.Data;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private CSendParam ParseSendParam(string paramString, string data)
         {
             string[] strArray = paramString.Split(new char[] { ':' });
@@ -71,7 +68,6 @@ namespace mibeRex
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             this.panel1 = new Panel();
@@ -235,13 +231,11 @@ namespace mibeRex
             this.ResumeLayout(false);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void que_Button_Cancel_Click(object sender, EventArgs e)
         {
             base.DialogResult = DialogResult.Cancel;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void que_Button_OK_Click(object sender, EventArgs e)
         {
             if (this.que_textBox_Content.Text == string.Empty)
@@ -281,13 +275,11 @@ namespace mibeRex
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void que_linkLabel_Clear_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             this.que_textBox_Content.Clear();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void que_linkLabel_MakeCode_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             bool topMost = base.TopMost;
@@ -326,7 +318,6 @@ namespace mibeRex
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void frm_QueueSetting_Load(object sender, EventArgs e)
         {
             if (this.que_comboBox_Mode.SelectedIndex < 0) this.que_comboBox_Mode.SelectedIndex = 0;
