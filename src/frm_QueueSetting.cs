@@ -10,17 +10,17 @@ namespace mibeRex
         private QueueSendObject sendObject;
         private IContainer components;
         private Panel panel1;
-        internal CheckBox crcCheckBox;
+        internal CheckBox hexCheckBox;
         internal LinkLabel checkDataLink;
         private LinkLabel que_linkLabel_Clear;
         private Button que_Button_OK;
         private Button que_Button_Cancel;
-        private Label que_Label1;
+        private Label contentLabel;
         private NumericUpDown que_numericUpDown_Interval;
         private ComboBox que_comboBox_Mode;
         private TextBox que_textBox_Content;
-        private Label que_label3;
-        private Label que_label2;
+        private Label delayLabel;
+        private Label modeLabel;
         private TextBox que_textBox_Title;
         internal CheckBox titleCheckBox;
 
@@ -47,7 +47,7 @@ namespace mibeRex
             this.sendObject.Content = Convert.ToString(rowValues[4]);
             CSendParam param = this.ParseSendParam(this.sendObject.Mode, this.sendObject.Content);
             this.que_textBox_Title.Text = this.sendObject.Title;
-            this.crcCheckBox.Checked = param.Format == SendParamFormat.Hex;
+            this.hexCheckBox.Checked = param.Format == SendParamFormat.Hex;
             this.que_comboBox_Mode.SelectedIndex = (int) param.Mode;
             this.que_numericUpDown_Interval.Value = param.DelayTime;
             this.que_textBox_Content.Text = param.Data;
@@ -73,34 +73,34 @@ namespace mibeRex
             this.panel1 = new Panel();
             this.que_textBox_Title = new TextBox();
             this.titleCheckBox = new CheckBox();
-            this.crcCheckBox = new CheckBox();
+            this.hexCheckBox = new CheckBox();
             this.checkDataLink = new LinkLabel();
             this.que_linkLabel_Clear = new LinkLabel();
             this.que_Button_Cancel = new Button();
             this.que_Button_OK = new Button();
-            this.que_Label1 = new Label();
+            this.contentLabel = new Label();
             this.que_numericUpDown_Interval = new NumericUpDown();
             this.que_comboBox_Mode = new ComboBox();
             this.que_textBox_Content = new TextBox();
-            this.que_label3 = new Label();
-            this.que_label2 = new Label();
+            this.delayLabel = new Label();
+            this.modeLabel = new Label();
             this.panel1.SuspendLayout();
             ((ISupportInitialize) this.que_numericUpDown_Interval).BeginInit();
             this.SuspendLayout();
 
             this.panel1.Controls.Add(this.que_textBox_Title);
             this.panel1.Controls.Add(this.titleCheckBox);
-            this.panel1.Controls.Add(this.crcCheckBox);
+            this.panel1.Controls.Add(this.hexCheckBox);
             this.panel1.Controls.Add(this.checkDataLink);
             this.panel1.Controls.Add(this.que_linkLabel_Clear);
             this.panel1.Controls.Add(this.que_Button_Cancel);
             this.panel1.Controls.Add(this.que_Button_OK);
-            this.panel1.Controls.Add(this.que_Label1);
+            this.panel1.Controls.Add(this.contentLabel);
             this.panel1.Controls.Add(this.que_numericUpDown_Interval);
             this.panel1.Controls.Add(this.que_comboBox_Mode);
             this.panel1.Controls.Add(this.que_textBox_Content);
-            this.panel1.Controls.Add(this.que_label3);
-            this.panel1.Controls.Add(this.que_label2);
+            this.panel1.Controls.Add(this.delayLabel);
+            this.panel1.Controls.Add(this.modeLabel);
             this.panel1.Dock = DockStyle.Fill;
             this.panel1.Location = new Point(0, 0);
             this.panel1.Name = StringTable.StringDecoder.Decode(6012);
@@ -121,14 +121,14 @@ namespace mibeRex
             this.titleCheckBox.Text = StringTable.StringDecoder.Decode(6092);
             this.titleCheckBox.UseVisualStyleBackColor = true;
 
-            this.crcCheckBox.AutoSize = true;
-            this.crcCheckBox.FlatStyle = FlatStyle.System;
-            this.crcCheckBox.Location = new Point(6, 4);
-            this.crcCheckBox.Name = StringTable.StringDecoder.Decode(4734);
-            this.crcCheckBox.Size = new Size(72, 17);
-            this.crcCheckBox.TabIndex = 37;
-            this.crcCheckBox.Text = StringTable.StringDecoder.Decode(4758);
-            this.crcCheckBox.UseVisualStyleBackColor = true;
+            this.hexCheckBox.AutoSize = true;
+            this.hexCheckBox.FlatStyle = FlatStyle.System;
+            this.hexCheckBox.Location = new Point(6, 4);
+            this.hexCheckBox.Name = StringTable.StringDecoder.Decode(4734);
+            this.hexCheckBox.Size = new Size(72, 17);
+            this.hexCheckBox.TabIndex = 37;
+            this.hexCheckBox.Text = StringTable.StringDecoder.Decode(4758);
+            this.hexCheckBox.UseVisualStyleBackColor = true;
 
             this.checkDataLink.AutoSize = true;
             this.checkDataLink.LinkColor = Color.FromArgb(128, 128, 255);
@@ -138,7 +138,7 @@ namespace mibeRex
             this.checkDataLink.TabIndex = 35;
             this.checkDataLink.TabStop = true;
             this.checkDataLink.Text = StringTable.StringDecoder.Decode(5012);
-            this.checkDataLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.que_linkLabel_MakeCode_LinkClicked);
+            this.checkDataLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.checkDataLink_LinkClicked);
 
             this.que_linkLabel_Clear.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.que_linkLabel_Clear.AutoSize = true;
@@ -168,12 +168,12 @@ namespace mibeRex
             this.que_Button_OK.UseVisualStyleBackColor = true;
             this.que_Button_OK.Click += new EventHandler(this.que_Button_OK_Click);
 
-            this.que_Label1.AutoSize = true;
-            this.que_Label1.Location = new Point(12, 65);
-            this.que_Label1.Name = StringTable.StringDecoder.Decode(6222);
-            this.que_Label1.Size = new Size(65, 12);
-            this.que_Label1.TabIndex = 4;
-            this.que_Label1.Text = StringTable.StringDecoder.Decode(6240);
+            this.contentLabel.AutoSize = true;
+            this.contentLabel.Location = new Point(12, 65);
+            this.contentLabel.Name = StringTable.StringDecoder.Decode(6222);
+            this.contentLabel.Size = new Size(65, 12);
+            this.contentLabel.TabIndex = 4;
+            this.contentLabel.Text = StringTable.StringDecoder.Decode(6240);
 
             this.que_numericUpDown_Interval.Location = new Point(423, 2);
             this.que_numericUpDown_Interval.Maximum = new decimal(new int[] { 86400000, 0, 0, 0 });
@@ -197,19 +197,19 @@ namespace mibeRex
             this.que_textBox_Content.Size = new Size(453, 117);
             this.que_textBox_Content.TabIndex = 0;
 
-            this.que_label3.AutoSize = true;
-            this.que_label3.Location = new Point(365, 6);
-            this.que_label3.Name = StringTable.StringDecoder.Decode(6358);
-            this.que_label3.Size = new Size(65, 12);
-            this.que_label3.TabIndex = 3;
-            this.que_label3.Text = StringTable.StringDecoder.Decode(6376);
+            this.delayLabel.AutoSize = true;
+            this.delayLabel.Location = new Point(365, 6);
+            this.delayLabel.Name = StringTable.StringDecoder.Decode(6358);
+            this.delayLabel.Size = new Size(65, 12);
+            this.delayLabel.TabIndex = 3;
+            this.delayLabel.Text = StringTable.StringDecoder.Decode(6376);
 
-            this.que_label2.AutoSize = true;
-            this.que_label2.Location = new Point(104, 6);
-            this.que_label2.Name = StringTable.StringDecoder.Decode(6394);
-            this.que_label2.Size = new Size(65, 12);
-            this.que_label2.TabIndex = 3;
-            this.que_label2.Text = StringTable.StringDecoder.Decode(6412);
+            this.modeLabel.AutoSize = true;
+            this.modeLabel.Location = new Point(104, 6);
+            this.modeLabel.Name = StringTable.StringDecoder.Decode(6394);
+            this.modeLabel.Size = new Size(65, 12);
+            this.modeLabel.TabIndex = 3;
+            this.modeLabel.Text = StringTable.StringDecoder.Decode(6412);
 
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
@@ -246,7 +246,7 @@ namespace mibeRex
             try
             {
                 SendParamFormat format = SendParamFormat.ASCII;
-                if (this.crcCheckBox.Checked)
+                if (this.hexCheckBox.Checked)
                 {
                     format = SendParamFormat.Hex;
                 }
@@ -280,7 +280,7 @@ namespace mibeRex
             this.que_textBox_Content.Clear();
         }
 
-        private void que_linkLabel_MakeCode_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void checkDataLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             bool topMost = base.TopMost;
             frm_DataCheck check;
@@ -289,7 +289,7 @@ namespace mibeRex
             {
                 if ((this.que_textBox_Content.Text != string.Empty))
                 {
-                    bool isHex = this.crcCheckBox.Checked;
+                    bool isHex = this.hexCheckBox.Checked;
                     base.TopMost = false;
                     check = new frm_DataCheck();
                     check.CalculateCheckData(this.que_textBox_Content.Text, isHex);
