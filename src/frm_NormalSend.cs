@@ -230,7 +230,7 @@ namespace mibeRex
             }
         }
 
-        private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void CheckLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             bool topMost = this.ParentForm.TopMost;
             try
@@ -522,7 +522,7 @@ namespace mibeRex
             this.PacketUnitLabel.AutoSize = true;
             this.PacketUnitLabel.BackColor = System.Drawing.Color.Transparent;
             this.PacketUnitLabel.Location = new System.Drawing.Point(309, 122);
-            this.PacketUnitLabel.Name = "lab_Label2";
+            this.PacketUnitLabel.Name = "PacketUnitLabel";
             this.PacketUnitLabel.Size = new System.Drawing.Size(29, 12);
             this.PacketUnitLabel.TabIndex = 38;
             this.PacketUnitLabel.Text = "字节/发送";
@@ -598,7 +598,7 @@ namespace mibeRex
             this.HeaderLabel.AutoSize = true;
             this.HeaderLabel.BackColor = System.Drawing.Color.Transparent;
             this.HeaderLabel.Location = new System.Drawing.Point(3, 4);
-            this.HeaderLabel.Name = "lab_Label1";
+            this.HeaderLabel.Name = "HeaderLabel";
             this.HeaderLabel.Size = new System.Drawing.Size(53, 12);
             this.HeaderLabel.TabIndex = 33;
             this.HeaderLabel.Text = "发送内容";
@@ -610,12 +610,12 @@ namespace mibeRex
             this.CheckLink.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.CheckLink.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
             this.CheckLink.Location = new System.Drawing.Point(161, 4);
-            this.CheckLink.Name = "linkLabel2";
+            this.CheckLink.Name = "CheckLink";
             this.CheckLink.Size = new System.Drawing.Size(70, 12);
             this.CheckLink.TabIndex = 34;
             this.CheckLink.TabStop = true;
             this.CheckLink.Text = "<校验和计算>";
-            this.CheckLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
+            this.CheckLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.CheckLink_LinkClicked);
             // 
             // frm_NormalSend
             // 
