@@ -106,8 +106,7 @@ namespace mibeRex
             }
 
             e.Handled = true;
-            List<string> historyCommands = m_HistoryCommands;
-            lock (historyCommands)
+            lock (m_HistoryCommands)
             {
                 if (m_HistoryCommands.Count > 0 && m_HistroyIndex < m_HistoryCommands.Count)
                 {
@@ -131,8 +130,7 @@ namespace mibeRex
 
         private void NormalSendSaveHistroy()
         {
-            List<string> historyCommands = m_HistoryCommands;
-            lock (historyCommands)
+            lock (m_HistoryCommands)
             {
                 if (m_HistoryCommands.Count == 0 || m_HistoryCommands[m_HistoryCommands.Count - 1] != txt_Content.Text)
                 {
@@ -187,8 +185,7 @@ namespace mibeRex
                         {
                             len = param.DataLen - i;
                         }
-                        int intervalms = interval;
-                        CSendParam p = new CSendParam(format, SendParamMode.SendAfterLastSend, intervalms, dataBytes, i, len);
+                        CSendParam p = new CSendParam(format, SendParamMode.SendAfterLastSend, interval, dataBytes, i, len);
                         paramList.Add(p);
                         i += len;
                     }
@@ -299,8 +296,7 @@ namespace mibeRex
             }
             for (int i = 0; i < Properties.Settings.Default.HistorySendList.Count; ++i)
             {
-                List<string> historyCommands = m_HistoryCommands;
-                lock (historyCommands)
+                lock (m_HistoryCommands)
                 {
                     CSendParam param = new CSendParam(SendParamFormat.Hex, SendParamMode.SendAfterLastSend, 0, Properties.Settings.Default.HistorySendList[i]);
                     m_HistoryCommands.Add(param.ASCIIString);
