@@ -418,7 +418,7 @@ namespace mibeRex
                 return;
             }
 
-            if (e.ColumnIndex == 1 || e.ColumnIndex == 2)
+            if (e.ColumnIndex == 1 || e.ColumnIndex == enableColumnIndex)
             {
                 return;
             }
@@ -438,9 +438,9 @@ namespace mibeRex
             {
                 QueueSendObject sendobject = win.SendObject;
                 row.Cells[1].Value = sendobject.Title;
-                row.Cells[2].Value = sendobject.Enable;
-                row.Cells[3].Value = sendobject.Mode;
-                row.Cells[4].Value = sendobject.Content;
+                row.Cells[enableColumnIndex].Value = sendobject.Enable;
+                row.Cells[parameterColumnIndex].Value = sendobject.Mode;
+                row.Cells[dataColumnIndex].Value = sendobject.Content;
             }
             win.Dispose();
             this.ParentForm.TopMost = topMost;
@@ -628,7 +628,7 @@ namespace mibeRex
 
                     FileStream stream = new FileStream(fileDialog.FileName,
                         FileMode.Create, FileAccess.Write);
-                    StreamWriter writer = new StreamWriter((Stream)(stream),
+                    StreamWriter writer = new StreamWriter(stream,
                         Encoding.Unicode);
                     writer.Write(stringBuilderQueueResult.ToString());
 
