@@ -388,15 +388,15 @@ namespace SerialPortComms
     /// <summary>
     /// 发送数据
     /// </summary>
-    /// <param name="list">数据</param>
+    /// <param name="buffer">数据</param>
     /// <returns>发送成功</returns>
-    private bool WriteData(byte[] list, int offset, int count)
+    private bool WriteData(byte[] buffer, int offset, int count)
     {
         if (serialPort != null&&serialPort.IsOpen)
         {
             lock (serialPort)
             {
-                serialPort.Write(list, offset, count);
+                serialPort.Write(buffer, offset, count);
                 return true;
             }
         }
@@ -480,12 +480,12 @@ namespace SerialPortComms
                                 readCount = GetPort().Read(readBuffer, 0, readBuffer.Length);
                                 if (readCount > 0)
                                 {
-                                    byte[] mBytes = new byte[readCount];
-                                    System.Array.Copy(readBuffer, mBytes, readCount);
+                                    byte[] received = new byte[readCount];
+                                    System.Array.Copy(readBuffer, received, readCount);
 
                                     lock (this.receiveQueue)
                                     {
-                                        this.receiveQueue.Enqueue(new mibeRex.SerialDebugReceiveData(mBytes));
+                                        this.receiveQueue.Enqueue(new mibeRex.SerialDebugReceiveData(received));
                                     }
                                         dataReadEvent.Set();//数据事件信号
                                 }
@@ -516,21 +516,21 @@ namespace SerialPortComms
         {
             try
             {
-                mibeRex.SerialDebugReceiveData e = null;
+                mibeRex.SerialDebugReceiveData data = null;
 
                 lock (this.receiveQueue)
                 {
                     if (this.receiveQueue.Count > 0)
                     {
-                        e = this.receiveQueue.Dequeue();
+                        data = this.receiveQueue.Dequeue();
                     }
                 }
 
-                if (e != null)
+                if (data != null)
                 {
                     if (this.dataReceived != null)
                     {
-                        this.dataReceived(this, e);
+                        this.dataReceived(this, data);
                     }
                     this.dataProcessedEvent.Set();
                 }
@@ -553,7 +553,7 @@ namespace SerialPortComms
     {
         try
         {
-            bool flag = true;
+            bool isFirst = true;
             if (loopCount == 0)
             {
                 loopCount = int.MaxValue;
@@ -565,21 +565,21 @@ namespace SerialPortComms
 
                 this.dataProcessedEvent.Reset();
 
-                for (int o = 0; o < this.sendList.Count && isSending; o++)
+                for (int i = 0; i < this.sendList.Count && isSending; i++)
                 {
                     this.isItemSending = true;
 
                     mibeRex.CSendParam csp = null;
                     lock (this.sendList)
                     {
-                        csp = this.sendList[o];
+                        csp = this.sendList[i];
                     }
                     if (csp != null)
                     {
                         bool isSend = true;
                         if (csp.Mode == mibeRex.SendParamMode.SendDirectly)//直接发送模式
                         {
-                            if (flag)
+                            if (isFirst)
                             {
                                 isSend = false;
                             }
@@ -588,16 +588,16 @@ namespace SerialPortComms
                         {
                             this.dataProcessedEvent.WaitOne();
                         }
-                        flag = false;
+                        isFirst = false;
 
                         if (isSend == true && csp.DelayTime > 0)
                         {
-                            DateTime d = DateTime.Now;
-                            TimeSpan t = DateTime.Now - d;
-                            while (t.TotalMilliseconds < csp.DelayTime)
+                            DateTime start = DateTime.Now;
+                            TimeSpan elapsed = DateTime.Now - start;
+                            while (elapsed.TotalMilliseconds < csp.DelayTime)
                             {
                                 System.Threading.Thread.Sleep(this.sendInterval);
-                                t = DateTime.Now - d;
+                                elapsed = DateTime.Now - start;
                                 if (this.isSending == false)
                                 {
                                     break;
