@@ -3,7 +3,7 @@ using System;
 namespace mibeRex
 {
     /// <summary>
-    /// 补充:SerialStream类中的数据
+    /// SerialStream类中的数据
     /// </summary>
     public class SerialStreamContent
     {
