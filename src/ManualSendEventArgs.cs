@@ -5,12 +5,12 @@ namespace mibeRex
 {
     public class ManualSendEventArgs:EventArgs
     {
-        public readonly List<CSendParam> _SendList;
-        public List<CSendParam> SendList => this._SendList;
+        private readonly List<CSendParam> sendList;
+        public List<CSendParam> SendList => this.sendList;
 
         public ManualSendEventArgs(CSendParam param)
         {
-            this._SendList = new List<CSendParam> { param };
+            this.sendList = new List<CSendParam> { param };
         }
     }
 }
