@@ -55,8 +55,8 @@ namespace mibeRex
 
         private CSendParam ParseSendParam(string paramString, string data)
         {
-            string[] strArray = paramString.Split(new char[] { ':' });
-            return new CSendParam((SendParamFormat) Convert.ToInt32(strArray[0]), (SendParamMode) Convert.ToInt32(strArray[1]), Convert.ToInt32(strArray[2]), data);
+            string[] values = paramString.Split(new char[] { ':' });
+            return new CSendParam((SendParamFormat) Convert.ToInt32(values[0]), (SendParamMode) Convert.ToInt32(values[1]), Convert.ToInt32(values[2]), data);
         }
 
         protected override void Dispose(bool disposing)
