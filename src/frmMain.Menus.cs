@@ -12,7 +12,7 @@ namespace mibeRex
         /// 将选中文本由ASCII转换为十六进制
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void CopyAsciiAsHex(object e, EventArgs o)
+        private void CopyAsciiAsHex(object sender, EventArgs e)
         {
             try
             {
@@ -37,7 +37,7 @@ namespace mibeRex
         /// 将选中文本由十六进制转换为ASCII
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void CopyHexAsAscii(object e, EventArgs o)
+        private void CopyHexAsAscii(object sender, EventArgs e)
         {
             try
             {
@@ -62,7 +62,7 @@ namespace mibeRex
         /// 将选中文本由二进制转换为十六进制
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void CopyBinaryAsHex(object e, EventArgs o)
+        private void CopyBinaryAsHex(object sender, EventArgs e)
         {
             try
             {
@@ -87,7 +87,7 @@ namespace mibeRex
         /// 转换为二进制
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void CopyHexAsBinary(object e, EventArgs o)
+        private void CopyHexAsBinary(object sender, EventArgs e)
         {
             try
             {
@@ -114,7 +114,7 @@ namespace mibeRex
         /// 将选中文本由十六进制转换为十进制
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void CopyHexAsText(object e, EventArgs o)
+        private void CopyHexAsText(object sender, EventArgs e)
         {
             try
             {
@@ -140,7 +140,7 @@ namespace mibeRex
         /// 将选中文本由十进制转换为十六进制
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void CopyDecimalAsHex(object e, EventArgs o)
+        private void CopyDecimalAsHex(object sender, EventArgs e)
         {
             try
             {
@@ -166,7 +166,7 @@ namespace mibeRex
         /// 将选中文本由ASCII转换为十进制
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void CopyAsciiAsDecimal(object e, EventArgs o)
+        private void CopyAsciiAsDecimal(object sender, EventArgs e)
         {
             try
             {
@@ -191,7 +191,7 @@ namespace mibeRex
         /// 十进制粘贴为文本
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void CopyDecimalAsAscii(object e, EventArgs o)
+        private void CopyDecimalAsAscii(object sender, EventArgs e)
         {
             try
             {
@@ -223,7 +223,7 @@ namespace mibeRex
         /// 点击“编辑”菜单项，检查是否有权允许执行剪切、复制、粘贴等功能
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void UpdateEditMenuState(object e, EventArgs o)
+        private void UpdateEditMenuState(object sender, EventArgs e)
         {
             CopyMenuItem.Enabled = receiveBox.CanUndo;
             bool hasSelection = receiveBox.SelectionLength > 0;
@@ -243,13 +243,13 @@ namespace mibeRex
         /// 选用接收文本框
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void UseMainTextBox(object e, EventArgs o)
+        private void UseMainTextBox(object sender, EventArgs e)
         {
             receiveBox = this.receiveTextBox;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void HandleNoOp(object e, EventArgs o)
+        private void HandleNoOp(object sender, EventArgs e)
         {
         }
         #endregion
@@ -260,9 +260,9 @@ namespace mibeRex
         /// 鼠标右键菜单弹出
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ShowFileContextMenu(object e, MouseEventArgs o)
+        private void ShowFileContextMenu(object sender, MouseEventArgs e)
         {
-            if (o.Button == MouseButtons.Right)
+            if (e.Button == MouseButtons.Right)
             {
                 fileContentBox.ContextMenuStrip = ReceiveContextMenu;
             }
@@ -272,9 +272,9 @@ namespace mibeRex
         /// 鼠标右键菜单弹出
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ShowTextContextMenu(object e, MouseEventArgs o)
+        private void ShowTextContextMenu(object sender, MouseEventArgs e)
         {
-            if (o.Button == MouseButtons.Right)
+            if (e.Button == MouseButtons.Right)
             {
                 receiveTextBox.ContextMenuStrip = ReceiveContextMenu;
             }
@@ -284,27 +284,27 @@ namespace mibeRex
         /// 鼠标右键菜单隐藏
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void DetachContextMenu(object e, ToolStripDropDownClosedEventArgs o)
+        private void DetachContextMenu(object sender, ToolStripDropDownClosedEventArgs e)
         {
             receiveBox.ContextMenuStrip = null;
         }
         #endregion
         //将十六进制字符串转换为字节
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private byte ParseHexByte(string e)
+        private byte ParseHexByte(string text)
         {
-            return Convert.ToByte(e, 16);
+            return Convert.ToByte(text, 16);
         }
         //将十进制字符串转换为字节
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private byte ParseDecimalByte(string e)
+        private byte ParseDecimalByte(string text)
         {
-            return Convert.ToByte(e, 10);
+            return Convert.ToByte(text, 10);
         }
 
         //设置字体
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ChooseFont(object e, EventArgs o)
+        private void ChooseFont(object sender, EventArgs e)
         {
             fontDialog.Font = receiveTextBox.Font;//初始字体
             if (fontDialog.ShowDialog() == DialogResult.OK)
@@ -318,7 +318,7 @@ namespace mibeRex
 
         //全部参数归位
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void LoadAllSettings(object e, EventArgs o)
+        private void LoadAllSettings(object sender, EventArgs e)
         {
             mibeRex.Properties.Settings.Default.Reset();
             LoadSettings();//——初始化参数
@@ -342,7 +342,7 @@ namespace mibeRex
 
         //置顶开关
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ToggleTopMost(object e, EventArgs o)
+        private void ToggleTopMost(object sender, EventArgs e)
         {
             TopMost = !TopMost;
             string toolTipText;
@@ -363,13 +363,13 @@ namespace mibeRex
 
         //单击就清空
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ClearInputOnLinkClick(object e, LinkLabelLinkClickedEventArgs o)
+        private void ClearInputOnLinkClick(object sender, LinkLabelLinkClickedEventArgs e)
         {
             receiveTextBox.Clear();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ClearOutputOnLinkClick(object e, LinkLabelLinkClickedEventArgs o)
+        private void ClearOutputOnLinkClick(object sender, LinkLabelLinkClickedEventArgs e)
         {
             fileContentBox.Clear();
         }
@@ -377,7 +377,7 @@ namespace mibeRex
 
         //清零(接收字节、发送字节)
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ResetCounters(object e, EventArgs o)
+        private void ResetCounters(object sender, EventArgs e)
         {
             StatusLabel.Text = StringTable.StringDecoder.Decode(7348);
             receivedBytes = 0;
@@ -391,21 +391,21 @@ namespace mibeRex
         #endregion
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ResetSentCounter(object e, EventArgs o)
+        private void ResetSentCounter(object sender, EventArgs e)
         {
             StatusLabel.Text = StringTable.StringDecoder.Decode(7348);
             receivedBytes = 0;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ResetReceivedCounter(object e, EventArgs o)
+        private void ResetReceivedCounter(object sender, EventArgs e)
         {
             receivedLabel.Text = StringTable.StringDecoder.Decode(7362);
             sentBytes = 0;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ShowDialogKeepingTopMost(object e, EventArgs o)
+        private void ShowDialogKeepingTopMost(object sender, EventArgs e)
         {
             bool hasTop = TopMost;
             TopMost = false;
@@ -418,7 +418,7 @@ namespace mibeRex
 
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ExitApplication(object e, EventArgs o)
+        private void ExitApplication(object sender, EventArgs e)
         {
             this.Close();
         }

@@ -11,7 +11,7 @@ namespace mibeRex
         /// <summary>
         /// 收到文件传输传来的uart数据
         /// </summary>
-        private void OnSendToUart(object e, SendToUartEventArgs o)
+        private void OnSendToUart(object sender, SendToUartEventArgs e)
         {
             List<CSendParam> list = new List<CSendParam>();
             list.Add(
@@ -19,9 +19,9 @@ namespace mibeRex
                         SendParamFormat.Hex,
                         SendParamMode.SendAfterLastSend,
                         0,
-                        o.Data,
+                        e.Data,
                         0,
-                        o.Data.Length)
+                        e.Data.Length)
                 );
             portSettings.Send(list);
         }
@@ -31,7 +31,7 @@ namespace mibeRex
         /// <summary>
         /// 触发按钮点击
         /// </summary>
-        private void OnSendButtonRelay(object e, EventArgs o)
+        private void OnSendButtonRelay(object sender, EventArgs e)
         {
             this.BrowseButton.PerformClick();
         }
@@ -39,18 +39,18 @@ namespace mibeRex
         /// <summary>
         /// 收到手动发送数据
         /// </summary>
-        private void OnManualSendRequested(object e, ManualSendEventArgs o)
+        private void OnManualSendRequested(object sender, ManualSendEventArgs e)
         {
-            if(o != null)
+            if(e != null)
             {
-                portSettings.Send(o.SendList);
+                portSettings.Send(e.SendList);
             }
         }
 
         /// <summary>
         /// 增高发送参数设置层
         /// </summary>
-        private void OnParamSetExpand(object e, EventArgs o)
+        private void OnParamSetExpand(object sender, EventArgs e)
         {
             this.MainSplitter.SplitterDistance += queueSendForm.ParamSetHeight;
         }
@@ -58,14 +58,14 @@ namespace mibeRex
         /// <summary>
         /// 降低发送参数设置层
         /// </summary>
-        private void OnParamSetCollapse(object e, EventArgs o)
+        private void OnParamSetCollapse(object sender, EventArgs e)
         {
             this.MainSplitter.SplitterDistance -= queueSendForm.ParamSetHeight;
         }
 
-        private void OnSendModeChanged(object e, EventArgs o)
+        private void OnSendModeChanged(object sender, EventArgs e)
         {
-            RadioButton rbtn = e as RadioButton;
+            RadioButton rbtn = sender as RadioButton;
             if(rbtn != null)
             {
                 if(rbtn.Name == this.fileModeButton.Name)
@@ -88,13 +88,13 @@ namespace mibeRex
         /// <summary>
         /// 选择改变选中的显示
         /// </summary>
-        private void showSenderForm(SendModeType e)
+        private void showSenderForm(SendModeType mode)
         {
             queueSendForm.Hide();
             fileSendForm.Hide();
             normalSendForm.Hide();
-            sendMode = e;
-            switch (e)
+            sendMode = mode;
+            switch (mode)
             {
                 case SendModeType.Normal:
                     normalSendForm.Show();
@@ -108,11 +108,11 @@ namespace mibeRex
                 default:
                     break;
             }
-            Properties.Settings.Default.sendModeIndex = (int)e;
+            Properties.Settings.Default.sendModeIndex = (int)mode;
             Properties.Settings.Default.Save();
         }
 
-        private void OnEncodingSelected(object e, EventArgs o)
+        private void OnEncodingSelected(object sender, EventArgs e)
         {
             string encoding = "";
 
@@ -122,22 +122,22 @@ namespace mibeRex
             SelectEncoding(encoding);
         }
 
-        private void OnOpenHomePage(object e, EventArgs o)
+        private void OnOpenHomePage(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start("https://github.com/BrareNiannn/SiamSerialPortDebugTool");
         }
 
-        private void OnLinkClicked(object e, LinkLabelLinkClickedEventArgs o)
+        private void OnLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             System.Diagnostics.Process.Start("https://github.com/BrareNiannn/SiamSerialPortDebugTool");
         }
 
-        private void OnResetSentCount(object e, EventArgs o)
+        private void OnResetSentCount(object sender, EventArgs e)
         {
             this.SendCountLabel.Text = "RxBytes:0";
             errorBytes = 0;
         }
-        private void OnResetReceivedCount(object e, EventArgs o)
+        private void OnResetReceivedCount(object sender, EventArgs e)
         {
             this.receivedTotalLabel.Text = "TxBytes:0";
             receiveCount = 0;
@@ -145,28 +145,28 @@ namespace mibeRex
         #endregion 
 
         #region  menu_operation
-        private void OnOpenMaterialReading(object e, EventArgs o)
+        private void OnOpenMaterialReading(object sender, EventArgs e)
         {
             new frm_MaterialReading
             {
                 Text="物料-编码统计"
             }.Show();
         }
-        private void OnOpenCreateGuid(object e, EventArgs o)
+        private void OnOpenCreateGuid(object sender, EventArgs e)
         {
             frm_CreateGuid b = new frm_CreateGuid();
             b.Show();
         }
-        private void OnOpenBaseConversion(object e, EventArgs o)
+        private void OnOpenBaseConversion(object sender, EventArgs e)
         {
             frm_BaseConversion b = new frm_BaseConversion();
             b.Show();
         }
-        private void OnOpenWebsite(object e, EventArgs o)
+        private void OnOpenWebsite(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start("https://www.freebuf.com/sectool/219776.html");
         }
-        private void OnOpenAsciiToHex(object e, EventArgs o)
+        private void OnOpenAsciiToHex(object sender, EventArgs e)
         {
              frm_ASCIIToHex f = new frm_ASCIIToHex();
             f.Show();

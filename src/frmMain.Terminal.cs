@@ -9,7 +9,7 @@ namespace mibeRex
 {
     public partial class frmMain : Form
     {
-        private void SaveTextToFile(object e, EventArgs o)
+        private void SaveTextToFile(object sender, EventArgs e)
         {
             SaveDialog.Filter = "文本文件|*.txt|BIN文件|*.bin";
 
@@ -19,7 +19,7 @@ namespace mibeRex
                 MessageBox.Show("文件已保存至： " + SaveDialog.FileName, SaveDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
-        private void ExportTextBytes(object e, EventArgs o)
+        private void ExportTextBytes(object sender, EventArgs e)
         {
             SaveDialog.Filter = "文本(ASCII)格式|*.txt";
 
@@ -47,7 +47,7 @@ namespace mibeRex
             }
         }
 
-        private void ExportHexBytes(object e, EventArgs o)
+        private void ExportHexBytes(object sender, EventArgs e)
         {
             FileStream fileStream = null;
             BinaryWriter binaryWriter = null;
@@ -81,7 +81,7 @@ namespace mibeRex
             }
         }
 
-        private void OpenFileForView(object e, LinkLabelLinkClickedEventArgs o)
+        private void OpenFileForView(object sender, LinkLabelLinkClickedEventArgs e)
         {
             LoadFileDialog.Filter = "二进制格式|*.bin";
 
@@ -113,13 +113,13 @@ namespace mibeRex
             }
         }
 
-        private void ProcessText(string e)
+        private void ProcessText(string text)
         {
-            ProcessTextLines(e);
+            ProcessTextLines(text);
         }
-        private void ProcessTextLines(string e)
+        private void ProcessTextLines(string text)
         {
-            string[] sArray = e.Split(new string[] { Environment.NewLine, "\n" }, StringSplitOptions.None);
+            string[] sArray = text.Split(new string[] { Environment.NewLine, "\n" }, StringSplitOptions.None);
             int lineCount = 0;
             foreach (string s in sArray)
             {
@@ -186,7 +186,7 @@ namespace mibeRex
                 }
             }
         }
-        private void OnInputKeyPress(object e, KeyPressEventArgs o)
+        private void OnInputKeyPress(object sender, KeyPressEventArgs e)
         {
             if (!autoScroll)
             {
@@ -200,41 +200,41 @@ namespace mibeRex
 
             if (SendTimeCheck.Checked)
             {
-                if (o.KeyChar == '\b' && inputBuffer.Length > 0)
+                if (e.KeyChar == '\b' && inputBuffer.Length > 0)
                 {
                     inputBuffer = inputBuffer.Remove(inputBuffer.Length - 1, 1);
                 }
-                if (o.KeyChar == '\r')
+                if (e.KeyChar == '\r')
                 {
                     serialPort.Write(string.Format("{0}{1}", inputBuffer, lineEnding));
                     inputBuffer = string.Empty;
                 }
-                else if (o.KeyChar != '\b')
+                else if (e.KeyChar != '\b')
                 {
-                    inputBuffer += o.KeyChar;
+                    inputBuffer += e.KeyChar;
                 }
             }
             else
             {
-                serialPort.Write(new byte[] { (byte)o.KeyChar }, 0, 1);
+                serialPort.Write(new byte[] { (byte)e.KeyChar }, 0, 1);
             }
 
             if (SendHexCheck.Checked)
             {
-                receiveTextBox.AppendText(o.KeyChar.ToString());
+                receiveTextBox.AppendText(e.KeyChar.ToString());
             }
         }
 
-        private void OnEnableClick(object e, EventArgs o)
+        private void OnEnableClick(object sender, EventArgs e)
         {
             SetReceivePanelVisible(true);
         }
 
-        private void OnDisableClick(object e, EventArgs o)
+        private void OnDisableClick(object sender, EventArgs e)
         {
             SetReceivePanelVisible(false);
         }
-        private void OnLineEndingChanged(object e, EventArgs o)
+        private void OnLineEndingChanged(object sender, EventArgs e)
         {
             int num = SendFormatBox.SelectedIndex;
             if (num == 0)
@@ -261,9 +261,9 @@ namespace mibeRex
                     break;
             }
         }
-        private void OnDataReceived(object e, SerialDebugReceiveData o)
+        private void OnDataReceived(object sender, SerialDebugReceiveData e)
         {
-            if (o != null)
+            if (e != null)
             {
                 errorBytes += 1;
                 StringBuilder stringBuilder = new StringBuilder();
@@ -271,15 +271,15 @@ namespace mibeRex
                 {
                     if (TimeStampCheck.Checked)
                     {
-                        stringBuilder.AppendFormat("[{0}] ", o.TimeString);
+                        stringBuilder.AppendFormat("[{0}] ", e.TimeString);
                     }
                     if (HexCheck.Checked)
                     {
-                        stringBuilder.AppendFormat("{0} ", o.HexString);
+                        stringBuilder.AppendFormat("{0} ", e.HexString);
                     }
                     else
                     {
-                        stringBuilder.AppendFormat("{0} ", o.ASCIIString);
+                        stringBuilder.AppendFormat("{0} ", e.ASCIIString);
                     }
                     if (WrapLinesCheck.Checked || TimeStampCheck.Checked)
                     {
@@ -289,18 +289,18 @@ namespace mibeRex
                 lock (streamQueue)
                 {
                     streamQueue.Enqueue(new SerialStreamContent
-                                       (SerialStreamType.Receive, stringBuilder.ToString(), o.DataLen));
+                                       (SerialStreamType.Receive, stringBuilder.ToString(), e.DataLen));
                 }
             }
-            if (o != null && sendMode == SendModeType.File)
+            if (e != null && sendMode == SendModeType.File)
             {
-                fileSendForm.ReceivedFromUart(o.ReceiveData);
+                fileSendForm.ReceivedFromUart(e.ReceiveData);
             }
         }
 
-        private void OnSendCompleted(object e, SendCompletedEventArgs o)
+        private void OnSendCompleted(object sender, SendCompletedEventArgs e)
         {
-            if (o.SendParam == null)
+            if (e.SendParam == null)
             {
                 if (sendMode != SendModeType.File)
                 {
@@ -313,15 +313,15 @@ namespace mibeRex
             {
                 if (TimeStampCheck.Checked)
                 {
-                    stringBuilder.AppendFormat("[{0}] ", o.TimeString);
+                    stringBuilder.AppendFormat("[{0}] ", e.TimeString);
                 }
                 if (HexCheck.Checked)
                 {
-                    stringBuilder.AppendFormat("{0} ", o.SendParam.HexString);
+                    stringBuilder.AppendFormat("{0} ", e.SendParam.HexString);
                 }
                 else
                 {
-                    stringBuilder.AppendFormat("{0} ", o.SendParam.ASCIIString);
+                    stringBuilder.AppendFormat("{0} ", e.SendParam.ASCIIString);
                 }
                 if (TimeStampCheck.Checked || WrapLinesCheck.Checked)
                 {
@@ -331,22 +331,22 @@ namespace mibeRex
             lock (streamQueue)
             {
                 streamQueue.Enqueue(new SerialStreamContent
-                                           (SerialStreamType.Send, stringBuilder.ToString(), o.SendParam.DataLen));
+                                           (SerialStreamType.Send, stringBuilder.ToString(), e.SendParam.DataLen));
             }
             receiveCount += 1;
         }
-        private void OnSendModeChanged2(object e, EventArgs o)
+        private void OnSendModeChanged2(object sender, EventArgs e)
         {
             if (sendMode != SendModeType.File)
             {
                 SetControlsEnabled(false);
             }
         }
-        private void OnStopClicked(object e, EventArgs o)
+        private void OnStopClicked(object sender, EventArgs e)
         {
             SetControlsEnabled(false);
         }
-        private void OnStartClicked(object e, EventArgs o)
+        private void OnStartClicked(object sender, EventArgs e)
         {
             SetControlsEnabled(true);
         }
