@@ -55,8 +55,8 @@ namespace mibeRex
             receivedLabel = new Label();
             ReceiveCountLabel = new Label();
             StatusLabel = new Label();
-            ClearButton = new Button();
-            SendButton = new Button();
+            ExitButton = new Button();
+            AboutButton = new Button();
             SaveButton = new Button();
             showReceiveCheck = new CheckBox();
             OptionsGroup = new GroupBox();
@@ -111,11 +111,11 @@ namespace mibeRex
             fontDialog = new FontDialog();
             CheckUpdateButton = new Button();
             toolsGroup = new GroupBox();
-            UpdateButton = new Button();
+            CreateGuidButton = new Button();
             ManualButton = new Button();
-            MaterialButton = new Button();
-            DonateButton = new Button();
-            AboutButton = new Button();
+            AsciiTableButton = new Button();
+            BaseConversionButton = new Button();
+            AsciiToHexButton = new Button();
             portGroup.SuspendLayout();
             ((ISupportInitialize)statusPicture).BeginInit();
             ReceiveContextMenu.SuspendLayout();
@@ -478,27 +478,27 @@ namespace mibeRex
             HelpToolTip.SetToolTip(StatusLabel, StringTable.StringDecoder.Decode(9898));
             StatusLabel.DoubleClick += ResetSentCounter;
 
-            ClearButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            ClearButton.FlatStyle = FlatStyle.Popup;
-            ClearButton.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
-            ClearButton.Location = new Point(865, 536);
-            ClearButton.Name = StringTable.StringDecoder.Decode(9958);
-            ClearButton.Size = new Size(64, 24);
-            ClearButton.TabIndex = 33;
-            ClearButton.Text = StringTable.StringDecoder.Decode(9974);
-            ClearButton.UseVisualStyleBackColor = true;
-            ClearButton.Click += ExitApplication;
+            ExitButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            ExitButton.FlatStyle = FlatStyle.Popup;
+            ExitButton.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
+            ExitButton.Location = new Point(865, 536);
+            ExitButton.Name = StringTable.StringDecoder.Decode(9958);
+            ExitButton.Size = new Size(64, 24);
+            ExitButton.TabIndex = 33;
+            ExitButton.Text = StringTable.StringDecoder.Decode(9974);
+            ExitButton.UseVisualStyleBackColor = true;
+            ExitButton.Click += ExitApplication;
 
-            SendButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            SendButton.FlatStyle = FlatStyle.Popup;
-            SendButton.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
-            SendButton.Location = new Point(795, 536);
-            SendButton.Name = StringTable.StringDecoder.Decode(9986);
-            SendButton.Size = new Size(64, 24);
-            SendButton.TabIndex = 32;
-            SendButton.Text = StringTable.StringDecoder.Decode(10004);
-            SendButton.UseVisualStyleBackColor = true;
-            SendButton.Click += ShowDialogKeepingTopMost;
+            AboutButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            AboutButton.FlatStyle = FlatStyle.Popup;
+            AboutButton.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
+            AboutButton.Location = new Point(795, 536);
+            AboutButton.Name = StringTable.StringDecoder.Decode(9986);
+            AboutButton.Size = new Size(64, 24);
+            AboutButton.TabIndex = 32;
+            AboutButton.Text = StringTable.StringDecoder.Decode(10004);
+            AboutButton.UseVisualStyleBackColor = true;
+            AboutButton.Click += ShowAboutDialog;
 
             SaveButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             SaveButton.FlatStyle = FlatStyle.Popup;
@@ -1009,11 +1009,11 @@ namespace mibeRex
 
             toolsGroup.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
             toolsGroup.BackColor = Color.Silver;
-            toolsGroup.Controls.Add(AboutButton);
-            toolsGroup.Controls.Add(UpdateButton);
+            toolsGroup.Controls.Add(AsciiToHexButton);
+            toolsGroup.Controls.Add(CreateGuidButton);
             toolsGroup.Controls.Add(ManualButton);
-            toolsGroup.Controls.Add(MaterialButton);
-            toolsGroup.Controls.Add(DonateButton);
+            toolsGroup.Controls.Add(AsciiTableButton);
+            toolsGroup.Controls.Add(BaseConversionButton);
             toolsGroup.Location = new Point(795, 2);
             toolsGroup.Name = StringTable.StringDecoder.Decode(362);
             toolsGroup.Size = new Size(134, 528);
@@ -1021,13 +1021,13 @@ namespace mibeRex
             toolsGroup.TabStop = false;
             toolsGroup.Text = StringTable.StringDecoder.Decode(12230);
 
-            UpdateButton.Location = new Point(5, 89);
-            UpdateButton.Name = StringTable.StringDecoder.Decode(12242);
-            UpdateButton.Size = new Size(124, 28);
-            UpdateButton.TabIndex = 48;
-            UpdateButton.Text = StringTable.StringDecoder.Decode(12280);
-            UpdateButton.UseVisualStyleBackColor = true;
-            UpdateButton.Click += OnOpenCreateGuid;
+            CreateGuidButton.Location = new Point(5, 89);
+            CreateGuidButton.Name = StringTable.StringDecoder.Decode(12242);
+            CreateGuidButton.Size = new Size(124, 28);
+            CreateGuidButton.TabIndex = 48;
+            CreateGuidButton.Text = StringTable.StringDecoder.Decode(12280);
+            CreateGuidButton.UseVisualStyleBackColor = true;
+            CreateGuidButton.Click += OnOpenCreateGuid;
 
             ManualButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             ManualButton.BackColor = Color.FromArgb(0, 192, 0);
@@ -1039,29 +1039,29 @@ namespace mibeRex
             ManualButton.UseVisualStyleBackColor = false;
             ManualButton.Click += OnOpenWebsite;
 
-            MaterialButton.Location = new Point(5, 53);
-            MaterialButton.Name = StringTable.StringDecoder.Decode(12378);
-            MaterialButton.Size = new Size(124, 28);
-            MaterialButton.TabIndex = 43;
-            MaterialButton.Text = StringTable.StringDecoder.Decode(8056);
-            MaterialButton.UseVisualStyleBackColor = true;
-            MaterialButton.Click += OnOpenMaterialReading;
+            AsciiTableButton.Location = new Point(5, 53);
+            AsciiTableButton.Name = StringTable.StringDecoder.Decode(12378);
+            AsciiTableButton.Size = new Size(124, 28);
+            AsciiTableButton.TabIndex = 43;
+            AsciiTableButton.Text = StringTable.StringDecoder.Decode(8056);
+            AsciiTableButton.UseVisualStyleBackColor = true;
+            AsciiTableButton.Click += OnOpenMaterialReading;
 
-            DonateButton.Location = new Point(5, 20);
-            DonateButton.Name = StringTable.StringDecoder.Decode(12438);
-            DonateButton.Size = new Size(124, 28);
-            DonateButton.TabIndex = 42;
-            DonateButton.Text = StringTable.StringDecoder.Decode(12478);
-            DonateButton.UseVisualStyleBackColor = true;
-            DonateButton.Click += OnOpenBaseConversion;
+            BaseConversionButton.Location = new Point(5, 20);
+            BaseConversionButton.Name = StringTable.StringDecoder.Decode(12438);
+            BaseConversionButton.Size = new Size(124, 28);
+            BaseConversionButton.TabIndex = 42;
+            BaseConversionButton.Text = StringTable.StringDecoder.Decode(12478);
+            BaseConversionButton.UseVisualStyleBackColor = true;
+            BaseConversionButton.Click += OnOpenBaseConversion;
 
-            AboutButton.Location = new Point(5, 126);
-            AboutButton.Name = StringTable.StringDecoder.Decode(12496);
-            AboutButton.Size = new Size(124, 28);
-            AboutButton.TabIndex = 49;
-            AboutButton.Text = StringTable.StringDecoder.Decode(178);
-            AboutButton.UseVisualStyleBackColor = true;
-            AboutButton.Click += OnOpenAsciiToHex;
+            AsciiToHexButton.Location = new Point(5, 126);
+            AsciiToHexButton.Name = StringTable.StringDecoder.Decode(12496);
+            AsciiToHexButton.Size = new Size(124, 28);
+            AsciiToHexButton.TabIndex = 49;
+            AsciiToHexButton.Text = StringTable.StringDecoder.Decode(178);
+            AsciiToHexButton.UseVisualStyleBackColor = true;
+            AsciiToHexButton.Click += OnOpenAsciiToHex;
 
             AutoScaleDimensions = new SizeF(6F, 12F);
             AutoScaleMode = AutoScaleMode.Font;
@@ -1075,11 +1075,11 @@ namespace mibeRex
             Controls.Add(LogoPicture);
             Controls.Add(ReceiveCountLabel);
             Controls.Add(receivedLabel);
-            Controls.Add(ClearButton);
+            Controls.Add(ExitButton);
             Controls.Add(MainSplitter);
             Controls.Add(OptionsGroup);
             Controls.Add(StatusLabel);
-            Controls.Add(SendButton);
+            Controls.Add(AboutButton);
             Controls.Add(SaveButton);
             Controls.Add(portGroup);
             Icon = (Icon)resources.GetObject(StringTable.StringDecoder.Decode(420));

@@ -66,8 +66,8 @@ namespace mibeRex
         private Label receivedLabel;
         private Label ReceiveCountLabel;
         private Label StatusLabel;
-        private Button ClearButton;
-        private Button SendButton;
+        private Button ExitButton;
+        private Button AboutButton;
         private Button SaveButton;
         private CheckBox showReceiveCheck;
         private GroupBox OptionsGroup;
@@ -122,11 +122,11 @@ namespace mibeRex
         private FontDialog fontDialog;
         private Button CheckUpdateButton;
         private GroupBox toolsGroup;
-        private Button UpdateButton;
+        private Button CreateGuidButton;
         private Button ManualButton;
-        private Button MaterialButton;
-        private Button DonateButton;
-        private Button AboutButton;
+        private Button AsciiTableButton;
+        private Button BaseConversionButton;
+        private Button AsciiToHexButton;
         #endregion 控件
 
         #region 串口与发送窗口

@@ -405,7 +405,7 @@ namespace mibeRex
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ShowDialogKeepingTopMost(object sender, EventArgs e)
+        private void ShowAboutDialog(object sender, EventArgs e)
         {
             bool hasTop = TopMost;
             TopMost = false;
