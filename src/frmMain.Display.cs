@@ -177,7 +177,7 @@ namespace mibeRex
 			}
 			if (e.Modifiers == Keys.Control && e.KeyCode == Keys.Return)
 			{
-				this.BrowseButton.PerformClick();
+				this.SendButton.PerformClick();
 				e.Handled = true;
 				return;
 			}
@@ -229,7 +229,7 @@ namespace mibeRex
 		{
 			try
 			{
-				bool flag = this.BrowseButton.Text == StringTable.StringDecoder.Decode(7476);
+				bool flag = this.SendButton.Text == StringTable.StringDecoder.Decode(7476);
 				if (flag)
 				{
 					if (!this.serialPort.IsOpen)
@@ -303,12 +303,12 @@ namespace mibeRex
 			}
 			if (enabled)
 			{
-				if (this.BrowseButton.Text != StringTable.StringDecoder.Decode(7568))
+				if (this.SendButton.Text != StringTable.StringDecoder.Decode(7568))
 				{
-					this.BrowseButton.Text = StringTable.StringDecoder.Decode(7568);
-					this.fileModeButton.Enabled = false;
+					this.SendButton.Text = StringTable.StringDecoder.Decode(7568);
+					this.normalModeRadio.Enabled = false;
+					this.queueModeRadio.Enabled = false;
 					this.fileModeRadio.Enabled = false;
-					this.fileModeRadio2.Enabled = false;
 					if (this.activeSendForm != null)
 					{
 						this.activeSendForm.EditEnable = false;
@@ -317,12 +317,12 @@ namespace mibeRex
 			}
 			else
 			{
-				if (this.BrowseButton.Text != StringTable.StringDecoder.Decode(7476))
+				if (this.SendButton.Text != StringTable.StringDecoder.Decode(7476))
 				{
-					this.BrowseButton.Text = StringTable.StringDecoder.Decode(7476);
-					this.fileModeButton.Enabled = true;
+					this.SendButton.Text = StringTable.StringDecoder.Decode(7476);
+					this.normalModeRadio.Enabled = true;
+					this.queueModeRadio.Enabled = true;
 					this.fileModeRadio.Enabled = true;
-					this.fileModeRadio2.Enabled = true;
 					if (this.activeSendForm != null)
 					{
 						this.activeSendForm.EditEnable = true;

@@ -78,11 +78,11 @@ namespace mibeRex
         private CheckBox WrapLinesCheck;
         private NumericUpDown loopCountBox;
         private Label timeoutLabel;
-        private GroupBox SendOptionsGroup;
-        private RadioButton fileModeRadio2;
+        private GroupBox SendModeGroup;
         private RadioButton fileModeRadio;
-        private RadioButton fileModeButton;
-        private Button BrowseButton;
+        private RadioButton queueModeRadio;
+        private RadioButton normalModeRadio;
+        private Button SendButton;
         private OpenFileDialog LoadFileDialog;
         private ToolTip HelpToolTip;
         private RichTextBox receiveTextBox;

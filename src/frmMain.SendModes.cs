@@ -33,7 +33,7 @@ namespace mibeRex
         /// </summary>
         private void OnSendButtonRelay(object sender, EventArgs e)
         {
-            this.BrowseButton.PerformClick();
+            this.SendButton.PerformClick();
         }
 
         /// <summary>
@@ -68,17 +68,17 @@ namespace mibeRex
             RadioButton rbtn = sender as RadioButton;
             if(rbtn != null)
             {
-                if(rbtn.Name == this.fileModeButton.Name)
+                if(rbtn.Name == this.normalModeRadio.Name)
                 {
-                    showSenderForm(SendModeType.Normal);
+                    ShowSendForm(SendModeType.Normal);
+                }
+                else if (rbtn.Name == this.queueModeRadio.Name)
+                {
+                    ShowSendForm(SendModeType.Queue);
                 }
                 else if (rbtn.Name == this.fileModeRadio.Name)
                 {
-                    showSenderForm(SendModeType.Queue);
-                }
-                else if (rbtn.Name == this.fileModeRadio2.Name)
-                {
-                    showSenderForm(SendModeType.File);
+                    ShowSendForm(SendModeType.File);
                 }
             }
         }
@@ -88,7 +88,7 @@ namespace mibeRex
         /// <summary>
         /// 选择改变选中的显示
         /// </summary>
-        private void showSenderForm(SendModeType mode)
+        private void ShowSendForm(SendModeType mode)
         {
             queueSendForm.Hide();
             fileSendForm.Hide();

@@ -335,7 +335,7 @@ namespace mibeRex
             }
             receiveCount += 1;
         }
-        private void OnSendModeChanged2(object sender, EventArgs e)
+        private void OnSendFinished(object sender, EventArgs e)
         {
             if (sendMode != SendModeType.File)
             {

@@ -72,18 +72,18 @@ namespace mibeRex
             fileSendForm.Show();
 
             //发送模式
-            fileModeButton.Checked = true;
+            normalModeRadio.Checked = true;
             int modeIndex = 0;
             modeIndex = global::mibeRex.Properties.Settings.Default.sendModeIndex;
             if (modeIndex >= 0 && modeIndex < 3)
             {
-                showSenderForm((SendModeType)modeIndex);
+                ShowSendForm((SendModeType)modeIndex);
             }
             else
             {
                 modeIndex = 0;
             }
-            sendModeButtons = new RadioButton[] { fileModeButton, fileModeRadio, fileModeRadio2 };
+            sendModeButtons = new RadioButton[] { normalModeRadio, queueModeRadio, fileModeRadio };
             sendModeButtons[modeIndex].Checked = true;
 
             sendIntervalMs = (double)MainSplitter.SplitterDistance / (double)MainSplitter.Height;
@@ -203,7 +203,7 @@ namespace mibeRex
                     portSettings.Start();
                     portSettings.AddDataReceived(new SerialPortSession.DataReceivedHandler(OnDataReceived));
                     portSettings.AddSendCompleted(new SerialPortSession.SendCompletedHandler(OnSendCompleted));
-                    portSettings.AddSendFinished(new EventHandler(OnSendModeChanged2));
+                    portSettings.AddSendFinished(new EventHandler(OnSendFinished));
                     loopCountBox.ReadOnly = true;
                 }
                 else
@@ -222,7 +222,7 @@ namespace mibeRex
 
                     portSettings.RemoveDataReceived(new SerialPortSession.DataReceivedHandler(OnDataReceived));
                     portSettings.RemoveSendCompleted(new SerialPortSession.SendCompletedHandler(OnSendCompleted));
-                    portSettings.RemoveSendFinished(new EventHandler(OnSendModeChanged2));
+                    portSettings.RemoveSendFinished(new EventHandler(OnSendFinished));
                     portSettings.Stop();
                     loopCountBox.ReadOnly = false;
                 }
