@@ -74,14 +74,14 @@ namespace mibeRex
 			if (type == SerialStreamType.Receive)
 			{
 				this.AppendColoredText(this.receiveColor, data.ToString());
-				this.SetLabelText(this.StatusLabel, string.Format(StringTable.StringDecoder.Decode(7404), this.receivedBytes));
-				this.SetLabelText(this.SendCountLabel, string.Format(StringTable.StringDecoder.Decode(7422), this.errorBytes));
+				this.SetLabelText(this.receivedBytesLabel, string.Format(StringTable.StringDecoder.Decode(7404), this.receivedBytes));
+				this.SetLabelText(this.receivedPacketsLabel, string.Format(StringTable.StringDecoder.Decode(7422), this.receivedPackets));
 			}
 			else if (type == SerialStreamType.Send)
 			{
 				this.AppendColoredText(this.receivedColor, data.ToString());
-				this.SetLabelText(this.receivedLabel, string.Format(StringTable.StringDecoder.Decode(7440), this.sentBytes));
-				this.SetLabelText(this.receivedTotalLabel, string.Format(StringTable.StringDecoder.Decode(7458), this.receiveCount));
+				this.SetLabelText(this.sentBytesLabel, string.Format(StringTable.StringDecoder.Decode(7440), this.sentBytes));
+				this.SetLabelText(this.sentPacketsLabel, string.Format(StringTable.StringDecoder.Decode(7458), this.sentPackets));
 			}
 		}
 
@@ -283,7 +283,7 @@ namespace mibeRex
 						this.portSettings.WaitForSendIdle();
 					}
 					this.SetControlsEnabled(false);
-					this.SetLabelText(this.receivedLabel, string.Format(StringTable.StringDecoder.Decode(7552), this.sentBytes));
+					this.SetLabelText(this.sentBytesLabel, string.Format(StringTable.StringDecoder.Decode(7552), this.sentBytes));
 				}
 			}
 			catch (Exception ex)

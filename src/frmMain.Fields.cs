@@ -63,12 +63,12 @@ namespace mibeRex
         private ToolStripSeparator SendMenuSeparator1;
         private ToolStripMenuItem SendClearMenuItem;
         private ToolStripMenuItem SendSaveMenuItem;
-        private Label receivedLabel;
-        private Label ReceiveCountLabel;
-        private Label StatusLabel;
+        private Label sentBytesLabel;
+        private Label portStatusLabel;
+        private Label receivedBytesLabel;
         private Button ExitButton;
         private Button AboutButton;
-        private Button SaveButton;
+        private Button ResetCountersButton;
         private CheckBox showReceiveCheck;
         private GroupBox OptionsGroup;
         private CheckBox HexCheck;
@@ -86,8 +86,8 @@ namespace mibeRex
         private OpenFileDialog LoadFileDialog;
         private ToolTip HelpToolTip;
         private RichTextBox receiveTextBox;
-        private Label receivedTotalLabel;
-        private Label SendCountLabel;
+        private Label sentPacketsLabel;
+        private Label receivedPacketsLabel;
         private PictureBox LogoPicture;
         private PictureBox headerPicture;
         private PictureBox footerPicture;
@@ -180,12 +180,12 @@ namespace mibeRex
         /// <summary>
         /// 接收包数
         /// </summary>
-        private ulong errorBytes;
+        private ulong receivedPackets;
 
         /// <summary>
         /// 发送包数
         /// </summary>
-        private ulong receiveCount;
+        private ulong sentPackets;
         #endregion 计数
 
         #region 显示

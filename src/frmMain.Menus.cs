@@ -379,28 +379,28 @@ namespace mibeRex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ResetCounters(object sender, EventArgs e)
         {
-            StatusLabel.Text = StringTable.StringDecoder.Decode(7348);
+            receivedBytesLabel.Text = StringTable.StringDecoder.Decode(7348);
             receivedBytes = 0;
-            receivedLabel.Text = StringTable.StringDecoder.Decode(7362);
+            sentBytesLabel.Text = StringTable.StringDecoder.Decode(7362);
             sentBytes = 0;
-            SendCountLabel.Text = StringTable.StringDecoder.Decode(7376);
-            errorBytes = 0;
-            receivedTotalLabel.Text = StringTable.StringDecoder.Decode(7390);
-            receiveCount = 0;
+            receivedPacketsLabel.Text = StringTable.StringDecoder.Decode(7376);
+            receivedPackets = 0;
+            sentPacketsLabel.Text = StringTable.StringDecoder.Decode(7390);
+            sentPackets = 0;
         }
         #endregion
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ResetSentCounter(object sender, EventArgs e)
+        private void ResetReceivedBytes(object sender, EventArgs e)
         {
-            StatusLabel.Text = StringTable.StringDecoder.Decode(7348);
+            receivedBytesLabel.Text = StringTable.StringDecoder.Decode(7348);
             receivedBytes = 0;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ResetReceivedCounter(object sender, EventArgs e)
+        private void ResetSentBytes(object sender, EventArgs e)
         {
-            receivedLabel.Text = StringTable.StringDecoder.Decode(7362);
+            sentBytesLabel.Text = StringTable.StringDecoder.Decode(7362);
             sentBytes = 0;
         }
 

@@ -132,15 +132,15 @@ namespace mibeRex
             System.Diagnostics.Process.Start("https://github.com/BrareNiannn/SiamSerialPortDebugTool");
         }
 
-        private void OnResetSentCount(object sender, EventArgs e)
+        private void ResetReceivedPackets(object sender, EventArgs e)
         {
-            this.SendCountLabel.Text = "RxBytes:0";
-            errorBytes = 0;
+            this.receivedPacketsLabel.Text = "RxBytes:0";
+            receivedPackets = 0;
         }
-        private void OnResetReceivedCount(object sender, EventArgs e)
+        private void ResetSentPackets(object sender, EventArgs e)
         {
-            this.receivedTotalLabel.Text = "TxBytes:0";
-            receiveCount = 0;
+            this.sentPacketsLabel.Text = "TxBytes:0";
+            sentPackets = 0;
         }
         #endregion 
 

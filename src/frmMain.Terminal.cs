@@ -265,7 +265,7 @@ namespace mibeRex
         {
             if (e != null)
             {
-                errorBytes += 1;
+                receivedPackets += 1;
                 StringBuilder stringBuilder = new StringBuilder();
                 if (showReceiveCheck.Checked)
                 {
@@ -333,7 +333,7 @@ namespace mibeRex
                 streamQueue.Enqueue(new SerialStreamContent
                                            (SerialStreamType.Send, stringBuilder.ToString(), e.SendParam.DataLen));
             }
-            receiveCount += 1;
+            sentPackets += 1;
         }
         private void OnSendFinished(object sender, EventArgs e)
         {

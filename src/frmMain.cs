@@ -447,11 +447,11 @@ namespace mibeRex
             if (serialPort.IsOpen)
             {
                 strText = string.Format("{0}, {1:d} bps, {2}, {3}, {4}", serialPort.PortName, serialPort.BaudRate, serialPort.Parity, serialPort.DataBits, serialPort.StopBits == StopBits.OnePointFive ? 1.5f : (float)serialPort.StopBits);
-                ReceiveCountLabel.Text = strText;
+                portStatusLabel.Text = strText;
             }
             else
             {
-                ReceiveCountLabel.Text = "未打开串口------ 115200, None, 8, 1";
+                portStatusLabel.Text = "未打开串口------ 115200, None, 8, 1";
             }
         }
         #endregion

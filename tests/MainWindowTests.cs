@@ -64,11 +64,11 @@ namespace mibeRex.Tests
         [Fact]
         public void CountersResetWithoutTouchingStatusLine()
         {
-            string[] counters = { "receivedBytes", "sentBytes", "errorBytes", "receiveCount" };
-            string[] labels = { "StatusLabel", "receivedLabel", "SendCountLabel", "receivedTotalLabel" };
+            string[] counters = { "receivedBytes", "sentBytes", "receivedPackets", "sentPackets" };
+            string[] labels = { "receivedBytesLabel", "sentBytesLabel", "receivedPacketsLabel", "sentPacketsLabel" };
             WithMainWindow(form =>
             {
-                Label status = Field<Label>(form, "ReceiveCountLabel");
+                Label status = Field<Label>(form, "portStatusLabel");
                 string statusText = status.Text;
                 MethodInfo doubleClick = typeof(Control).GetMethod("OnDoubleClick", Private);
 
@@ -92,7 +92,7 @@ namespace mibeRex.Tests
                 {
                     SetField(form, counter, 5UL);
                 }
-                Field<Button>(form, "SaveButton").PerformClick();
+                Field<Button>(form, "ResetCountersButton").PerformClick();
                 foreach (string counter in counters)
                 {
                     Assert.Equal(0UL, Field<ulong>(form, counter));
@@ -227,7 +227,7 @@ namespace mibeRex.Tests
                     Field<ComboBox>(form, "portNameBox").Text = line.PortPath;
                     connect.PerformClick();
                     Assert.Equal("断开", connect.Text);
-                    Assert.StartsWith(line.PortPath + ", 115200 bps", Field<Label>(form, "ReceiveCountLabel").Text);
+                    Assert.StartsWith(line.PortPath + ", 115200 bps", Field<Label>(form, "portStatusLabel").Text);
 
                     peer.Write(new byte[] { (byte)'h', (byte)'i' }, 0, 2);
                     peer.Flush();
