@@ -32,26 +32,26 @@ namespace mibeRex
             serialPort = new SerialPort(components);
             StatusIcons = new ImageList(components);
             ReceiveContextMenu = new ContextMenuStrip(components);
-            CopyMenuItem = new ToolStripMenuItem();
+            UndoMenuItem = new ToolStripMenuItem();
             ReceiveMenuSeparator1 = new ToolStripSeparator();
-            ClearMenuItem = new ToolStripMenuItem();
-            SaveMenuItem = new ToolStripMenuItem();
-            HexMenuItem = new ToolStripMenuItem();
-            WrapMenuItem = new ToolStripMenuItem();
+            CutMenuItem = new ToolStripMenuItem();
+            CopyMenuItem = new ToolStripMenuItem();
+            PasteMenuItem = new ToolStripMenuItem();
+            DeleteMenuItem = new ToolStripMenuItem();
             ReceiveMenuSeparator2 = new ToolStripSeparator();
-            TimeStampMenuItem = new ToolStripMenuItem();
-            ReceiveMenuSeparator3 = new ToolStripSeparator();
             SelectAllMenuItem = new ToolStripMenuItem();
-            FontMenuItem = new ToolStripMenuItem();
-            HelpMenuSeparator = new ToolStripSeparator();
-            HelpMenuItem = new ToolStripMenuItem();
-            AboutMenuItem = new ToolStripMenuItem();
+            ReceiveMenuSeparator3 = new ToolStripSeparator();
+            AsciiToHexMenuItem = new ToolStripMenuItem();
+            HexToAsciiMenuItem = new ToolStripMenuItem();
             ReceiveMenuSeparator4 = new ToolStripSeparator();
-            ExitMenuItem = new ToolStripMenuItem();
-            ColorMenuItem = new ToolStripMenuItem();
-            SendMenuSeparator1 = new ToolStripSeparator();
-            SendClearMenuItem = new ToolStripMenuItem();
-            SendSaveMenuItem = new ToolStripMenuItem();
+            BinaryToHexMenuItem = new ToolStripMenuItem();
+            HexToBinaryMenuItem = new ToolStripMenuItem();
+            ReceiveMenuSeparator5 = new ToolStripSeparator();
+            HexToDecimalMenuItem = new ToolStripMenuItem();
+            DecimalToHexMenuItem = new ToolStripMenuItem();
+            ReceiveMenuSeparator6 = new ToolStripSeparator();
+            AsciiToDecimalMenuItem = new ToolStripMenuItem();
+            DecimalToAsciiMenuItem = new ToolStripMenuItem();
             sentBytesLabel = new Label();
             portStatusLabel = new Label();
             receivedBytesLabel = new Label();
@@ -82,12 +82,12 @@ namespace mibeRex
             footerPicture = new PictureBox();
             sendPicture = new PictureBox();
             SaveDialog = new SaveFileDialog();
-            SendContextMenu = new ContextMenuStrip(components);
-            SendCopyMenuItem = new ToolStripMenuItem();
-            SendMenuSeparator2 = new ToolStripSeparator();
-            SendPasteMenuItem = new ToolStripMenuItem();
-            SendMenuSeparator3 = new ToolStripSeparator();
-            SendFontMenuItem = new ToolStripMenuItem();
+            SaveContextMenu = new ContextMenuStrip(components);
+            SaveTextMenuItem = new ToolStripMenuItem();
+            SaveMenuSeparator1 = new ToolStripSeparator();
+            SaveAsciiMenuItem = new ToolStripMenuItem();
+            SaveMenuSeparator2 = new ToolStripSeparator();
+            SaveHexMenuItem = new ToolStripMenuItem();
             MainSplitter = new SplitContainer();
             HomeLink = new LinkLabel();
             versionLabel = new Label();
@@ -101,7 +101,7 @@ namespace mibeRex
             encodingComboBox = new ComboBox();
             HelpLink = new LinkLabel();
             SendLabel = new Label();
-            WebsiteLink = new LinkLabel();
+            SaveLink = new LinkLabel();
             sendPanel = new Panel();
             fileContentBox = new TextBox();
             AutoSendCheck = new CheckBox();
@@ -126,7 +126,7 @@ namespace mibeRex
             ((ISupportInitialize)headerPicture).BeginInit();
             ((ISupportInitialize)footerPicture).BeginInit();
             ((ISupportInitialize)sendPicture).BeginInit();
-            SendContextMenu.SuspendLayout();
+            SaveContextMenu.SuspendLayout();
             ((ISupportInitialize)MainSplitter).BeginInit();
             MainSplitter.Panel1.SuspendLayout();
             MainSplitter.Panel2.SuspendLayout();
@@ -329,124 +329,124 @@ namespace mibeRex
             StatusIcons.Images.SetKeyName(3, StringTable.StringDecoder.Decode(6936));
 
             ReceiveContextMenu.Items.AddRange(new ToolStripItem[] {
-                CopyMenuItem,
+                UndoMenuItem,
                 ReceiveMenuSeparator1,
-                ClearMenuItem,
-                SaveMenuItem,
-                HexMenuItem,
-                WrapMenuItem,
+                CutMenuItem,
+                CopyMenuItem,
+                PasteMenuItem,
+                DeleteMenuItem,
                 ReceiveMenuSeparator2,
-                TimeStampMenuItem,
-                ReceiveMenuSeparator3,
                 SelectAllMenuItem,
-                FontMenuItem,
-                HelpMenuSeparator,
-                HelpMenuItem,
-                AboutMenuItem,
+                ReceiveMenuSeparator3,
+                AsciiToHexMenuItem,
+                HexToAsciiMenuItem,
                 ReceiveMenuSeparator4,
-                ExitMenuItem,
-                ColorMenuItem,
-                SendMenuSeparator1,
-                SendClearMenuItem,
-                SendSaveMenuItem});
+                BinaryToHexMenuItem,
+                HexToBinaryMenuItem,
+                ReceiveMenuSeparator5,
+                HexToDecimalMenuItem,
+                DecimalToHexMenuItem,
+                ReceiveMenuSeparator6,
+                AsciiToDecimalMenuItem,
+                DecimalToAsciiMenuItem});
             ReceiveContextMenu.Name = StringTable.StringDecoder.Decode(8942);
             ReceiveContextMenu.Size = new Size(197, 348);
             ReceiveContextMenu.Closed += DetachContextMenu;
             ReceiveContextMenu.Opened += UpdateEditMenuState;
 
-            CopyMenuItem.Name = StringTable.StringDecoder.Decode(8980);
-            CopyMenuItem.ShortcutKeys = Keys.Z | Keys.Control;
-            CopyMenuItem.Size = new Size(196, 22);
-            CopyMenuItem.Text = StringTable.StringDecoder.Decode(9000);
-            CopyMenuItem.Click += UndoEdit;
+            UndoMenuItem.Name = StringTable.StringDecoder.Decode(8980);
+            UndoMenuItem.ShortcutKeys = Keys.Z | Keys.Control;
+            UndoMenuItem.Size = new Size(196, 22);
+            UndoMenuItem.Text = StringTable.StringDecoder.Decode(9000);
+            UndoMenuItem.Click += UndoEdit;
 
             ReceiveMenuSeparator1.Name = StringTable.StringDecoder.Decode(9016);
             ReceiveMenuSeparator1.Size = new Size(193, 6);
 
-            ClearMenuItem.Name = StringTable.StringDecoder.Decode(9056);
-            ClearMenuItem.ShortcutKeys = Keys.X | Keys.Control;
-            ClearMenuItem.Size = new Size(196, 22);
-            ClearMenuItem.Text = StringTable.StringDecoder.Decode(9074);
-            ClearMenuItem.Click += CutText;
+            CutMenuItem.Name = StringTable.StringDecoder.Decode(9056);
+            CutMenuItem.ShortcutKeys = Keys.X | Keys.Control;
+            CutMenuItem.Size = new Size(196, 22);
+            CutMenuItem.Text = StringTable.StringDecoder.Decode(9074);
+            CutMenuItem.Click += CutText;
 
-            SaveMenuItem.Name = StringTable.StringDecoder.Decode(9090);
-            SaveMenuItem.ShortcutKeys = Keys.C | Keys.Control;
-            SaveMenuItem.Size = new Size(196, 22);
-            SaveMenuItem.Text = StringTable.StringDecoder.Decode(9110);
-            SaveMenuItem.Click += CopyText;
+            CopyMenuItem.Name = StringTable.StringDecoder.Decode(9090);
+            CopyMenuItem.ShortcutKeys = Keys.C | Keys.Control;
+            CopyMenuItem.Size = new Size(196, 22);
+            CopyMenuItem.Text = StringTable.StringDecoder.Decode(9110);
+            CopyMenuItem.Click += CopyText;
 
-            HexMenuItem.Name = StringTable.StringDecoder.Decode(9126);
-            HexMenuItem.ShortcutKeys = Keys.V | Keys.Control;
-            HexMenuItem.Size = new Size(196, 22);
-            HexMenuItem.Text = StringTable.StringDecoder.Decode(9148);
-            HexMenuItem.Click += PasteText;
+            PasteMenuItem.Name = StringTable.StringDecoder.Decode(9126);
+            PasteMenuItem.ShortcutKeys = Keys.V | Keys.Control;
+            PasteMenuItem.Size = new Size(196, 22);
+            PasteMenuItem.Text = StringTable.StringDecoder.Decode(9148);
+            PasteMenuItem.Click += PasteText;
 
-            WrapMenuItem.Name = StringTable.StringDecoder.Decode(9164);
-            WrapMenuItem.ShortcutKeys = Keys.Delete;
-            WrapMenuItem.Size = new Size(196, 22);
-            WrapMenuItem.Text = StringTable.StringDecoder.Decode(9186);
-            WrapMenuItem.Click += DeleteText;
+            DeleteMenuItem.Name = StringTable.StringDecoder.Decode(9164);
+            DeleteMenuItem.ShortcutKeys = Keys.Delete;
+            DeleteMenuItem.Size = new Size(196, 22);
+            DeleteMenuItem.Text = StringTable.StringDecoder.Decode(9186);
+            DeleteMenuItem.Click += DeleteText;
 
             ReceiveMenuSeparator2.Name = StringTable.StringDecoder.Decode(9202);
             ReceiveMenuSeparator2.Size = new Size(193, 6);
 
-            TimeStampMenuItem.Name = StringTable.StringDecoder.Decode(9242);
-            TimeStampMenuItem.ShortcutKeys = Keys.A | Keys.Control;
-            TimeStampMenuItem.Size = new Size(196, 22);
-            TimeStampMenuItem.Text = StringTable.StringDecoder.Decode(9272);
-            TimeStampMenuItem.Click += SelectAllText;
+            SelectAllMenuItem.Name = StringTable.StringDecoder.Decode(9242);
+            SelectAllMenuItem.ShortcutKeys = Keys.A | Keys.Control;
+            SelectAllMenuItem.Size = new Size(196, 22);
+            SelectAllMenuItem.Text = StringTable.StringDecoder.Decode(9272);
+            SelectAllMenuItem.Click += SelectAllText;
 
             ReceiveMenuSeparator3.Name = StringTable.StringDecoder.Decode(9288);
             ReceiveMenuSeparator3.Size = new Size(193, 6);
 
-            SelectAllMenuItem.Name = StringTable.StringDecoder.Decode(9328);
-            SelectAllMenuItem.Size = new Size(196, 22);
-            SelectAllMenuItem.Text = StringTable.StringDecoder.Decode(9362);
-            SelectAllMenuItem.Click += CopyAsciiAsHex;
+            AsciiToHexMenuItem.Name = StringTable.StringDecoder.Decode(9328);
+            AsciiToHexMenuItem.Size = new Size(196, 22);
+            AsciiToHexMenuItem.Text = StringTable.StringDecoder.Decode(9362);
+            AsciiToHexMenuItem.Click += CopyAsciiAsHex;
 
-            FontMenuItem.Name = StringTable.StringDecoder.Decode(9386);
-            FontMenuItem.Size = new Size(196, 22);
-            FontMenuItem.Text = StringTable.StringDecoder.Decode(9420);
-            FontMenuItem.Click += CopyHexAsAscii;
+            HexToAsciiMenuItem.Name = StringTable.StringDecoder.Decode(9386);
+            HexToAsciiMenuItem.Size = new Size(196, 22);
+            HexToAsciiMenuItem.Text = StringTable.StringDecoder.Decode(9420);
+            HexToAsciiMenuItem.Click += CopyHexAsAscii;
 
-            HelpMenuSeparator.Name = StringTable.StringDecoder.Decode(9444);
-            HelpMenuSeparator.Size = new Size(193, 6);
-
-            HelpMenuItem.Name = StringTable.StringDecoder.Decode(9486);
-            HelpMenuItem.Size = new Size(196, 22);
-            HelpMenuItem.Text = StringTable.StringDecoder.Decode(9522);
-            HelpMenuItem.Click += CopyBinaryAsHex;
-
-            AboutMenuItem.Name = StringTable.StringDecoder.Decode(9542);
-            AboutMenuItem.Size = new Size(196, 22);
-            AboutMenuItem.Text = StringTable.StringDecoder.Decode(9576);
-            AboutMenuItem.Click += CopyHexAsBinary;
-
-            ReceiveMenuSeparator4.Name = StringTable.StringDecoder.Decode(9596);
+            ReceiveMenuSeparator4.Name = StringTable.StringDecoder.Decode(9444);
             ReceiveMenuSeparator4.Size = new Size(193, 6);
 
-            ExitMenuItem.Name = StringTable.StringDecoder.Decode(9636);
-            ExitMenuItem.Size = new Size(196, 22);
-            ExitMenuItem.Text = StringTable.StringDecoder.Decode(9664);
-            ExitMenuItem.Click += CopyHexAsText;
+            BinaryToHexMenuItem.Name = StringTable.StringDecoder.Decode(9486);
+            BinaryToHexMenuItem.Size = new Size(196, 22);
+            BinaryToHexMenuItem.Text = StringTable.StringDecoder.Decode(9522);
+            BinaryToHexMenuItem.Click += CopyBinaryAsHex;
 
-            ColorMenuItem.Name = StringTable.StringDecoder.Decode(9684);
-            ColorMenuItem.Size = new Size(196, 22);
-            ColorMenuItem.Text = StringTable.StringDecoder.Decode(9712);
-            ColorMenuItem.Click += CopyDecimalAsHex;
+            HexToBinaryMenuItem.Name = StringTable.StringDecoder.Decode(9542);
+            HexToBinaryMenuItem.Size = new Size(196, 22);
+            HexToBinaryMenuItem.Text = StringTable.StringDecoder.Decode(9576);
+            HexToBinaryMenuItem.Click += CopyHexAsBinary;
 
-            SendMenuSeparator1.Name = StringTable.StringDecoder.Decode(9732);
-            SendMenuSeparator1.Size = new Size(193, 6);
+            ReceiveMenuSeparator5.Name = StringTable.StringDecoder.Decode(9596);
+            ReceiveMenuSeparator5.Size = new Size(193, 6);
 
-            SendClearMenuItem.Name = StringTable.StringDecoder.Decode(9772);
-            SendClearMenuItem.Size = new Size(196, 22);
-            SendClearMenuItem.Text = StringTable.StringDecoder.Decode(9806);
-            SendClearMenuItem.Click += CopyAsciiAsDecimal;
+            HexToDecimalMenuItem.Name = StringTable.StringDecoder.Decode(9636);
+            HexToDecimalMenuItem.Size = new Size(196, 22);
+            HexToDecimalMenuItem.Text = StringTable.StringDecoder.Decode(9664);
+            HexToDecimalMenuItem.Click += CopyHexAsText;
 
-            SendSaveMenuItem.Name = StringTable.StringDecoder.Decode(9828);
-            SendSaveMenuItem.Size = new Size(196, 22);
-            SendSaveMenuItem.Text = StringTable.StringDecoder.Decode(9862);
-            SendSaveMenuItem.Click += CopyDecimalAsAscii;
+            DecimalToHexMenuItem.Name = StringTable.StringDecoder.Decode(9684);
+            DecimalToHexMenuItem.Size = new Size(196, 22);
+            DecimalToHexMenuItem.Text = StringTable.StringDecoder.Decode(9712);
+            DecimalToHexMenuItem.Click += CopyDecimalAsHex;
+
+            ReceiveMenuSeparator6.Name = StringTable.StringDecoder.Decode(9732);
+            ReceiveMenuSeparator6.Size = new Size(193, 6);
+
+            AsciiToDecimalMenuItem.Name = StringTable.StringDecoder.Decode(9772);
+            AsciiToDecimalMenuItem.Size = new Size(196, 22);
+            AsciiToDecimalMenuItem.Text = StringTable.StringDecoder.Decode(9806);
+            AsciiToDecimalMenuItem.Click += CopyAsciiAsDecimal;
+
+            DecimalToAsciiMenuItem.Name = StringTable.StringDecoder.Decode(9828);
+            DecimalToAsciiMenuItem.Size = new Size(196, 22);
+            DecimalToAsciiMenuItem.Text = StringTable.StringDecoder.Decode(9862);
+            DecimalToAsciiMenuItem.Click += CopyDecimalAsAscii;
 
             sentBytesLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             sentBytesLabel.BorderStyle = BorderStyle.Fixed3D;
@@ -669,7 +669,7 @@ namespace mibeRex
             receiveTextBox.TabIndex = 35;
             receiveTextBox.Text = resources.GetString(StringTable.StringDecoder.Decode(10686));
             HelpToolTip.SetToolTip(receiveTextBox, StringTable.StringDecoder.Decode(10720));
-            receiveTextBox.MouseDown += ShowTextContextMenu;
+            receiveTextBox.MouseDown += ShowReceiveContextMenu;
             receiveTextBox.MouseEnter += UseMainTextBox;
 
             sentPacketsLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
@@ -745,38 +745,38 @@ namespace mibeRex
 
             SaveDialog.Title = StringTable.StringDecoder.Decode(11056);
 
-            SendContextMenu.Items.AddRange(new ToolStripItem[] {
-                SendCopyMenuItem,
-                SendMenuSeparator2,
-                SendPasteMenuItem,
-                SendMenuSeparator3,
-                SendFontMenuItem});
-            SendContextMenu.Name = StringTable.StringDecoder.Decode(11074);
-            SendContextMenu.Size = new Size(209, 82);
+            SaveContextMenu.Items.AddRange(new ToolStripItem[] {
+                SaveTextMenuItem,
+                SaveMenuSeparator1,
+                SaveAsciiMenuItem,
+                SaveMenuSeparator2,
+                SaveHexMenuItem});
+            SaveContextMenu.Name = StringTable.StringDecoder.Decode(11074);
+            SaveContextMenu.Size = new Size(209, 82);
 
-            SendCopyMenuItem.Name = StringTable.StringDecoder.Decode(11096);
-            SendCopyMenuItem.Size = new Size(208, 22);
-            SendCopyMenuItem.Text = StringTable.StringDecoder.Decode(11140);
-            SendCopyMenuItem.ToolTipText = StringTable.StringDecoder.Decode(11158);
-            SendCopyMenuItem.Click += SaveTextToFile;
+            SaveTextMenuItem.Name = StringTable.StringDecoder.Decode(11096);
+            SaveTextMenuItem.Size = new Size(208, 22);
+            SaveTextMenuItem.Text = StringTable.StringDecoder.Decode(11140);
+            SaveTextMenuItem.ToolTipText = StringTable.StringDecoder.Decode(11158);
+            SaveTextMenuItem.Click += SaveTextToFile;
 
-            SendMenuSeparator2.Name = StringTable.StringDecoder.Decode(11182);
-            SendMenuSeparator2.Size = new Size(205, 6);
+            SaveMenuSeparator1.Name = StringTable.StringDecoder.Decode(11182);
+            SaveMenuSeparator1.Size = new Size(205, 6);
 
-            SendPasteMenuItem.Name = StringTable.StringDecoder.Decode(11222);
-            SendPasteMenuItem.Size = new Size(208, 22);
-            SendPasteMenuItem.Text = StringTable.StringDecoder.Decode(11270);
-            SendPasteMenuItem.ToolTipText = StringTable.StringDecoder.Decode(11294);
-            SendPasteMenuItem.Click += ExportTextBytes;
+            SaveAsciiMenuItem.Name = StringTable.StringDecoder.Decode(11222);
+            SaveAsciiMenuItem.Size = new Size(208, 22);
+            SaveAsciiMenuItem.Text = StringTable.StringDecoder.Decode(11270);
+            SaveAsciiMenuItem.ToolTipText = StringTable.StringDecoder.Decode(11294);
+            SaveAsciiMenuItem.Click += ExportTextBytes;
 
-            SendMenuSeparator3.Name = StringTable.StringDecoder.Decode(11344);
-            SendMenuSeparator3.Size = new Size(205, 6);
+            SaveMenuSeparator2.Name = StringTable.StringDecoder.Decode(11344);
+            SaveMenuSeparator2.Size = new Size(205, 6);
 
-            SendFontMenuItem.Name = StringTable.StringDecoder.Decode(11384);
-            SendFontMenuItem.Size = new Size(208, 22);
-            SendFontMenuItem.Text = StringTable.StringDecoder.Decode(11426);
-            SendFontMenuItem.ToolTipText = StringTable.StringDecoder.Decode(11452);
-            SendFontMenuItem.Click += ExportHexBytes;
+            SaveHexMenuItem.Name = StringTable.StringDecoder.Decode(11384);
+            SaveHexMenuItem.Size = new Size(208, 22);
+            SaveHexMenuItem.Text = StringTable.StringDecoder.Decode(11426);
+            SaveHexMenuItem.ToolTipText = StringTable.StringDecoder.Decode(11452);
+            SaveHexMenuItem.Click += ExportHexBytes;
 
             MainSplitter.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             MainSplitter.Location = new Point(166, 6);
@@ -792,7 +792,7 @@ namespace mibeRex
             MainSplitter.Panel1.Controls.Add(HelpLink);
             MainSplitter.Panel1.Controls.Add(SendLabel);
             MainSplitter.Panel1.Controls.Add(receiveTextBox);
-            MainSplitter.Panel1.Controls.Add(WebsiteLink);
+            MainSplitter.Panel1.Controls.Add(SaveLink);
             MainSplitter.Panel2.Controls.Add(sendPanel);
             MainSplitter.Size = new Size(628, 527);
             MainSplitter.SplitterDistance = 352;
@@ -919,17 +919,17 @@ namespace mibeRex
             SendLabel.Text = StringTable.StringDecoder.Decode(12098);
             SendLabel.TextAlign = ContentAlignment.MiddleCenter;
 
-            WebsiteLink.AutoSize = true;
-            WebsiteLink.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Bold, GraphicsUnit.Point, (byte)134);
-            WebsiteLink.LinkColor = Color.Blue;
-            WebsiteLink.Location = new Point(153, 4);
-            WebsiteLink.Name = StringTable.StringDecoder.Decode(12110);
-            WebsiteLink.Size = new Size(57, 12);
-            WebsiteLink.TabIndex = 33;
-            WebsiteLink.TabStop = true;
-            WebsiteLink.Text = StringTable.StringDecoder.Decode(12136);
-            WebsiteLink.LinkClicked += MenuLinkClicked;
-            WebsiteLink.Enter += HandleFormLoad;
+            SaveLink.AutoSize = true;
+            SaveLink.Font = new Font(StringTable.StringDecoder.Decode(3012), 9F, FontStyle.Bold, GraphicsUnit.Point, (byte)134);
+            SaveLink.LinkColor = Color.Blue;
+            SaveLink.Location = new Point(153, 4);
+            SaveLink.Name = StringTable.StringDecoder.Decode(12110);
+            SaveLink.Size = new Size(57, 12);
+            SaveLink.TabIndex = 33;
+            SaveLink.TabStop = true;
+            SaveLink.Text = StringTable.StringDecoder.Decode(12136);
+            SaveLink.LinkClicked += SaveLinkClicked;
+            SaveLink.Enter += SaveLinkEnter;
 
             sendPanel.Controls.Add(fileContentBox);
             sendPanel.Controls.Add(AutoSendCheck);
@@ -1103,7 +1103,7 @@ namespace mibeRex
             ((ISupportInitialize)headerPicture).EndInit();
             ((ISupportInitialize)footerPicture).EndInit();
             ((ISupportInitialize)sendPicture).EndInit();
-            SendContextMenu.ResumeLayout(false);
+            SaveContextMenu.ResumeLayout(false);
             MainSplitter.Panel1.ResumeLayout(false);
             MainSplitter.Panel1.PerformLayout();
             MainSplitter.Panel2.ResumeLayout(false);

@@ -332,22 +332,22 @@ namespace mibeRex
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void MenuLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		private void SaveLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			bool flag = this.receiveTextBox.Text == "";
 			if (flag)
 			{
-				this.SendContextMenu.Enabled = false;
+				this.SaveContextMenu.Enabled = false;
 			}
 			else
 			{
-				this.SendContextMenu.Enabled = true;
+				this.SaveContextMenu.Enabled = true;
 			}
-			this.SendContextMenu.Show(this.WebsiteLink, 0, this.WebsiteLink.Height);
+			this.SaveContextMenu.Show(this.SaveLink, 0, this.SaveLink.Height);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void HandleFormLoad(object sender, EventArgs e)
+		private void SaveLinkEnter(object sender, EventArgs e)
 		{
 		}
 	}

@@ -225,18 +225,18 @@ namespace mibeRex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UpdateEditMenuState(object sender, EventArgs e)
         {
-            CopyMenuItem.Enabled = receiveBox.CanUndo;
+            UndoMenuItem.Enabled = receiveBox.CanUndo;
             bool hasSelection = receiveBox.SelectionLength > 0;
-            ClearMenuItem.Enabled = hasSelection;
-            SaveMenuItem.Enabled = hasSelection;
-            WrapMenuItem.Enabled = hasSelection;
-            SelectAllMenuItem.Enabled = hasSelection;
-            FontMenuItem.Enabled = hasSelection;
-            ExitMenuItem.Enabled = hasSelection;
-            ColorMenuItem.Enabled = hasSelection;
-            SendClearMenuItem.Enabled = hasSelection;
-            SendSaveMenuItem.Enabled = hasSelection;
-            TimeStampMenuItem.Enabled = receiveBox.Text != "";
+            CutMenuItem.Enabled = hasSelection;
+            CopyMenuItem.Enabled = hasSelection;
+            DeleteMenuItem.Enabled = hasSelection;
+            AsciiToHexMenuItem.Enabled = hasSelection;
+            HexToAsciiMenuItem.Enabled = hasSelection;
+            HexToDecimalMenuItem.Enabled = hasSelection;
+            DecimalToHexMenuItem.Enabled = hasSelection;
+            AsciiToDecimalMenuItem.Enabled = hasSelection;
+            DecimalToAsciiMenuItem.Enabled = hasSelection;
+            SelectAllMenuItem.Enabled = receiveBox.Text != "";
         }
 
         /// <summary>
@@ -272,7 +272,7 @@ namespace mibeRex
         /// 鼠标右键菜单弹出
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ShowTextContextMenu(object sender, MouseEventArgs e)
+        private void ShowReceiveContextMenu(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
