@@ -54,12 +54,12 @@ namespace mibeRex
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void LoopCountChanged(object sender, EventArgs e)
+		private void PacketGapChanged(object sender, EventArgs e)
 		{
 			bool flag = this.portSettings != null;
 			if (flag)
 			{
-				this.portSettings.SetPollInterval(Convert.ToInt32(this.loopCountBox.Value));
+				this.portSettings.SetPollInterval(Convert.ToInt32(this.packetGapBox.Value));
 			}
 		}
 

@@ -51,7 +51,7 @@ namespace mibeRex
             WrapLinesCheck.Checked = settings.wrapLines;
             TimeStampCheck.Checked = settings.timeStamp;
             SendEchoCheck.Checked = settings.sendEcho;
-            loopCountBox.Value = settings.packetGap;
+            packetGapBox.Value = settings.packetGap;
             receiveTextBox.Font = settings.receiveFont;
         }
 
@@ -72,7 +72,7 @@ namespace mibeRex
             settings.wrapLines = WrapLinesCheck.Checked;
             settings.timeStamp = TimeStampCheck.Checked;
             settings.sendEcho = SendEchoCheck.Checked;
-            settings.packetGap = (int)loopCountBox.Value;
+            settings.packetGap = (int)packetGapBox.Value;
             settings.receiveFont = receiveTextBox.Font;
             settings.Save();
         }

@@ -198,13 +198,13 @@ namespace mibeRex
                     serialPort.ReadBufferSize = 1024 * 1024 * 2;
 
 
-                    portSettings.SetPollInterval(Convert.ToInt32(loopCountBox.Value)); // 组包间隔时间
+                    portSettings.SetPollInterval(Convert.ToInt32(packetGapBox.Value)); // 组包间隔时间
 
                     portSettings.Start();
                     portSettings.AddDataReceived(new SerialPortSession.DataReceivedHandler(OnDataReceived));
                     portSettings.AddSendCompleted(new SerialPortSession.SendCompletedHandler(OnSendCompleted));
                     portSettings.AddSendFinished(new EventHandler(OnSendFinished));
-                    loopCountBox.ReadOnly = true;
+                    packetGapBox.ReadOnly = true;
                 }
                 else
                 {
@@ -224,7 +224,7 @@ namespace mibeRex
                     portSettings.RemoveSendCompleted(new SerialPortSession.SendCompletedHandler(OnSendCompleted));
                     portSettings.RemoveSendFinished(new EventHandler(OnSendFinished));
                     portSettings.Stop();
-                    loopCountBox.ReadOnly = false;
+                    packetGapBox.ReadOnly = false;
                 }
             }
             catch (IOException ex)

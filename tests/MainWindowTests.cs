@@ -112,7 +112,7 @@ namespace mibeRex.Tests
                 Field<ComboBox>(form, "parityBox").SelectedItem = Parity.Even;
                 Field<ComboBox>(form, "stopBitsBox").SelectedItem = StopBits.Two;
                 Field<CheckBox>(form, "HexCheck").Checked = true;
-                Field<NumericUpDown>(form, "loopCountBox").Value = 20;
+                Field<NumericUpDown>(form, "packetGapBox").Value = 20;
             });
             Properties.Settings.Default.Reload();
             try
@@ -124,14 +124,14 @@ namespace mibeRex.Tests
                     Assert.Equal(Parity.Even, Field<ComboBox>(form, "parityBox").SelectedItem);
                     Assert.Equal(StopBits.Two, Field<ComboBox>(form, "stopBitsBox").SelectedItem);
                     Assert.True(Field<CheckBox>(form, "HexCheck").Checked);
-                    Assert.Equal(20, Field<NumericUpDown>(form, "loopCountBox").Value);
+                    Assert.Equal(20, Field<NumericUpDown>(form, "packetGapBox").Value);
 
                     // 全部参数归位
                     form.GetType().GetMethod("LoadAllSettings", Private).Invoke(form, new object[] { null, EventArgs.Empty });
                     Assert.Equal("115200", Field<ComboBox>(form, "baudRateBox").Text);
                     Assert.Equal(Parity.None, Field<ComboBox>(form, "parityBox").SelectedItem);
                     Assert.False(Field<CheckBox>(form, "HexCheck").Checked);
-                    Assert.Equal(3, Field<NumericUpDown>(form, "loopCountBox").Value);
+                    Assert.Equal(3, Field<NumericUpDown>(form, "packetGapBox").Value);
                 });
             }
             finally
