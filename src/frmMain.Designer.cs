@@ -61,7 +61,7 @@ namespace mibeRex
             showReceiveCheck = new CheckBox();
             ReceiveOptionsGroup = new GroupBox();
             HexCheck = new CheckBox();
-            SendInputButton = new Button();
+            TerminalModeButton = new Button();
             SendEchoCheck = new CheckBox();
             TimeStampCheck = new CheckBox();
             WrapLinesCheck = new CheckBox();
@@ -91,13 +91,13 @@ namespace mibeRex
             MainSplitter = new SplitContainer();
             HomeLink = new LinkLabel();
             versionLabel = new Label();
-            SendPanelGroup = new GroupBox();
-            SendFormatBox = new ComboBox();
-            SendFileButton = new Button();
-            sendInputBox = new TextBox();
-            sendInputLabel = new Label();
-            SendTimeCheck = new CheckBox();
-            SendHexCheck = new CheckBox();
+            TerminalGroup = new GroupBox();
+            LineEndingBox = new ComboBox();
+            ExitTerminalButton = new Button();
+            terminalInputBox = new TextBox();
+            lineEndingLabel = new Label();
+            SendByLineCheck = new CheckBox();
+            LocalEchoCheck = new CheckBox();
             encodingComboBox = new ComboBox();
             HelpLink = new LinkLabel();
             SendLabel = new Label();
@@ -131,7 +131,7 @@ namespace mibeRex
             MainSplitter.Panel1.SuspendLayout();
             MainSplitter.Panel2.SuspendLayout();
             MainSplitter.SuspendLayout();
-            SendPanelGroup.SuspendLayout();
+            TerminalGroup.SuspendLayout();
             sendPanel.SuspendLayout();
             toolsGroup.SuspendLayout();
             SuspendLayout();
@@ -524,7 +524,7 @@ namespace mibeRex
 
             ReceiveOptionsGroup.BackColor = SystemColors.ActiveBorder;
             ReceiveOptionsGroup.Controls.Add(HexCheck);
-            ReceiveOptionsGroup.Controls.Add(SendInputButton);
+            ReceiveOptionsGroup.Controls.Add(TerminalModeButton);
             ReceiveOptionsGroup.Controls.Add(SendEchoCheck);
             ReceiveOptionsGroup.Controls.Add(TimeStampCheck);
             ReceiveOptionsGroup.Controls.Add(WrapLinesCheck);
@@ -547,14 +547,14 @@ namespace mibeRex
             HexCheck.Text = StringTable.StringDecoder.Decode(10162);
             HexCheck.UseVisualStyleBackColor = true;
 
-            SendInputButton.FlatStyle = FlatStyle.System;
-            SendInputButton.Location = new Point(81, 75);
-            SendInputButton.Name = StringTable.StringDecoder.Decode(10176);
-            SendInputButton.Size = new Size(69, 24);
-            SendInputButton.TabIndex = 40;
-            SendInputButton.Text = StringTable.StringDecoder.Decode(10228);
-            SendInputButton.UseVisualStyleBackColor = true;
-            SendInputButton.Click += OnEnableClick;
+            TerminalModeButton.FlatStyle = FlatStyle.System;
+            TerminalModeButton.Location = new Point(81, 75);
+            TerminalModeButton.Name = StringTable.StringDecoder.Decode(10176);
+            TerminalModeButton.Size = new Size(69, 24);
+            TerminalModeButton.TabIndex = 40;
+            TerminalModeButton.Text = StringTable.StringDecoder.Decode(10228);
+            TerminalModeButton.UseVisualStyleBackColor = true;
+            TerminalModeButton.Click += EnterTerminalMode;
 
             SendEchoCheck.AutoSize = true;
             SendEchoCheck.FlatStyle = FlatStyle.System;
@@ -784,7 +784,7 @@ namespace mibeRex
             MainSplitter.Orientation = Orientation.Horizontal;
             MainSplitter.Panel1.Controls.Add(HomeLink);
             MainSplitter.Panel1.Controls.Add(versionLabel);
-            MainSplitter.Panel1.Controls.Add(SendPanelGroup);
+            MainSplitter.Panel1.Controls.Add(TerminalGroup);
             MainSplitter.Panel1.Controls.Add(encodingComboBox);
             MainSplitter.Panel1.Controls.Add(headerPicture);
             MainSplitter.Panel1.Controls.Add(footerPicture);
@@ -818,77 +818,77 @@ namespace mibeRex
             versionLabel.TabIndex = 42;
             versionLabel.Text = StringTable.StringDecoder.Decode(11544);
 
-            SendPanelGroup.BackColor = SystemColors.ActiveBorder;
-            SendPanelGroup.Controls.Add(SendFormatBox);
-            SendPanelGroup.Controls.Add(SendFileButton);
-            SendPanelGroup.Controls.Add(sendInputBox);
-            SendPanelGroup.Controls.Add(sendInputLabel);
-            SendPanelGroup.Controls.Add(SendTimeCheck);
-            SendPanelGroup.Controls.Add(SendHexCheck);
-            SendPanelGroup.Location = new Point(332, 45);
-            SendPanelGroup.Name = StringTable.StringDecoder.Decode(11556);
-            SendPanelGroup.Size = new Size(161, 223);
-            SendPanelGroup.TabIndex = 43;
-            SendPanelGroup.TabStop = false;
-            SendPanelGroup.Text = StringTable.StringDecoder.Decode(11596);
+            TerminalGroup.BackColor = SystemColors.ActiveBorder;
+            TerminalGroup.Controls.Add(LineEndingBox);
+            TerminalGroup.Controls.Add(ExitTerminalButton);
+            TerminalGroup.Controls.Add(terminalInputBox);
+            TerminalGroup.Controls.Add(lineEndingLabel);
+            TerminalGroup.Controls.Add(SendByLineCheck);
+            TerminalGroup.Controls.Add(LocalEchoCheck);
+            TerminalGroup.Location = new Point(332, 45);
+            TerminalGroup.Name = StringTable.StringDecoder.Decode(11556);
+            TerminalGroup.Size = new Size(161, 223);
+            TerminalGroup.TabIndex = 43;
+            TerminalGroup.TabStop = false;
+            TerminalGroup.Text = StringTable.StringDecoder.Decode(11596);
 
-            SendFormatBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            SendFormatBox.FormattingEnabled = true;
-            SendFormatBox.Items.AddRange(new object[] {
+            LineEndingBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            LineEndingBox.FormattingEnabled = true;
+            LineEndingBox.Items.AddRange(new object[] {
                 StringTable.StringDecoder.Decode(11612),
                 StringTable.StringDecoder.Decode(11624),
                 StringTable.StringDecoder.Decode(11644),
                 StringTable.StringDecoder.Decode(11660),
                 StringTable.StringDecoder.Decode(11686),
                 StringTable.StringDecoder.Decode(11712)});
-            SendFormatBox.Location = new Point(15, 144);
-            SendFormatBox.Name = StringTable.StringDecoder.Decode(11728);
-            SendFormatBox.Size = new Size(140, 20);
-            SendFormatBox.TabIndex = 41;
-            SendFormatBox.SelectedIndexChanged += OnLineEndingChanged;
+            LineEndingBox.Location = new Point(15, 144);
+            LineEndingBox.Name = StringTable.StringDecoder.Decode(11728);
+            LineEndingBox.Size = new Size(140, 20);
+            LineEndingBox.TabIndex = 41;
+            LineEndingBox.SelectedIndexChanged += OnLineEndingChanged;
 
-            SendFileButton.FlatStyle = FlatStyle.System;
-            SendFileButton.Location = new Point(13, 21);
-            SendFileButton.Name = StringTable.StringDecoder.Decode(11756);
-            SendFileButton.Size = new Size(140, 37);
-            SendFileButton.TabIndex = 40;
-            SendFileButton.Text = StringTable.StringDecoder.Decode(11808);
-            SendFileButton.UseVisualStyleBackColor = true;
-            SendFileButton.Click += OnDisableClick;
+            ExitTerminalButton.FlatStyle = FlatStyle.System;
+            ExitTerminalButton.Location = new Point(13, 21);
+            ExitTerminalButton.Name = StringTable.StringDecoder.Decode(11756);
+            ExitTerminalButton.Size = new Size(140, 37);
+            ExitTerminalButton.TabIndex = 40;
+            ExitTerminalButton.Text = StringTable.StringDecoder.Decode(11808);
+            ExitTerminalButton.UseVisualStyleBackColor = true;
+            ExitTerminalButton.Click += ExitTerminalMode;
 
-            sendInputBox.Location = new Point(15, 170);
-            sendInputBox.Name = StringTable.StringDecoder.Decode(11824);
-            sendInputBox.Size = new Size(140, 21);
-            sendInputBox.TabIndex = 29;
-            sendInputBox.Text = StringTable.StringDecoder.Decode(11850);
-            sendInputBox.Visible = false;
+            terminalInputBox.Location = new Point(15, 170);
+            terminalInputBox.Name = StringTable.StringDecoder.Decode(11824);
+            terminalInputBox.Size = new Size(140, 21);
+            terminalInputBox.TabIndex = 29;
+            terminalInputBox.Text = StringTable.StringDecoder.Decode(11850);
+            terminalInputBox.Visible = false;
 
-            sendInputLabel.AutoSize = true;
-            sendInputLabel.Location = new Point(13, 129);
-            sendInputLabel.Name = StringTable.StringDecoder.Decode(11862);
-            sendInputLabel.Size = new Size(89, 12);
-            sendInputLabel.TabIndex = 28;
-            sendInputLabel.Text = StringTable.StringDecoder.Decode(11880);
+            lineEndingLabel.AutoSize = true;
+            lineEndingLabel.Location = new Point(13, 129);
+            lineEndingLabel.Name = StringTable.StringDecoder.Decode(11862);
+            lineEndingLabel.Size = new Size(89, 12);
+            lineEndingLabel.TabIndex = 28;
+            lineEndingLabel.Text = StringTable.StringDecoder.Decode(11880);
 
-            SendTimeCheck.AutoSize = true;
-            SendTimeCheck.FlatStyle = FlatStyle.System;
-            SendTimeCheck.Location = new Point(15, 100);
-            SendTimeCheck.Name = StringTable.StringDecoder.Decode(11898);
-            SendTimeCheck.Size = new Size(102, 17);
-            SendTimeCheck.TabIndex = 27;
-            SendTimeCheck.Text = StringTable.StringDecoder.Decode(11930);
-            SendTimeCheck.UseVisualStyleBackColor = true;
+            SendByLineCheck.AutoSize = true;
+            SendByLineCheck.FlatStyle = FlatStyle.System;
+            SendByLineCheck.Location = new Point(15, 100);
+            SendByLineCheck.Name = StringTable.StringDecoder.Decode(11898);
+            SendByLineCheck.Size = new Size(102, 17);
+            SendByLineCheck.TabIndex = 27;
+            SendByLineCheck.Text = StringTable.StringDecoder.Decode(11930);
+            SendByLineCheck.UseVisualStyleBackColor = true;
 
-            SendHexCheck.AutoSize = true;
-            SendHexCheck.Checked = true;
-            SendHexCheck.CheckState = CheckState.Checked;
-            SendHexCheck.FlatStyle = FlatStyle.System;
-            SendHexCheck.Location = new Point(15, 77);
-            SendHexCheck.Name = StringTable.StringDecoder.Decode(11946);
-            SendHexCheck.Size = new Size(78, 17);
-            SendHexCheck.TabIndex = 27;
-            SendHexCheck.Text = StringTable.StringDecoder.Decode(11976);
-            SendHexCheck.UseVisualStyleBackColor = true;
+            LocalEchoCheck.AutoSize = true;
+            LocalEchoCheck.Checked = true;
+            LocalEchoCheck.CheckState = CheckState.Checked;
+            LocalEchoCheck.FlatStyle = FlatStyle.System;
+            LocalEchoCheck.Location = new Point(15, 77);
+            LocalEchoCheck.Name = StringTable.StringDecoder.Decode(11946);
+            LocalEchoCheck.Size = new Size(78, 17);
+            LocalEchoCheck.TabIndex = 27;
+            LocalEchoCheck.Text = StringTable.StringDecoder.Decode(11976);
+            LocalEchoCheck.UseVisualStyleBackColor = true;
 
             encodingComboBox.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
             encodingComboBox.AutoCompleteSource = AutoCompleteSource.ListItems;
@@ -1109,8 +1109,8 @@ namespace mibeRex
             MainSplitter.Panel2.ResumeLayout(false);
             ((ISupportInitialize)MainSplitter).EndInit();
             MainSplitter.ResumeLayout(false);
-            SendPanelGroup.ResumeLayout(false);
-            SendPanelGroup.PerformLayout();
+            TerminalGroup.ResumeLayout(false);
+            TerminalGroup.PerformLayout();
             sendPanel.ResumeLayout(false);
             sendPanel.PerformLayout();
             toolsGroup.ResumeLayout(false);

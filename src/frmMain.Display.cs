@@ -42,7 +42,7 @@ namespace mibeRex
 			{
 				return;
 			}
-			if (this.autoScroll)
+			if (this.terminalMode)
 			{
 				this.ProcessText(text);
 				return;

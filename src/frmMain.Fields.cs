@@ -72,7 +72,7 @@ namespace mibeRex
         private CheckBox showReceiveCheck;
         private GroupBox ReceiveOptionsGroup;
         private CheckBox HexCheck;
-        private Button SendInputButton;
+        private Button TerminalModeButton;
         private CheckBox SendEchoCheck;
         private CheckBox TimeStampCheck;
         private CheckBox WrapLinesCheck;
@@ -102,13 +102,13 @@ namespace mibeRex
         private SplitContainer MainSplitter;
         private LinkLabel HomeLink;
         private Label versionLabel;
-        private GroupBox SendPanelGroup;
-        private ComboBox SendFormatBox;
-        private Button SendFileButton;
-        private TextBox sendInputBox;
-        private Label sendInputLabel;
-        private CheckBox SendTimeCheck;
-        private CheckBox SendHexCheck;
+        private GroupBox TerminalGroup;
+        private ComboBox LineEndingBox;
+        private Button ExitTerminalButton;
+        private TextBox terminalInputBox;
+        private Label lineEndingLabel;
+        private CheckBox SendByLineCheck;
+        private CheckBox LocalEchoCheck;
         private ComboBox encodingComboBox;
         private LinkLabel HelpLink;
         private Label SendLabel;
@@ -259,7 +259,7 @@ namespace mibeRex
         /// <summary>
         /// 终端模式: 接收框内按键发往串口
         /// </summary>
-        private bool autoScroll;
+        private bool terminalMode;
 
         /// <summary>
         /// 当前程序版本

@@ -12,8 +12,8 @@ namespace mibeRex
         public frmMain()
         {
             InitializeComponent();
-            receiveTextBox.KeyPress += OnInputKeyPress;
-            SetReceivePanelVisible(false);
+            receiveTextBox.KeyPress += OnTerminalKeyPress;
+            SetTerminalMode(false);
         }
 
         /// <summary>
@@ -80,12 +80,12 @@ namespace mibeRex
         /// <summary>
         /// 显示或隐藏终端面板; 显示时接收框内的按键发往串口
         /// </summary>
-        /// <param name="visible">是否进入终端模式</param>
-        private void SetReceivePanelVisible(bool visible)
+        /// <param name="enter">是否进入终端模式</param>
+        private void SetTerminalMode(bool enter)
         {
-            SendPanelGroup.Visible = visible;
-            receiveTextBox.ReadOnly = visible;
-            autoScroll = visible;
+            TerminalGroup.Visible = enter;
+            receiveTextBox.ReadOnly = enter;
+            terminalMode = enter;
         }
     }
 }

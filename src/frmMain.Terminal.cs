@@ -186,9 +186,9 @@ namespace mibeRex
                 }
             }
         }
-        private void OnInputKeyPress(object sender, KeyPressEventArgs e)
+        private void OnTerminalKeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!autoScroll)
+            if (!terminalMode)
             {
                 return;
             }
@@ -198,7 +198,7 @@ namespace mibeRex
                 return;
             }
 
-            if (SendTimeCheck.Checked)
+            if (SendByLineCheck.Checked)
             {
                 if (e.KeyChar == '\b' && inputBuffer.Length > 0)
                 {
@@ -219,24 +219,24 @@ namespace mibeRex
                 serialPort.Write(new byte[] { (byte)e.KeyChar }, 0, 1);
             }
 
-            if (SendHexCheck.Checked)
+            if (LocalEchoCheck.Checked)
             {
                 receiveTextBox.AppendText(e.KeyChar.ToString());
             }
         }
 
-        private void OnEnableClick(object sender, EventArgs e)
+        private void EnterTerminalMode(object sender, EventArgs e)
         {
-            SetReceivePanelVisible(true);
+            SetTerminalMode(true);
         }
 
-        private void OnDisableClick(object sender, EventArgs e)
+        private void ExitTerminalMode(object sender, EventArgs e)
         {
-            SetReceivePanelVisible(false);
+            SetTerminalMode(false);
         }
         private void OnLineEndingChanged(object sender, EventArgs e)
         {
-            int num = SendFormatBox.SelectedIndex;
+            int num = LineEndingBox.SelectedIndex;
             if (num == 0)
             {
                 lineEnding = string.Empty;

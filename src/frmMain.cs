@@ -36,7 +36,7 @@ namespace mibeRex
 
             portOptions = new PortOptions(AppendInfo);
             receiveStats = new ReceiveStatistics(SetLabelText);
-            SendFormatBox.SelectedIndex = 0;
+            LineEndingBox.SelectedIndex = 0;
             LoadSettings();
             sendPanel.Visible = false;
 

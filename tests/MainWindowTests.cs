@@ -55,7 +55,7 @@ namespace mibeRex.Tests
                 Assert.StartsWith("mibeRex", form.Text);
                 Assert.EndsWith(typeof(frmMain).Assembly.GetName().Version.ToString(), form.Text);
                 Assert.True(Field<Form>(form, "normalSendForm").Visible);
-                Assert.False(Field<GroupBox>(form, "SendPanelGroup").Visible);
+                Assert.False(Field<GroupBox>(form, "TerminalGroup").Visible);
                 Assert.Equal(8, Field<ComboBox>(form, "dataBitsBox").SelectedItem);
             });
             Assert.Empty(errors);
@@ -235,20 +235,20 @@ namespace mibeRex.Tests
                     Assert.True(WaitFor(() => Field<ulong>(form, "receivedBytes") == 2));
 
                     // 终端模式: 逐字发送, 再按行发送并追加回车换行
-                    Field<Button>(form, "SendInputButton").PerformClick();
-                    Assert.True(Field<GroupBox>(form, "SendPanelGroup").Visible);
+                    Field<Button>(form, "TerminalModeButton").PerformClick();
+                    Assert.True(Field<GroupBox>(form, "TerminalGroup").Visible);
                     MethodInfo keyPress = typeof(Control).GetMethod("OnKeyPress", Private);
                     keyPress.Invoke(box, new object[] { new KeyPressEventArgs('a') });
-                    Field<CheckBox>(form, "SendTimeCheck").Checked = true;
-                    Field<ComboBox>(form, "SendFormatBox").SelectedIndex = 1;
+                    Field<CheckBox>(form, "SendByLineCheck").Checked = true;
+                    Field<ComboBox>(form, "LineEndingBox").SelectedIndex = 1;
                     keyPress.Invoke(box, new object[] { new KeyPressEventArgs('b') });
                     keyPress.Invoke(box, new object[] { new KeyPressEventArgs('x') });
                     keyPress.Invoke(box, new object[] { new KeyPressEventArgs('\b') });
                     keyPress.Invoke(box, new object[] { new KeyPressEventArgs('\r') });
                     Assert.True(WaitFor(() => peerText() == "ab\r\n"), "peer: [" + peerText() + "]");
-                    Field<Button>(form, "SendFileButton").PerformClick();
-                    Assert.False(Field<GroupBox>(form, "SendPanelGroup").Visible);
-                    Assert.False(Field<bool>(form, "autoScroll"));
+                    Field<Button>(form, "ExitTerminalButton").PerformClick();
+                    Assert.False(Field<GroupBox>(form, "TerminalGroup").Visible);
+                    Assert.False(Field<bool>(form, "terminalMode"));
 
                     connect.PerformClick();
                     Assert.Equal("连接", connect.Text);
