@@ -150,21 +150,21 @@ namespace mibeRex
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void SetInputText(string text)
+		private void SetSendContentText(string text)
 		{
-			bool invokeRequired = this.fileContentBox.InvokeRequired;
+			bool invokeRequired = this.sendContentBox.InvokeRequired;
 			if (invokeRequired)
 			{
-				this.fileContentBox.BeginInvoke(new MethodInvoker(() => this.fileContentBox.Text = text));
+				this.sendContentBox.BeginInvoke(new MethodInvoker(() => this.sendContentBox.Text = text));
 			}
 			else
 			{
-				this.fileContentBox.Text = text;
+				this.sendContentBox.Text = text;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void InputKeyDown(object sender, KeyEventArgs e)
+		private void SendContentKeyDown(object sender, KeyEventArgs e)
 		{
 			string text = "";
 			if (e.Modifiers == Keys.Control)
@@ -211,12 +211,12 @@ namespace mibeRex
 					text = this.commandHistory[this.historyIndex];
 				}
 			}
-			this.fileContentBox.Clear();
-			this.fileContentBox.Text = text;
+			this.sendContentBox.Clear();
+			this.sendContentBox.Text = text;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void InputKeyPress(object sender, KeyPressEventArgs e)
+		private void SendContentKeyPress(object sender, KeyPressEventArgs e)
 		{
 			if (this.ctrlArmed && (e.KeyChar == '\r' || e.KeyChar == '\n'))
 			{

@@ -260,11 +260,11 @@ namespace mibeRex
         /// 鼠标右键菜单弹出
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ShowFileContextMenu(object sender, MouseEventArgs e)
+        private void ShowSendContentContextMenu(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
-                fileContentBox.ContextMenuStrip = ReceiveContextMenu;
+                sendContentBox.ContextMenuStrip = ReceiveContextMenu;
             }
         }
 
@@ -318,7 +318,7 @@ namespace mibeRex
 
         //全部参数归位
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void LoadAllSettings(object sender, EventArgs e)
+        private void ResetAllSettings(object sender, EventArgs e)
         {
             mibeRex.Properties.Settings.Default.Reset();
             LoadSettings();//——初始化参数
@@ -349,29 +349,29 @@ namespace mibeRex
             if (TopMost)
             {
                 this.Text = System.Windows.Forms.Application.ProductName + StringTable.StringDecoder.Decode(7288) + expectedVersion + StringTable.StringDecoder.Decode(7296);
-                LogoPicture.Image = StatusIcons.Images[StringTable.StringDecoder.Decode(7312)];
+                topMostPicture.Image = StatusIcons.Images[StringTable.StringDecoder.Decode(7312)];
                 toolTipText = StringTable.StringDecoder.Decode(7328);
             }
             else
             {
                 this.Text = System.Windows.Forms.Application.ProductName + StringTable.StringDecoder.Decode(7288) + expectedVersion;
-                LogoPicture.Image = StatusIcons.Images[StringTable.StringDecoder.Decode(6936)];
+                topMostPicture.Image = StatusIcons.Images[StringTable.StringDecoder.Decode(6936)];
                 toolTipText = StringTable.StringDecoder.Decode(7340);
             }
-            HelpToolTip.SetToolTip(LogoPicture, toolTipText);
+            HelpToolTip.SetToolTip(topMostPicture, toolTipText);
         }
 
         //单击就清空
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ClearInputOnLinkClick(object sender, LinkLabelLinkClickedEventArgs e)
+        private void ClearReceiveBox(object sender, LinkLabelLinkClickedEventArgs e)
         {
             receiveTextBox.Clear();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ClearOutputOnLinkClick(object sender, LinkLabelLinkClickedEventArgs e)
+        private void ClearSendBox(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            fileContentBox.Clear();
+            sendContentBox.Clear();
         }
 
 

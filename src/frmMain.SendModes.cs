@@ -127,7 +127,7 @@ namespace mibeRex
             System.Diagnostics.Process.Start("https://github.com/BrareNiannn/SiamSerialPortDebugTool");
         }
 
-        private void OnLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void OnHomeLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             System.Diagnostics.Process.Start("https://github.com/BrareNiannn/SiamSerialPortDebugTool");
         }

@@ -90,7 +90,7 @@ namespace mibeRex
 
             if (Path.GetExtension(LoadFileDialog.FileName).ToUpper() != ".BIN")
             {
-                fileContentBox.Text = File.ReadAllText(LoadFileDialog.FileName);
+                sendContentBox.Text = File.ReadAllText(LoadFileDialog.FileName);
                 return;
             }
 
@@ -100,7 +100,7 @@ namespace mibeRex
             try
             {
                 byte[] data = binaryReader.ReadBytes((int)fileStream.Length);
-                fileContentBox.Text = BitConverter.ToString(data).Replace('-', ' ').TrimEnd(new char[0]);
+                sendContentBox.Text = BitConverter.ToString(data).Replace('-', ' ').TrimEnd(new char[0]);
             }
             catch (Exception exception)
             {

@@ -25,7 +25,7 @@ namespace mibeRex
             FillComboBoxes();
             portSettings = new SerialPortSession(serialPort);
             statusPicture.Image = IconList.Images[5];
-            LogoPicture.Image = StatusIcons.Images[StringTable.StringDecoder.Decode(6936)];
+            topMostPicture.Image = StatusIcons.Images[StringTable.StringDecoder.Decode(6936)];
             portNameBox.DataSource = SerialPort.GetPortNames();
             flowControlBox.SelectedIndex = 0;
             serialPort.RtsEnable = rtsCheck.Checked;

@@ -127,7 +127,7 @@ namespace mibeRex.Tests
                     Assert.Equal(20, Field<NumericUpDown>(form, "packetGapBox").Value);
 
                     // 全部参数归位
-                    form.GetType().GetMethod("LoadAllSettings", Private).Invoke(form, new object[] { null, EventArgs.Empty });
+                    form.GetType().GetMethod("ResetAllSettings", Private).Invoke(form, new object[] { null, EventArgs.Empty });
                     Assert.Equal("115200", Field<ComboBox>(form, "baudRateBox").Text);
                     Assert.Equal(Parity.None, Field<ComboBox>(form, "parityBox").SelectedItem);
                     Assert.False(Field<CheckBox>(form, "HexCheck").Checked);
