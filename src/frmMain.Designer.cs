@@ -1088,7 +1088,7 @@ namespace mibeRex
             StartPosition = FormStartPosition.CenterScreen;
             Text = StringTable.StringDecoder.Decode(12546);
             FormClosing += OnFormClosing;
-            Load += SetupLayout;
+            Load += OnFormLoad;
 
             portGroup.ResumeLayout(false);
             portGroup.PerformLayout();

@@ -56,10 +56,10 @@ namespace mibeRex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void PacketGapChanged(object sender, EventArgs e)
 		{
-			bool flag = this.portSettings != null;
+			bool flag = this.portSession != null;
 			if (flag)
 			{
-				this.portSettings.SetPollInterval(Convert.ToInt32(this.packetGapBox.Value));
+				this.portSession.SetPollInterval(Convert.ToInt32(this.packetGapBox.Value));
 			}
 		}
 
@@ -79,7 +79,7 @@ namespace mibeRex
 			}
 			else if (type == SerialStreamType.Send)
 			{
-				this.AppendColoredText(this.receivedColor, data.ToString());
+				this.AppendColoredText(this.sentColor, data.ToString());
 				this.SetLabelText(this.sentBytesLabel, string.Format(StringTable.StringDecoder.Decode(7440), this.sentBytes));
 				this.SetLabelText(this.sentPacketsLabel, string.Format(StringTable.StringDecoder.Decode(7458), this.sentPackets));
 			}
@@ -91,7 +91,7 @@ namespace mibeRex
 			SerialStreamType currentType = SerialStreamType.Receive;
 			StringBuilder receiveBuffer = new StringBuilder();
 			StringBuilder sendBuffer = new StringBuilder();
-			while (this.isSending)
+			while (this.displayRunning)
 			{
 				SerialStreamContent serialStreamContent = null;
 				lock (this.streamQueue)
@@ -245,7 +245,7 @@ namespace mibeRex
 						break;
 					case SendModeType.File:
 						this.activeSendForm = this.fileSendForm;
-						this.isAutoSend = this.fileSendForm.ShowDataStream;
+						this.showDataStream = this.fileSendForm.ShowDataStream;
 						this.fileSendForm.Start();
 						break;
 					case SendModeType.Queue:
@@ -254,7 +254,7 @@ namespace mibeRex
 					}
 					if (this.sendMode == SendModeType.File)
 					{
-						this.SetControlsEnabled(true);
+						this.SetSending(true);
 					}
 					else
 					{
@@ -262,8 +262,8 @@ namespace mibeRex
 						bool flag2 = sendList.Count > 0;
 						if (flag2)
 						{
-							this.SetControlsEnabled(true);
-							this.portSettings.Send(sendList, this.activeSendForm.LoopCount);
+							this.SetSending(true);
+							this.portSession.Send(sendList, this.activeSendForm.LoopCount);
 						}
 						else
 						{
@@ -280,9 +280,9 @@ namespace mibeRex
 					}
 					else
 					{
-						this.portSettings.WaitForSendIdle();
+						this.portSession.WaitForSendIdle();
 					}
-					this.SetControlsEnabled(false);
+					this.SetSending(false);
 					this.SetLabelText(this.sentBytesLabel, string.Format(StringTable.StringDecoder.Decode(7552), this.sentBytes));
 				}
 			}
@@ -293,15 +293,15 @@ namespace mibeRex
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void SetControlsEnabled(bool enabled)
+		private void SetSending(bool sending)
 		{
 			bool invokeRequired = base.InvokeRequired;
 			if (invokeRequired)
 			{
-				base.BeginInvoke(new MethodInvoker(() => this.SetControlsEnabled(enabled)));
+				base.BeginInvoke(new MethodInvoker(() => this.SetSending(sending)));
 				return;
 			}
-			if (enabled)
+			if (sending)
 			{
 				if (this.SendButton.Text != StringTable.StringDecoder.Decode(7568))
 				{

@@ -13,12 +13,12 @@ namespace mibeRex
         /// <summary>
         /// 输出一段信息到接收框
         /// </summary>
-        private delegate void PortOptions(string text);
+        private delegate void AppendInfoHandler(string text);
 
         /// <summary>
         /// 设置统计标签文本
         /// </summary>
-        private delegate void ReceiveStatistics(Label label, string text);
+        private delegate void SetLabelTextHandler(Label label, string text);
 
         #region 控件
         private IContainer components = null;
@@ -133,7 +133,7 @@ namespace mibeRex
         /// <summary>
         /// 串口通讯控制
         /// </summary>
-        private SerialPortSession portSettings;
+        private SerialPortSession portSession;
 
         /// <summary>
         /// 普通发送窗口
@@ -197,7 +197,7 @@ namespace mibeRex
         /// <summary>
         /// 发送回显的显示颜色
         /// </summary>
-        private Color receivedColor = Color.Green;
+        private Color sentColor = Color.Green;
 
         /// <summary>
         /// 接收和发送数据的显示队列
@@ -207,34 +207,34 @@ namespace mibeRex
         /// <summary>
         /// 编辑菜单作用的文本框
         /// </summary>
-        private TextBoxBase receiveBox;
+        private TextBoxBase editBox;
 
         /// <summary>
         /// 输出信息
         /// </summary>
-        private PortOptions portOptions;
+        private AppendInfoHandler appendInfoHandler;
 
         /// <summary>
         /// 更新统计
         /// </summary>
-        private ReceiveStatistics receiveStats;
+        private SetLabelTextHandler setLabelTextHandler;
 
         /// <summary>
         /// 接收区与发送区的分隔比例
         /// </summary>
-        private double sendIntervalMs;
+        private double splitterRatio;
         #endregion 显示
 
         #region 线程与状态
         /// <summary>
         /// 显示队列处理线程
         /// </summary>
-        private Thread sendThread;
+        private Thread displayThread;
 
         /// <summary>
         /// 检查更新线程
         /// </summary>
-        private Thread serialReadThread;
+        private Thread updateCheckThread;
 
         /// <summary>
         /// 自动发送线程
@@ -244,12 +244,12 @@ namespace mibeRex
         /// <summary>
         /// 串口打开中, 显示队列线程运行
         /// </summary>
-        private bool isSending;
+        private bool displayRunning;
 
         /// <summary>
         /// 文件发送时显示数据流
         /// </summary>
-        private bool isAutoSend;
+        private bool showDataStream;
 
         /// <summary>
         /// 按下了Ctrl键
@@ -264,7 +264,7 @@ namespace mibeRex
         /// <summary>
         /// 当前程序版本
         /// </summary>
-        private string expectedVersion;
+        private string currentVersion;
         #endregion 线程与状态
 
         #region 输入

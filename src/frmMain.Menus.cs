@@ -16,13 +16,13 @@ namespace mibeRex
         {
             try
             {
-                string data = BaseConversion.ArrayToHexString(BaseConversion.AsciiStringToArray(TextEncodings.EncodingState.CurrentEncoding, receiveBox.SelectedText));
+                string data = BaseConversion.ArrayToHexString(BaseConversion.AsciiStringToArray(TextEncodings.EncodingState.CurrentEncoding, editBox.SelectedText));
                 if (data == "")
                     return;
                 Clipboard.SetText(data);
                 bool isReadOnly = receiveTextBox.ReadOnly;
                 receiveTextBox.ReadOnly = false;
-                receiveBox.Paste();
+                editBox.Paste();
                 receiveTextBox.ReadOnly = isReadOnly;
             }
             catch (Exception exception)
@@ -41,14 +41,14 @@ namespace mibeRex
         {
             try
             {
-                byte[] bytes = BaseConversion.HexStringToArray(receiveBox.SelectedText);
+                byte[] bytes = BaseConversion.HexStringToArray(editBox.SelectedText);
                 string content = BaseConversion.ArrayToAsciiString(TextEncodings.EncodingState.CurrentEncoding, bytes);
                 if (content == "")
                     return;
                 Clipboard.SetText(content);
                 bool isReadOnly = receiveTextBox.ReadOnly;
                 receiveTextBox.ReadOnly = false;
-                receiveBox.Paste();
+                editBox.Paste();
                 receiveTextBox.ReadOnly = isReadOnly;
             }
             catch (Exception exception)
@@ -66,14 +66,14 @@ namespace mibeRex
         {
             try
             {
-                byte[] bytes = BaseConversion.BinaryStringToArray(receiveBox.SelectedText);
+                byte[] bytes = BaseConversion.BinaryStringToArray(editBox.SelectedText);
                 string content = BaseConversion.ArrayToHexString(bytes);
                 if (content == "")
                     return;
                 Clipboard.SetText(content);
                 bool isReadOnly = receiveTextBox.ReadOnly;
                 receiveTextBox.ReadOnly = false;
-                receiveBox.Paste();
+                editBox.Paste();
                 receiveTextBox.ReadOnly = isReadOnly;
             }
             catch (Exception exception)
@@ -91,7 +91,7 @@ namespace mibeRex
         {
             try
             {
-                byte[] bytes = BaseConversion.HexStringToArray(receiveBox.SelectedText);
+                byte[] bytes = BaseConversion.HexStringToArray(editBox.SelectedText);
                 string content = BaseConversion.ArrayToBinaryString(bytes);
 
                 if (content == "")
@@ -99,7 +99,7 @@ namespace mibeRex
                 Clipboard.SetText(content);
                 bool isReadOnly = receiveTextBox.ReadOnly;
                 receiveTextBox.ReadOnly = false;
-                receiveBox.Paste();
+                editBox.Paste();
                 receiveTextBox.ReadOnly = isReadOnly;
             }
             catch (Exception exception)
@@ -118,14 +118,14 @@ namespace mibeRex
         {
             try
             {
-                byte[] bytes = BaseConversion.HexStringToArray(receiveBox.SelectedText);
+                byte[] bytes = BaseConversion.HexStringToArray(editBox.SelectedText);
                 string content = BaseConversion.ArrayToString(bytes, 10);
                 if (content == "")
                     return;
                 Clipboard.SetText(content);
                 bool isReadOnly = receiveTextBox.ReadOnly;
                 receiveTextBox.ReadOnly = false;
-                receiveBox.Paste();
+                editBox.Paste();
                 receiveTextBox.ReadOnly = isReadOnly;
             }
             catch (Exception exception)
@@ -144,14 +144,14 @@ namespace mibeRex
         {
             try
             {
-                byte[] bytes = BaseConversion.DecimalStringToArray(receiveBox.SelectedText);
+                byte[] bytes = BaseConversion.DecimalStringToArray(editBox.SelectedText);
                 string content = BaseConversion.ArrayToString(bytes, 16);
                 if (content == "")
                     return;
                 Clipboard.SetText(content);
                 bool isReadOnly = receiveTextBox.ReadOnly;
                 receiveTextBox.ReadOnly = false;
-                receiveBox.Paste();
+                editBox.Paste();
                 receiveTextBox.ReadOnly = isReadOnly;
             }
             catch (Exception exception)
@@ -170,14 +170,14 @@ namespace mibeRex
         {
             try
             {
-                byte[] bytes = BaseConversion.AsciiStringToArray(TextEncodings.EncodingState.CurrentEncoding, receiveBox.SelectedText);
+                byte[] bytes = BaseConversion.AsciiStringToArray(TextEncodings.EncodingState.CurrentEncoding, editBox.SelectedText);
                 string content = BaseConversion.ArrayToString(bytes, 10);
                 if (content == "")
                     return;
                 Clipboard.SetText(content);
                 bool isReadOnly = receiveTextBox.ReadOnly;
                 receiveTextBox.ReadOnly = false;
-                receiveBox.Paste();
+                editBox.Paste();
                 receiveTextBox.ReadOnly = isReadOnly;
             }
             catch (Exception exception)
@@ -195,7 +195,7 @@ namespace mibeRex
         {
             try
             {
-                byte[] bytes = BaseConversion.DecimalStringToArray(receiveBox.SelectedText);
+                byte[] bytes = BaseConversion.DecimalStringToArray(editBox.SelectedText);
                 List<byte> byteList = new List<byte>();
                 foreach (byte b in bytes)
                 {
@@ -207,7 +207,7 @@ namespace mibeRex
                 Clipboard.SetText(content);
                 bool isReadOnly = receiveTextBox.ReadOnly;
                 receiveTextBox.ReadOnly = false;
-                receiveBox.Paste();
+                editBox.Paste();
                 receiveTextBox.ReadOnly = isReadOnly;
             }
             catch (Exception exception)
@@ -225,8 +225,8 @@ namespace mibeRex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UpdateEditMenuState(object sender, EventArgs e)
         {
-            UndoMenuItem.Enabled = receiveBox.CanUndo;
-            bool hasSelection = receiveBox.SelectionLength > 0;
+            UndoMenuItem.Enabled = editBox.CanUndo;
+            bool hasSelection = editBox.SelectionLength > 0;
             CutMenuItem.Enabled = hasSelection;
             CopyMenuItem.Enabled = hasSelection;
             DeleteMenuItem.Enabled = hasSelection;
@@ -236,7 +236,7 @@ namespace mibeRex
             DecimalToHexMenuItem.Enabled = hasSelection;
             AsciiToDecimalMenuItem.Enabled = hasSelection;
             DecimalToAsciiMenuItem.Enabled = hasSelection;
-            SelectAllMenuItem.Enabled = receiveBox.Text != "";
+            SelectAllMenuItem.Enabled = editBox.Text != "";
         }
 
         /// <summary>
@@ -245,7 +245,7 @@ namespace mibeRex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UseMainTextBox(object sender, EventArgs e)
         {
-            receiveBox = this.receiveTextBox;
+            editBox = this.receiveTextBox;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -286,7 +286,7 @@ namespace mibeRex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void DetachContextMenu(object sender, ToolStripDropDownClosedEventArgs e)
         {
-            receiveBox.ContextMenuStrip = null;
+            editBox.ContextMenuStrip = null;
         }
         #endregion
         //将十六进制字符串转换为字节
@@ -348,13 +348,13 @@ namespace mibeRex
             string toolTipText;
             if (TopMost)
             {
-                this.Text = System.Windows.Forms.Application.ProductName + StringTable.StringDecoder.Decode(7288) + expectedVersion + StringTable.StringDecoder.Decode(7296);
+                this.Text = System.Windows.Forms.Application.ProductName + StringTable.StringDecoder.Decode(7288) + currentVersion + StringTable.StringDecoder.Decode(7296);
                 topMostPicture.Image = StatusIcons.Images[StringTable.StringDecoder.Decode(7312)];
                 toolTipText = StringTable.StringDecoder.Decode(7328);
             }
             else
             {
-                this.Text = System.Windows.Forms.Application.ProductName + StringTable.StringDecoder.Decode(7288) + expectedVersion;
+                this.Text = System.Windows.Forms.Application.ProductName + StringTable.StringDecoder.Decode(7288) + currentVersion;
                 topMostPicture.Image = StatusIcons.Images[StringTable.StringDecoder.Decode(6936)];
                 toolTipText = StringTable.StringDecoder.Decode(7340);
             }

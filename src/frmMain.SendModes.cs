@@ -23,7 +23,7 @@ namespace mibeRex
                         0,
                         e.Data.Length)
                 );
-            portSettings.Send(list);
+            portSession.Send(list);
         }
 
         #region common form event
@@ -43,14 +43,14 @@ namespace mibeRex
         {
             if(e != null)
             {
-                portSettings.Send(e.SendList);
+                portSession.Send(e.SendList);
             }
         }
 
         /// <summary>
         /// 增高发送参数设置层
         /// </summary>
-        private void OnParamSetExpand(object sender, EventArgs e)
+        private void OnParamSetClosed(object sender, EventArgs e)
         {
             this.MainSplitter.SplitterDistance += queueSendForm.ParamSetHeight;
         }
@@ -58,7 +58,7 @@ namespace mibeRex
         /// <summary>
         /// 降低发送参数设置层
         /// </summary>
-        private void OnParamSetCollapse(object sender, EventArgs e)
+        private void OnParamSetOpened(object sender, EventArgs e)
         {
             this.MainSplitter.SplitterDistance -= queueSendForm.ParamSetHeight;
         }

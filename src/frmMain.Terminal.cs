@@ -304,7 +304,7 @@ namespace mibeRex
             {
                 if (sendMode != SendModeType.File)
                 {
-                    SetControlsEnabled(false);
+                    SetSending(false);
                 }
                 return;
             }
@@ -339,16 +339,16 @@ namespace mibeRex
         {
             if (sendMode != SendModeType.File)
             {
-                SetControlsEnabled(false);
+                SetSending(false);
             }
         }
-        private void OnStopClicked(object sender, EventArgs e)
+        private void OnFileTransmitEnded(object sender, EventArgs e)
         {
-            SetControlsEnabled(false);
+            SetSending(false);
         }
-        private void OnStartClicked(object sender, EventArgs e)
+        private void OnFileTransmitStarted(object sender, EventArgs e)
         {
-            SetControlsEnabled(true);
+            SetSending(true);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace mibeRex
             try
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.updateFeedUrl);
-                request.UserAgent = System.Windows.Forms.Application.ProductName + "/" + expectedVersion;
+                request.UserAgent = System.Windows.Forms.Application.ProductName + "/" + currentVersion;
                 request.Accept = "application/vnd.github+json";
                 request.Timeout = 15000;
                 string answer;
@@ -34,7 +34,7 @@ namespace mibeRex
                 string tag = ((string)release["tag_name"]).Trim();
                 string latestText = tag.TrimStart('v', 'V');
                 Version latest = FullVersion(Version.Parse(latestText));
-                if (latest <= FullVersion(Version.Parse(expectedVersion)))
+                if (latest <= FullVersion(Version.Parse(currentVersion)))
                 {
                     return;
                 }

@@ -20,22 +20,22 @@ namespace mibeRex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void SetupLayout(object sender, EventArgs e)
+        private void OnFormLoad(object sender, EventArgs e)
         {
             FillComboBoxes();
-            portSettings = new SerialPortSession(serialPort);
+            portSession = new SerialPortSession(serialPort);
             statusPicture.Image = IconList.Images[5];
             topMostPicture.Image = StatusIcons.Images[StringTable.StringDecoder.Decode(6936)];
             portNameBox.DataSource = SerialPort.GetPortNames();
             flowControlBox.SelectedIndex = 0;
             serialPort.RtsEnable = rtsCheck.Checked;
 
-            expectedVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            this.Text = string.Format("{0}{1}{2}", Application.ProductName, StringTable.StringDecoder.Decode(7288), expectedVersion);
+            currentVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            this.Text = string.Format("{0}{1}{2}", Application.ProductName, StringTable.StringDecoder.Decode(7288), currentVersion);
             Control.CheckForIllegalCrossThreadCalls = false;
 
-            portOptions = new PortOptions(AppendInfo);
-            receiveStats = new ReceiveStatistics(SetLabelText);
+            appendInfoHandler = new AppendInfoHandler(AppendInfo);
+            setLabelTextHandler = new SetLabelTextHandler(SetLabelText);
             LineEndingBox.SelectedIndex = 0;
             LoadSettings();
             sendPanel.Visible = false;
@@ -51,8 +51,8 @@ namespace mibeRex
 
             //队列发送窗口
             queueSendForm = new frm_QueueSend();
-            queueSendForm.ParamSetOpend += new EventHandler(OnParamSetCollapse);
-            queueSendForm.ParamSetClosed += new EventHandler(OnParamSetExpand);
+            queueSendForm.ParamSetOpend += new EventHandler(OnParamSetOpened);
+            queueSendForm.ParamSetClosed += new EventHandler(OnParamSetClosed);
             queueSendForm.ManualSendEvent += new frm_QueueSend.ManualSendEventHandler(OnManualSendRequested);
             queueSendForm.Dock = DockStyle.Fill;
             queueSendForm.FormBorderStyle = FormBorderStyle.None;
@@ -63,8 +63,8 @@ namespace mibeRex
             //文件发送窗口
             fileSendForm = new frm_FileSend();
             fileSendForm.SendToUartEvent += new fileTransfer.SendToUartEventHandler(OnSendToUart);
-            fileSendForm.StartTransmitFile += new EventHandler(OnStartClicked);
-            fileSendForm.EndTransmitFile += new EventHandler(OnStopClicked);
+            fileSendForm.StartTransmitFile += new EventHandler(OnFileTransmitStarted);
+            fileSendForm.EndTransmitFile += new EventHandler(OnFileTransmitEnded);
             fileSendForm.Dock = DockStyle.Fill;
             fileSendForm.FormBorderStyle = FormBorderStyle.None;
             fileSendForm.TopLevel = false;
@@ -86,7 +86,7 @@ namespace mibeRex
             sendModeButtons = new RadioButton[] { normalModeRadio, queueModeRadio, fileModeRadio };
             sendModeButtons[modeIndex].Checked = true;
 
-            sendIntervalMs = (double)MainSplitter.SplitterDistance / (double)MainSplitter.Height;
+            splitterRatio = (double)MainSplitter.SplitterDistance / (double)MainSplitter.Height;
 
             //编码
             string encodingName = global::mibeRex.Properties.Settings.Default.Encoding;
@@ -99,9 +99,9 @@ namespace mibeRex
             }
             SelectEncoding(encodingName);
 
-            serialReadThread = new Thread(new ThreadStart(CheckForUpdate));
-            serialReadThread.IsBackground = true;
-            serialReadThread.Start();
+            updateCheckThread = new Thread(new ThreadStart(CheckForUpdate));
+            updateCheckThread.IsBackground = true;
+            updateCheckThread.Start();
         }
         #endregion 构造和窗口加载
 
@@ -183,12 +183,12 @@ namespace mibeRex
             {
                 if (openPortButton.Text == "连接")
                 {
-                    isSending = true;
+                    displayRunning = true;
                     streamQueue.Clear();
 
-                    sendThread = new Thread(ProcessStreamQueue);
-                    sendThread.IsBackground = true; // 当主线程关闭时， 线程自动关闭
-                    sendThread.Start();
+                    displayThread = new Thread(ProcessStreamQueue);
+                    displayThread.IsBackground = true; // 当主线程关闭时， 线程自动关闭
+                    displayThread.Start();
 
                     serialPort.PortName = portNameBox.Text;
                     serialPort.BaudRate = Convert.ToInt32(baudRateBox.Text);
@@ -198,21 +198,21 @@ namespace mibeRex
                     serialPort.ReadBufferSize = 1024 * 1024 * 2;
 
 
-                    portSettings.SetPollInterval(Convert.ToInt32(packetGapBox.Value)); // 组包间隔时间
+                    portSession.SetPollInterval(Convert.ToInt32(packetGapBox.Value)); // 组包间隔时间
 
-                    portSettings.Start();
-                    portSettings.AddDataReceived(new SerialPortSession.DataReceivedHandler(OnDataReceived));
-                    portSettings.AddSendCompleted(new SerialPortSession.SendCompletedHandler(OnSendCompleted));
-                    portSettings.AddSendFinished(new EventHandler(OnSendFinished));
+                    portSession.Start();
+                    portSession.AddDataReceived(new SerialPortSession.DataReceivedHandler(OnDataReceived));
+                    portSession.AddSendCompleted(new SerialPortSession.SendCompletedHandler(OnSendCompleted));
+                    portSession.AddSendFinished(new EventHandler(OnSendFinished));
                     packetGapBox.ReadOnly = true;
                 }
                 else
                 {
-                    isSending = false;
+                    displayRunning = false;
 
                     if (sendMode != SendModeType.File)
                     {
-                        portSettings.WaitForSendIdle();
+                        portSession.WaitForSendIdle();
                     }
                     else
                     {
@@ -220,10 +220,10 @@ namespace mibeRex
                         fileSendForm.Stop();
                     }
 
-                    portSettings.RemoveDataReceived(new SerialPortSession.DataReceivedHandler(OnDataReceived));
-                    portSettings.RemoveSendCompleted(new SerialPortSession.SendCompletedHandler(OnSendCompleted));
-                    portSettings.RemoveSendFinished(new EventHandler(OnSendFinished));
-                    portSettings.Stop();
+                    portSession.RemoveDataReceived(new SerialPortSession.DataReceivedHandler(OnDataReceived));
+                    portSession.RemoveSendCompleted(new SerialPortSession.SendCompletedHandler(OnSendCompleted));
+                    portSession.RemoveSendFinished(new EventHandler(OnSendFinished));
+                    portSession.Stop();
                     packetGapBox.ReadOnly = false;
                 }
             }
@@ -244,7 +244,7 @@ namespace mibeRex
 
                     portNameBox.Enabled = false;
 
-                    UpdateStatus();
+                    UpdatePortStatus();
                 }
                 else
                 {
@@ -253,9 +253,9 @@ namespace mibeRex
 
                     portNameBox.Enabled = true;
 
-                    UpdateStatus();
+                    UpdatePortStatus();
 
-                    SetControlsEnabled(false);
+                    SetSending(false);
                 }
             }
         }
@@ -275,7 +275,7 @@ namespace mibeRex
             try
             {
                 serialPort.BaudRate = Convert.ToInt32(baudRateBox.Text);
-                UpdateStatus();
+                UpdatePortStatus();
             }
             catch (Exception ex)
             {
@@ -295,7 +295,7 @@ namespace mibeRex
             try
             {
                 serialPort.Parity = (Parity)parityBox.SelectedItem;
-                UpdateStatus();
+                UpdatePortStatus();
             }
             catch (Exception ex)
             {
@@ -315,7 +315,7 @@ namespace mibeRex
             try
             {
                 serialPort.DataBits = Convert.ToInt32(dataBitsBox.SelectedItem);
-                UpdateStatus();
+                UpdatePortStatus();
             }
             catch (Exception ex)
             {
@@ -335,7 +335,7 @@ namespace mibeRex
             try
             {
                 serialPort.StopBits = (StopBits)stopBitsBox.SelectedItem;
-                UpdateStatus();
+                UpdatePortStatus();
             }
             catch (Exception ex)
             {
@@ -441,7 +441,7 @@ namespace mibeRex
         /// <summary>
         /// 更新串口参数设置
         /// </summary>
-        private void UpdateStatus()
+        private void UpdatePortStatus()
         {
             string strText;
             if (serialPort.IsOpen)
@@ -464,7 +464,7 @@ namespace mibeRex
         /// <param name="e"></param>
         private void UndoEdit(object sender, EventArgs e)
         {
-            receiveBox.Undo();
+            editBox.Undo();
         }
 
         /// <summary>
@@ -474,7 +474,7 @@ namespace mibeRex
         /// <param name="e"></param>
         private void CutText(object sender, EventArgs e)
         {
-            receiveBox.Cut();
+            editBox.Cut();
         }
 
         /// <summary>
@@ -484,7 +484,7 @@ namespace mibeRex
         /// <param name="e"></param>
         private void CopyText(object sender, EventArgs e)
         {
-            receiveBox.Copy();
+            editBox.Copy();
         }
 
         /// <summary>
@@ -494,7 +494,7 @@ namespace mibeRex
         /// <param name="e"></param>
         private void PasteText(object sender, EventArgs e)
         {
-            receiveBox.Paste();
+            editBox.Paste();
         }
 
         /// <summary>
@@ -504,7 +504,7 @@ namespace mibeRex
         /// <param name="e"></param>
         private void DeleteText(object sender, EventArgs e)
         {
-            receiveBox.SelectedText = "";
+            editBox.SelectedText = "";
         }
 
         /// <summary>
@@ -514,7 +514,7 @@ namespace mibeRex
         /// <param name="e"></param>
         private void SelectAllText(object sender, EventArgs e)
         {
-            receiveBox.SelectAll();
+            editBox.SelectAll();
         }
         #endregion 编辑菜单
     }
