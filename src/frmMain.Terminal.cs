@@ -119,24 +119,24 @@ namespace mibeRex
         }
         private void ProcessTextLines(string text)
         {
-            string[] sArray = text.Split(new string[] { Environment.NewLine, "\n" }, StringSplitOptions.None);
+            string[] lines = text.Split(new string[] { Environment.NewLine, "\n" }, StringSplitOptions.None);
             int lineCount = 0;
-            foreach (string s in sArray)
+            foreach (string s in lines)
             {
                 string subString = s;
                 string replaceString;
-                int lineIndex;
+                int charIndex;
                 int x = 0;
 
                 while (x < subString.Length)
                 {
-                    lineIndex = subString.IndexOf('\b', x);
-                    if (lineIndex > 0)
+                    charIndex = subString.IndexOf('\b', x);
+                    if (charIndex > 0)
                     {
-                        subString = subString.Remove(lineIndex - 1, 2);
-                        x = lineIndex - 1;
+                        subString = subString.Remove(charIndex - 1, 2);
+                        x = charIndex - 1;
                     }
-                    else if (lineIndex == 0)
+                    else if (charIndex == 0)
                     {
                         subString = subString.Remove(0, 1);
                         if (receiveTextBox.SelectionStart > 0)
@@ -157,29 +157,29 @@ namespace mibeRex
                 x = 0;
                 while (x < subString.Length)
                 {
-                    lineIndex = subString.IndexOf('\r', x);
-                    if (lineIndex < 0)
+                    charIndex = subString.IndexOf('\r', x);
+                    if (charIndex < 0)
                     {
                         replaceString = subString.Substring(x, subString.Length - x);
                         break;
                     }
-                    if (lineIndex == 0)
+                    if (charIndex == 0)
                     {
                         receiveTextBox.SelectionStart = receiveTextBox.GetFirstCharIndexOfCurrentLine();
                     }
                     else
                     {
-                        receiveTextBox.SelectionLength = lineIndex - x;
-                        receiveTextBox.SelectedText = subString.Substring(x, lineIndex - x);
+                        receiveTextBox.SelectionLength = charIndex - x;
+                        receiveTextBox.SelectedText = subString.Substring(x, charIndex - x);
                         receiveTextBox.SelectionStart = receiveTextBox.GetFirstCharIndexOfCurrentLine();
                     }
-                    x = lineIndex + 1;
+                    x = charIndex + 1;
                 }
 
                 lineCount++;
                 receiveTextBox.SelectionLength = replaceString.Length;
                 receiveTextBox.SelectedText = replaceString;
-                if (lineCount < sArray.Length)
+                if (lineCount < lines.Length)
                 {
                     receiveTextBox.SelectionStart = receiveTextBox.Text.Length;
                     receiveTextBox.SelectedText = Environment.NewLine;
@@ -236,13 +236,13 @@ namespace mibeRex
         }
         private void OnLineEndingChanged(object sender, EventArgs e)
         {
-            int num = LineEndingBox.SelectedIndex;
-            if (num == 0)
+            int index = LineEndingBox.SelectedIndex;
+            if (index == 0)
             {
                 lineEnding = string.Empty;
                 return;
             }
-            switch (num)
+            switch (index)
             {
                 case 1:
                     lineEnding = "\r\n";

@@ -106,21 +106,21 @@ namespace mibeRex
         #endregion 构造和窗口加载
 
         #region 菜单栏事件
-        private void SelectEncoding(string sEcodingName)
+        private void SelectEncoding(string encodingName)
         {
             foreach (EncodingInfo ei in encodingComboBox.Items)
             {
-                if (ei.Name != sEcodingName)
+                if (ei.Name != encodingName)
                 {
                     continue;
                 }
                 encodingComboBox.SelectedItem = ei;
-                TextEncodings.EncodingState.CurrentEncoding = Encoding.GetEncoding(sEcodingName);
-                if (sEcodingName == global::mibeRex.Properties.Settings.Default.Encoding)
+                TextEncodings.EncodingState.CurrentEncoding = Encoding.GetEncoding(encodingName);
+                if (encodingName == global::mibeRex.Properties.Settings.Default.Encoding)
                 {
                     break;
                 }
-                global::mibeRex.Properties.Settings.Default.Encoding = sEcodingName;
+                global::mibeRex.Properties.Settings.Default.Encoding = encodingName;
                 global::mibeRex.Properties.Settings.Default.Save();
                 return;
             }
@@ -271,7 +271,7 @@ namespace mibeRex
         /// <param name="e"></param>
         private void BaudRateChanged(object sender, EventArgs e)
         {
-            int intBaudRate = serialPort.BaudRate;
+            int baudRate = serialPort.BaudRate;
             try
             {
                 serialPort.BaudRate = Convert.ToInt32(baudRateBox.Text);
@@ -279,7 +279,7 @@ namespace mibeRex
             }
             catch (Exception ex)
             {
-                baudRateBox.Text = intBaudRate.ToString();
+                baudRateBox.Text = baudRate.ToString();
                 MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -311,7 +311,7 @@ namespace mibeRex
         /// <param name="e"></param>
         private void DataBitsChanged(object sender, EventArgs e)
         {
-            int par = serialPort.DataBits;
+            int dataBits = serialPort.DataBits;
             try
             {
                 serialPort.DataBits = Convert.ToInt32(dataBitsBox.SelectedItem);
@@ -319,7 +319,7 @@ namespace mibeRex
             }
             catch (Exception ex)
             {
-                serialPort.DataBits = par;
+                serialPort.DataBits = dataBits;
                 MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -386,11 +386,11 @@ namespace mibeRex
         /// <param name="e"></param>
         private void RefreshPortList(object sender, EventArgs e)
         {
-            string strItem = portNameBox.Text;//记录当前串口号
+            string portName = portNameBox.Text;//记录当前串口号
             portNameBox.DataSource = SerialPort.GetPortNames();
-            if (portNameBox.Items.Contains(strItem))
+            if (portNameBox.Items.Contains(portName))
             {
-                portNameBox.SelectedItem = strItem;
+                portNameBox.SelectedItem = portName;
             }
         }
         #endregion 串口设置子菜单栏及其工具栏
