@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO.Ports;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -12,7 +11,6 @@ namespace mibeRex
 {
 	public partial class frmMain : Form
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SetLabelText(Label label, string text)
 		{
 			if (label.InvokeRequired)
@@ -23,13 +21,11 @@ namespace mibeRex
 			label.Text = text;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AppendInfo(string text)
 		{
 			AppendColoredText(Color.Black, text);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AppendColoredText(Color color, string text)
 		{
 			bool invokeRequired = this.receiveTextBox.InvokeRequired;
@@ -53,7 +49,6 @@ namespace mibeRex
 			this.receiveTextBox.ScrollToCaret();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void PacketGapChanged(object sender, EventArgs e)
 		{
 			bool flag = this.portSession != null;
@@ -63,7 +58,6 @@ namespace mibeRex
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void DisplayStreamData(SerialStreamType type, string data)
 		{
 			bool flag = data == "";
@@ -85,7 +79,6 @@ namespace mibeRex
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ProcessStreamQueue()
 		{
 			SerialStreamType currentType = SerialStreamType.Receive;
@@ -149,7 +142,6 @@ namespace mibeRex
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SetSendContentText(string text)
 		{
 			bool invokeRequired = this.sendContentBox.InvokeRequired;
@@ -163,7 +155,6 @@ namespace mibeRex
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SendContentKeyDown(object sender, KeyEventArgs e)
 		{
 			string text = "";
@@ -215,7 +206,6 @@ namespace mibeRex
 			this.sendContentBox.Text = text;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SendContentKeyPress(object sender, KeyPressEventArgs e)
 		{
 			if (this.ctrlArmed && (e.KeyChar == '\r' || e.KeyChar == '\n'))
@@ -224,7 +214,6 @@ namespace mibeRex
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ToggleSending(object sender, EventArgs e)
 		{
 			try
@@ -292,7 +281,6 @@ namespace mibeRex
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SetSending(bool sending)
 		{
 			bool invokeRequired = base.InvokeRequired;
@@ -331,7 +319,6 @@ namespace mibeRex
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SaveLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			bool flag = this.receiveTextBox.Text == "";
@@ -346,7 +333,6 @@ namespace mibeRex
 			this.SaveContextMenu.Show(this.SaveLink, 0, this.SaveLink.Height);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SaveLinkEnter(object sender, EventArgs e)
 		{
 		}

@@ -11,7 +11,6 @@ namespace mibeRex
         /// <summary>
         /// 将选中文本由ASCII转换为十六进制
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CopyAsciiAsHex(object sender, EventArgs e)
         {
             try
@@ -36,7 +35,6 @@ namespace mibeRex
         /// <summary>
         /// 将选中文本由十六进制转换为ASCII
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CopyHexAsAscii(object sender, EventArgs e)
         {
             try
@@ -61,7 +59,6 @@ namespace mibeRex
         /// <summary>
         /// 将选中文本由二进制转换为十六进制
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CopyBinaryAsHex(object sender, EventArgs e)
         {
             try
@@ -86,7 +83,6 @@ namespace mibeRex
         /// <summary>
         /// 转换为二进制
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CopyHexAsBinary(object sender, EventArgs e)
         {
             try
@@ -113,7 +109,6 @@ namespace mibeRex
         /// <summary>
         /// 将选中文本由十六进制转换为十进制
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CopyHexAsText(object sender, EventArgs e)
         {
             try
@@ -139,7 +134,6 @@ namespace mibeRex
         /// <summary>
         /// 将选中文本由十进制转换为十六进制
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CopyDecimalAsHex(object sender, EventArgs e)
         {
             try
@@ -165,7 +159,6 @@ namespace mibeRex
         /// <summary>
         /// 将选中文本由ASCII转换为十进制
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CopyAsciiAsDecimal(object sender, EventArgs e)
         {
             try
@@ -190,7 +183,6 @@ namespace mibeRex
         /// <summary>
         /// 十进制粘贴为文本
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CopyDecimalAsAscii(object sender, EventArgs e)
         {
             try
@@ -222,7 +214,6 @@ namespace mibeRex
         /// <summary>
         /// 点击“编辑”菜单项，检查是否有权允许执行剪切、复制、粘贴等功能
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UpdateEditMenuState(object sender, EventArgs e)
         {
             UndoMenuItem.Enabled = editBox.CanUndo;
@@ -242,13 +233,11 @@ namespace mibeRex
         /// <summary>
         /// 选用接收文本框
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UseMainTextBox(object sender, EventArgs e)
         {
             editBox = this.receiveTextBox;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void HandleNoOp(object sender, EventArgs e)
         {
         }
@@ -259,7 +248,6 @@ namespace mibeRex
         /// <summary>
         /// 鼠标右键菜单弹出
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ShowSendContentContextMenu(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
@@ -271,7 +259,6 @@ namespace mibeRex
         /// <summary>
         /// 鼠标右键菜单弹出
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ShowReceiveContextMenu(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
@@ -283,27 +270,23 @@ namespace mibeRex
         /// <summary>
         /// 鼠标右键菜单隐藏
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void DetachContextMenu(object sender, ToolStripDropDownClosedEventArgs e)
         {
             editBox.ContextMenuStrip = null;
         }
         #endregion
         //将十六进制字符串转换为字节
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private byte ParseHexByte(string text)
         {
             return Convert.ToByte(text, 16);
         }
         //将十进制字符串转换为字节
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private byte ParseDecimalByte(string text)
         {
             return Convert.ToByte(text, 10);
         }
 
         //设置字体
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ChooseFont(object sender, EventArgs e)
         {
             fontDialog.Font = receiveTextBox.Font;//初始字体
@@ -317,7 +300,6 @@ namespace mibeRex
         #region 底部菜单
 
         //全部参数归位
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ResetAllSettings(object sender, EventArgs e)
         {
             mibeRex.Properties.Settings.Default.Reset();
@@ -341,7 +323,6 @@ namespace mibeRex
 
 
         //置顶开关
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ToggleTopMost(object sender, EventArgs e)
         {
             TopMost = !TopMost;
@@ -362,13 +343,11 @@ namespace mibeRex
         }
 
         //单击就清空
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ClearReceiveBox(object sender, LinkLabelLinkClickedEventArgs e)
         {
             receiveTextBox.Clear();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ClearSendBox(object sender, LinkLabelLinkClickedEventArgs e)
         {
             sendContentBox.Clear();
@@ -376,7 +355,6 @@ namespace mibeRex
 
 
         //清零(接收字节、发送字节)
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ResetCounters(object sender, EventArgs e)
         {
             receivedBytesLabel.Text = StringTable.StringDecoder.Decode(7348);
@@ -390,21 +368,18 @@ namespace mibeRex
         }
         #endregion
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ResetReceivedBytes(object sender, EventArgs e)
         {
             receivedBytesLabel.Text = StringTable.StringDecoder.Decode(7348);
             receivedBytes = 0;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ResetSentBytes(object sender, EventArgs e)
         {
             sentBytesLabel.Text = StringTable.StringDecoder.Decode(7362);
             sentBytes = 0;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ShowAboutDialog(object sender, EventArgs e)
         {
             bool hasTop = TopMost;
@@ -417,7 +392,6 @@ namespace mibeRex
         }
 
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ExitApplication(object sender, EventArgs e)
         {
             this.Close();
