@@ -28,8 +28,7 @@ namespace mibeRex
 
 		private void AppendColoredText(Color color, string text)
 		{
-			bool invokeRequired = this.receiveTextBox.InvokeRequired;
-			if (invokeRequired)
+			if (this.receiveTextBox.InvokeRequired)
 			{
 				this.receiveTextBox.Invoke(new MethodInvoker(() => this.AppendColoredText(color, text)));
 				return;
@@ -51,8 +50,7 @@ namespace mibeRex
 
 		private void PacketGapChanged(object sender, EventArgs e)
 		{
-			bool flag = this.portSession != null;
-			if (flag)
+			if (this.portSession != null)
 			{
 				this.portSession.SetPollInterval(Convert.ToInt32(this.packetGapBox.Value));
 			}
@@ -60,20 +58,19 @@ namespace mibeRex
 
 		private void DisplayStreamData(SerialStreamType type, string data)
 		{
-			bool flag = data == "";
-			if (flag)
+			if (data == "")
 			{
 				return;
 			}
 			if (type == SerialStreamType.Receive)
 			{
-				this.AppendColoredText(this.receiveColor, data.ToString());
+				this.AppendColoredText(this.receiveColor, data);
 				this.SetLabelText(this.receivedBytesLabel, string.Format(StringTable.StringDecoder.Decode(7404), this.receivedBytes));
 				this.SetLabelText(this.receivedPacketsLabel, string.Format(StringTable.StringDecoder.Decode(7422), this.receivedPackets));
 			}
 			else if (type == SerialStreamType.Send)
 			{
-				this.AppendColoredText(this.sentColor, data.ToString());
+				this.AppendColoredText(this.sentColor, data);
 				this.SetLabelText(this.sentBytesLabel, string.Format(StringTable.StringDecoder.Decode(7440), this.sentBytes));
 				this.SetLabelText(this.sentPacketsLabel, string.Format(StringTable.StringDecoder.Decode(7458), this.sentPackets));
 			}
@@ -144,8 +141,7 @@ namespace mibeRex
 
 		private void SetSendContentText(string text)
 		{
-			bool invokeRequired = this.sendContentBox.InvokeRequired;
-			if (invokeRequired)
+			if (this.sendContentBox.InvokeRequired)
 			{
 				this.sendContentBox.BeginInvoke(new MethodInvoker(() => this.sendContentBox.Text = text));
 			}
@@ -218,8 +214,7 @@ namespace mibeRex
 		{
 			try
 			{
-				bool flag = this.SendButton.Text == StringTable.StringDecoder.Decode(7476);
-				if (flag)
+				if (this.SendButton.Text == StringTable.StringDecoder.Decode(7476))
 				{
 					if (!this.serialPort.IsOpen)
 					{
@@ -248,8 +243,7 @@ namespace mibeRex
 					else
 					{
 						List<CSendParam> sendList = this.activeSendForm.GetSendList();
-						bool flag2 = sendList.Count > 0;
-						if (flag2)
+						if (sendList.Count > 0)
 						{
 							this.SetSending(true);
 							this.portSession.Send(sendList, this.activeSendForm.LoopCount);
@@ -262,8 +256,7 @@ namespace mibeRex
 				}
 				else
 				{
-					bool flag3 = this.sendMode == SendModeType.File;
-					if (flag3)
+					if (this.sendMode == SendModeType.File)
 					{
 						this.fileSendForm.Stop();
 					}
@@ -283,8 +276,7 @@ namespace mibeRex
 
 		private void SetSending(bool sending)
 		{
-			bool invokeRequired = base.InvokeRequired;
-			if (invokeRequired)
+			if (base.InvokeRequired)
 			{
 				base.BeginInvoke(new MethodInvoker(() => this.SetSending(sending)));
 				return;
@@ -321,8 +313,7 @@ namespace mibeRex
 
 		private void SaveLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			bool flag = this.receiveTextBox.Text == "";
-			if (flag)
+			if (this.receiveTextBox.Text == "")
 			{
 				this.SaveContextMenu.Enabled = false;
 			}
