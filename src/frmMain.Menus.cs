@@ -191,7 +191,7 @@ namespace mibeRex
                 List<byte> byteList = new List<byte>();
                 foreach (byte b in bytes)
                 {
-                    byteList.Add(Convert.ToByte(b));
+                    byteList.Add(b);
                 }
                 string content = BaseConversion.ArrayToAsciiString(TextEncodings.EncodingState.CurrentEncoding, byteList.ToArray());
                 if (content == "")

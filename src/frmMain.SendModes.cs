@@ -114,12 +114,9 @@ namespace mibeRex
 
         private void OnEncodingSelected(object sender, EventArgs e)
         {
-            string encoding = "";
-
             if (this.encodingComboBox.SelectedItem == null)
                 return;
-            encoding = (this.encodingComboBox.SelectedItem as EncodingInfo).Name;
-            SelectEncoding(encoding);
+            SelectEncoding((this.encodingComboBox.SelectedItem as EncodingInfo).Name);
         }
 
         private void OnOpenHomePage(object sender, EventArgs e)
@@ -154,13 +151,11 @@ namespace mibeRex
         }
         private void OnOpenCreateGuid(object sender, EventArgs e)
         {
-            frm_CreateGuid b = new frm_CreateGuid();
-            b.Show();
+            new frm_CreateGuid().Show();
         }
         private void OnOpenBaseConversion(object sender, EventArgs e)
         {
-            frm_BaseConversion b = new frm_BaseConversion();
-            b.Show();
+            new frm_BaseConversion().Show();
         }
         private void OnOpenWebsite(object sender, EventArgs e)
         {
@@ -168,8 +163,7 @@ namespace mibeRex
         }
         private void OnOpenAsciiToHex(object sender, EventArgs e)
         {
-             frm_ASCIIToHex f = new frm_ASCIIToHex();
-            f.Show();
+            new frm_ASCIIToHex().Show();
         }
         #endregion
         //*******************************************

@@ -73,8 +73,7 @@ namespace mibeRex
 
             //发送模式
             normalModeRadio.Checked = true;
-            int modeIndex = 0;
-            modeIndex = global::mibeRex.Properties.Settings.Default.sendModeIndex;
+            int modeIndex = global::mibeRex.Properties.Settings.Default.sendModeIndex;
             if (modeIndex >= 0 && modeIndex < 3)
             {
                 ShowSendForm((SendModeType)modeIndex);
@@ -259,7 +258,7 @@ namespace mibeRex
                 }
             }
         }
-        #endregion 串口设置子菜单栏及其工具栏
+        #endregion 菜单栏事件
 
 
         #region 串口设置子菜单栏及其工具栏
@@ -443,11 +442,9 @@ namespace mibeRex
         /// </summary>
         private void UpdatePortStatus()
         {
-            string strText;
             if (serialPort.IsOpen)
             {
-                strText = string.Format("{0}, {1:d} bps, {2}, {3}, {4}", serialPort.PortName, serialPort.BaudRate, serialPort.Parity, serialPort.DataBits, serialPort.StopBits == StopBits.OnePointFive ? 1.5f : (float)serialPort.StopBits);
-                portStatusLabel.Text = strText;
+                portStatusLabel.Text = string.Format("{0}, {1:d} bps, {2}, {3}, {4}", serialPort.PortName, serialPort.BaudRate, serialPort.Parity, serialPort.DataBits, serialPort.StopBits == StopBits.OnePointFive ? 1.5f : (float)serialPort.StopBits);
             }
             else
             {
