@@ -1037,7 +1037,7 @@ namespace mibeRex
             ManualButton.TabIndex = 47;
             ManualButton.Text = StringTable.StringDecoder.Decode(12352);
             ManualButton.UseVisualStyleBackColor = false;
-            ManualButton.Click += OnOpenWebsite;
+            ManualButton.Click += OnOpenManual;
 
             AsciiTableButton.Location = new Point(5, 53);
             AsciiTableButton.Name = StringTable.StringDecoder.Decode(12378);

@@ -157,7 +157,7 @@ namespace mibeRex
         {
             new frm_BaseConversion().Show();
         }
-        private void OnOpenWebsite(object sender, EventArgs e)
+        private void OnOpenManual(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start("https://www.freebuf.com/sectool/219776.html");
         }
