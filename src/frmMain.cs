@@ -51,7 +51,7 @@ namespace mibeRex
 
             //队列发送窗口
             queueSendForm = new frm_QueueSend();
-            queueSendForm.ParamSetOpend += new EventHandler(OnParamSetOpened);
+            queueSendForm.ParamSetOpened += new EventHandler(OnParamSetOpened);
             queueSendForm.ParamSetClosed += new EventHandler(OnParamSetClosed);
             queueSendForm.ManualSendEvent += new frm_QueueSend.ManualSendEventHandler(OnManualSendRequested);
             queueSendForm.Dock = DockStyle.Fill;

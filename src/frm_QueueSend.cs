@@ -26,7 +26,7 @@ namespace mibeRex
         /// <summary>
         /// 打开窗口事件
         /// </summary>
-        public event EventHandler ParamSetOpend;
+        public event EventHandler ParamSetOpened;
         /// <summary>
         /// 关闭窗口事件
         /// </summary>
@@ -452,9 +452,9 @@ namespace mibeRex
         {
             splitContainer.Panel1Collapsed = false;
             this.splitContainer.SplitterDistance = 59;
-            if (this.ParamSetOpend != null)
+            if (this.ParamSetOpened != null)
             {
-                this.ParamSetOpend.Invoke(sender, e);
+                this.ParamSetOpened.Invoke(sender, e);
             }
         }
 
