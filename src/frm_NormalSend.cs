@@ -56,7 +56,7 @@ namespace mibeRex
         }
 
         private List<string> m_HistoryCommands = new List<string>();
-        private int m_HistroyIndex;
+        private int m_HistoryIndex;
         private bool m_bCtrlIsDown = false;
         private void txt_Content_KeyDown(object sender, KeyEventArgs e)
         {
@@ -83,20 +83,20 @@ namespace mibeRex
 
             if (e.KeyCode == Keys.Up)
             {
-                m_HistroyIndex--;
-                if (m_HistroyIndex < 0)
+                m_HistoryIndex--;
+                if (m_HistoryIndex < 0)
                 {
                     //自动定位第一条命令
-                    m_HistroyIndex = 0;
+                    m_HistoryIndex = 0;
                     System.Console.Beep();
                 }
             }
             else if (e.KeyCode == Keys.Down)
             {
-                m_HistroyIndex++;
-                if (m_HistroyIndex > m_HistoryCommands.Count)
+                m_HistoryIndex++;
+                if (m_HistoryIndex > m_HistoryCommands.Count)
                 {
-                    m_HistroyIndex = m_HistoryCommands.Count;
+                    m_HistoryIndex = m_HistoryCommands.Count;
                     System.Console.Beep();
                 }
             }
@@ -108,9 +108,9 @@ namespace mibeRex
             e.Handled = true;
             lock (m_HistoryCommands)
             {
-                if (m_HistoryCommands.Count > 0 && m_HistroyIndex < m_HistoryCommands.Count)
+                if (m_HistoryCommands.Count > 0 && m_HistoryIndex < m_HistoryCommands.Count)
                 {
-                    command = m_HistoryCommands[m_HistroyIndex];
+                    command = m_HistoryCommands[m_HistoryIndex];
                 }
             }
             txt_Content.Clear();
@@ -128,7 +128,7 @@ namespace mibeRex
             }
         }
 
-        private void NormalSendSaveHistroy()
+        private void NormalSendSaveHistory()
         {
             lock (m_HistoryCommands)
             {
@@ -138,12 +138,12 @@ namespace mibeRex
                 }
                 if (ClearAfterSendCheck.Checked)
                 {
-                    m_HistroyIndex = m_HistoryCommands.Count;
+                    m_HistoryIndex = m_HistoryCommands.Count;
                     txt_Content.Clear();
                 }
                 else
                 {
-                    m_HistroyIndex = m_HistoryCommands.Count - 1;
+                    m_HistoryIndex = m_HistoryCommands.Count - 1;
                 }
             }
         }
@@ -191,7 +191,7 @@ namespace mibeRex
                     }
                 }
 
-                NormalSendSaveHistroy();
+                NormalSendSaveHistory();
                 return paramList;
             }
             catch (Exception ex)
@@ -206,7 +206,7 @@ namespace mibeRex
             {
                 if (LoopCheck.Checked)
                 {
-                    return Convert.ToInt32(Num_LoopCout.Value);
+                    return Convert.ToInt32(Num_LoopCount.Value);
                 }
                 else
                 {
@@ -263,7 +263,7 @@ namespace mibeRex
             }
         }
 
-        private void lnk_ClearSendConent_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void ClearInputLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             this.txt_Content.Clear();
         }
@@ -284,12 +284,12 @@ namespace mibeRex
             this.HexFormatCheck.Checked = Properties.Settings.Default.normalHexFormat;
             this.ClearAfterSendCheck.Checked = Properties.Settings.Default.normalSendClear;
             this.LoopCheck.Checked = Properties.Settings.Default.normalLoopSend;
-            this.Num_LoopCout.Value = Properties.Settings.Default.normalLoopCount;
+            this.Num_LoopCount.Value = Properties.Settings.Default.normalLoopCount;
             this.numUpDown_SendBytes.Value = Properties.Settings.Default.normalPacketBytes;
             this.numUpDown_Interval.Value = Properties.Settings.Default.normalInterval;
             this.txt_Content.Text = Properties.Settings.Default.normalContent;
             //历史
-            m_HistroyIndex = 0;
+            m_HistoryIndex = 0;
             if (Properties.Settings.Default.HistorySendList == null)
             {
                 Properties.Settings.Default.HistorySendList = new StringCollection();
@@ -300,11 +300,11 @@ namespace mibeRex
                 {
                     CSendParam param = new CSendParam(SendParamFormat.Hex, SendParamMode.SendAfterLastSend, 0, Properties.Settings.Default.HistorySendList[i]);
                     m_HistoryCommands.Add(param.ASCIIString);
-                    m_HistroyIndex++;
-                    if (m_HistroyIndex == 100)
+                    m_HistoryIndex++;
+                    if (m_HistoryIndex == 100)
                     {
                         m_HistoryCommands.RemoveAt(0);
-                        m_HistroyIndex--;
+                        m_HistoryIndex--;
                     }
                 }
             }
@@ -316,7 +316,7 @@ namespace mibeRex
             Properties.Settings.Default.normalHexFormat = this.HexFormatCheck.Checked;
             Properties.Settings.Default.normalSendClear = this.ClearAfterSendCheck.Checked;
             Properties.Settings.Default.normalLoopSend = this.LoopCheck.Checked;
-            Properties.Settings.Default.normalLoopCount = (int)this.Num_LoopCout.Value;
+            Properties.Settings.Default.normalLoopCount = (int)this.Num_LoopCount.Value;
             Properties.Settings.Default.normalPacketBytes = (int)this.numUpDown_SendBytes.Value;
             Properties.Settings.Default.normalInterval = (int)this.numUpDown_Interval.Value;
             Properties.Settings.Default.normalContent = this.txt_Content.Text;
@@ -356,7 +356,7 @@ namespace mibeRex
         {
             this.components = new System.ComponentModel.Container();
             this.pl_Top = new System.Windows.Forms.Panel();
-            this.Num_LoopCout = new System.Windows.Forms.NumericUpDown();
+            this.Num_LoopCount = new System.Windows.Forms.NumericUpDown();
             this.LoopCheck = new System.Windows.Forms.CheckBox();
             this.LoopCountLabel = new System.Windows.Forms.Label();
             this.numUpDown_Interval = new System.Windows.Forms.NumericUpDown();
@@ -374,14 +374,14 @@ namespace mibeRex
             this.CheckLink = new System.Windows.Forms.LinkLabel();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.pl_Top.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.Num_LoopCout)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.Num_LoopCount)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numUpDown_Interval)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numUpDown_SendBytes)).BeginInit();
             this.SuspendLayout();
             // 
             // pl_Top
             // 
-            this.pl_Top.Controls.Add(this.Num_LoopCout);
+            this.pl_Top.Controls.Add(this.Num_LoopCount);
             this.pl_Top.Controls.Add(this.LoopCheck);
             this.pl_Top.Controls.Add(this.LoopCountLabel);
             this.pl_Top.Controls.Add(this.numUpDown_Interval);
@@ -403,19 +403,19 @@ namespace mibeRex
             this.pl_Top.Size = new System.Drawing.Size(536, 142);
             this.pl_Top.TabIndex = 37;
             // 
-            // Num_LoopCout
+            // Num_LoopCount
             // 
-            this.Num_LoopCout.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.Num_LoopCout.Location = new System.Drawing.Point(89, 118);
-            this.Num_LoopCout.Maximum = new decimal(new int[] {
+            this.Num_LoopCount.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.Num_LoopCount.Location = new System.Drawing.Point(89, 118);
+            this.Num_LoopCount.Maximum = new decimal(new int[] {
             2147483647,
             0,
             0,
             0});
-            this.Num_LoopCout.Name = "Num_LoopCout";
-            this.Num_LoopCout.Size = new System.Drawing.Size(48, 21);
-            this.Num_LoopCout.TabIndex = 46;
-            this.toolTip.SetToolTip(this.Num_LoopCout, "循环发送次数");
+            this.Num_LoopCount.Name = "Num_LoopCount";
+            this.Num_LoopCount.Size = new System.Drawing.Size(48, 21);
+            this.Num_LoopCount.TabIndex = 46;
+            this.toolTip.SetToolTip(this.Num_LoopCount, "循环发送次数");
             // 
             // LoopCheck
             // 
@@ -582,12 +582,12 @@ namespace mibeRex
             this.ClearInputLink.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.ClearInputLink.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
             this.ClearInputLink.Location = new System.Drawing.Point(62, 4);
-            this.ClearInputLink.Name = "lnk_ClearSendConent";
+            this.ClearInputLink.Name = "ClearInputLink";
             this.ClearInputLink.Size = new System.Drawing.Size(84, 12);
             this.ClearInputLink.TabIndex = 35;
             this.ClearInputLink.TabStop = true;
             this.ClearInputLink.Text = "<清空发送窗口>";
-            this.ClearInputLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnk_ClearSendConent_LinkClicked);
+            this.ClearInputLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.ClearInputLink_LinkClicked);
             // 
             // HeaderLabel
             // 
@@ -627,7 +627,7 @@ namespace mibeRex
             this.Load += new System.EventHandler(this.frm_NormalSend_Load);
             this.pl_Top.ResumeLayout(false);
             this.pl_Top.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.Num_LoopCout)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.Num_LoopCount)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numUpDown_Interval)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numUpDown_SendBytes)).EndInit();
             this.ResumeLayout(false);
@@ -648,7 +648,7 @@ namespace mibeRex
         private System.Windows.Forms.NumericUpDown numUpDown_Interval;
         private System.Windows.Forms.Label lab_Interval;
         internal System.Windows.Forms.Label IntervalUnitLabel;
-        private System.Windows.Forms.NumericUpDown Num_LoopCout;
+        private System.Windows.Forms.NumericUpDown Num_LoopCount;
         internal System.Windows.Forms.CheckBox LoopCheck;
         internal System.Windows.Forms.Label LoopCountLabel;
         private System.Windows.Forms.ToolTip toolTip;
